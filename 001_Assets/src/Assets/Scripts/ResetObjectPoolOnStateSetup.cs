@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ResetObjectPoolOnStateSetup : MonoBehaviour {
+	public PreAllocatedObjectManager objectPool;
+
+	void StateSetup () {
+		objectPool.RecallObjects ();
+	}
+}

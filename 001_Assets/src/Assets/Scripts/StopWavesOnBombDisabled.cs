@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class StopWavesOnBombDisabled : MonoBehaviour {
+	public EnemyWaves enemyWaves;
+	
+	void BombDissabled () {
+		enemyWaves.StopWaves ();
+	}
+}

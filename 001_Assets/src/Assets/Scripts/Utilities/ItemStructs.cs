@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WeaponAmmo {
+ 	public int weaponID;
+	public int amount;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class CrystalTheKid : MonoBehaviour {
+	
+	void CinemaFinished() {
+	}
+	
+}

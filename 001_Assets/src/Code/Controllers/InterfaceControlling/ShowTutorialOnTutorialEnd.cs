@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ShowTutorialOnTutorialEnd : MonoBehaviour {
+	public int tutorialID;
+	
+	void TutorialEnded() {
+		SendMessageUpwards("ShowTutorial", tutorialID);
+	}
+}

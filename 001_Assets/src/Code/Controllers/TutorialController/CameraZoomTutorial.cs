@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class CameraZoomTutorial : Tutorial {
+	
+	void TutorialStarted () {
+	
+	}
+}

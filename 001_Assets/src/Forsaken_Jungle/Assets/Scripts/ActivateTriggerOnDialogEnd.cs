@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ActivateTriggerOnDialogEnd : MonoBehaviour 
+{
+	public GameObject triggerToActivate;
+	
+	void DialogOver()
+	{
+		triggerToActivate.SetActiveRecursively(true);
+	}
+}

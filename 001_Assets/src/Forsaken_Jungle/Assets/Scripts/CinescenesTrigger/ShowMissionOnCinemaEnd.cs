@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ShowMissionOnCinemaEnd : MonoBehaviour 
+{
+	void CinemaFinished()
+	{
+		GlobalPointers.Instance.levelStateController.ShowCurrentMission();
+	}
+}

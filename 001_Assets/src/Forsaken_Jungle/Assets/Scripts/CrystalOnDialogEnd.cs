@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CrystalOnDialogEnd : MonoBehaviour 
+{
+	public enum DialogAchievement{ProtectTheTrain, OneRiotOneRanger}
+	public DialogAchievement achievement;
+	
+	void DialogOver()
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ReturnToArcadeMenu : MonoBehaviour {
+
+	void MissionComplete()
+	{
+		LevelLoader.Instance.LoadLevel("MainMenu");
+	}
+}

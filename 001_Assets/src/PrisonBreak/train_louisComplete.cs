@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class TrainLouisComplete : MonoBehaviour 
+{
+	public TrainLouis trainLouis;
+	
+	private void ShowMissionCompleteMenu()
+	{	
+		trainLouis.SendMessage("CancelShowMessage");//cancela los mensajes al acabar la misión de Louis
+	}
+
+}

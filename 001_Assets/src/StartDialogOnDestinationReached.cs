@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class StartDialogOnDestinationReached : MonoBehaviour {
+	
+	public Dialog dialogToLaunch;
+	
+	public void ActorStoped(){
+		dialogToLaunch.LaunchDialog();
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class StartDialogOnTrigger : MonoBehaviour {
+	
+	public Dialog dialogToLaunch;
+	public bool disableTrigger;
+	
+	void OnTriggerEnter(Collider collider){
+		if(collider.CompareTag("Player")){
+			dialogToLaunch.LaunchDialog();
+			
+			if(disableTrigger)
+				gameObject.active = false;
+		}
+	}
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class StartWaveOnDialogEnd : MonoBehaviour {
+	public EnemyWaves wave;
+	
+	void DialogOver(){
+		wave.BeginWaves();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class StartWaveOnMissionStart : MonoBehaviour {
+	public EnemyWaves wave;
+	
+	void MissionStarted(){
+		wave.BeginWaves();
+	}
+}

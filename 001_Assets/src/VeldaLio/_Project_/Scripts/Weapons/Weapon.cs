@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Shotgun : Weapon
+{
+    public Shotgun():base()
+    {
+        
+    }
+}
