@@ -53,6 +53,11 @@ public class BLRealTimeCinemasLibrary
 		StopAudio = 12,
 		SendMessageToTarget = 13,
 		Unknown = 14,
+		FollowSplineAction = FollowSpline,
+		StartDialogAction = StartDialog,
+		LookAtTargetAction = LookAtTarget,
+		EndSceneAction = EndScene,
+		PlayAnimationAction = PlayAnimation,
 	}
 	public enum DecoratorType
 	{
