@@ -951,6 +951,16 @@ public class LevelStateController : MonoBehaviour {
 		startingWithCinema = true;
 	}
 	
+	void OnStarPickedUp(int starIndex) {
+		GameData gameData = LoadSaveController.Instance.gameData;
+		if(gameData.levelStars[(int)level][starIndex] == '1') {
+			return;
+		}
+		gameData.levelStars[(int)level][starIndex] = '1';
+		gameData.collectedStars[(int)level]++;
+		gameData.collectedStarCount++;
+	}
+	
 	void OnDestroy() {
 	}
 }

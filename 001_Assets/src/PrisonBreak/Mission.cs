@@ -52,4 +52,10 @@ public class Mission : MonoBehaviour {
 		SendMessage("CompleteMission", SendMessageOptions.DontRequireReceiver);
 	}
 	
+	// Sent by the objectives on this object: mission-complete window with the reward (LevelStateController, TrainLouisComplete)
+	void GiveReward()
+	{
+		GlobalPointers.Instance.levelStateController.BroadcastMessage("ShowMissionCompleteMenu", SendMessageOptions.DontRequireReceiver);
+	}
+	
 }

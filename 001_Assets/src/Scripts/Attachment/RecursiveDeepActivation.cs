@@ -1,9 +1,9 @@
 using UnityEngine;
 
-public class RecursiveDeepActivation : MonoBehaviour
+public static class RecursiveDeepActivation
 {
 	
-  public static void SetActivateRecursivelyDeep(Transform node, bool active )
+  public static void SetActivateRecursivelyDeep(this Transform node, bool active )
   {
 		
 	if( !node ){ return; }

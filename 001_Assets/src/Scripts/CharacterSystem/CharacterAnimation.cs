@@ -420,7 +420,7 @@ public class CharacterAnimation : MonoBehaviour
 			}
 			else
 			{
-				walk = (aiFollow && aiFollow.command == AIFollow.Command.Walk || enemyController != null && enemyController.IsMove && enemyController.enabled);
+				walk = (aiFollow && aiFollow.command == AIFollow.AICommand.Walk || enemyController != null && enemyController.IsMove && enemyController.enabled);
 			}
 			
 			if(walk)

@@ -134,7 +134,7 @@ public class Enemy : MonoBehaviour, IAgent
         // Behave Tree
         if (instantiateOnAwake)
         {
-            tree = BLEnemy.InstantiateTree(BLEnemy.TreeType.Default, this);
+            tree = BLEnemy.InstantiateTree(BLEnemy.TreeType.Enemy_Default, this);
         }
 
         lookDistanceViz = lookDistance;
@@ -156,7 +156,7 @@ public class Enemy : MonoBehaviour, IAgent
     {
         if (!instantiateOnAwake)
         {
-            tree = BLEnemy.InstantiateTree(BLEnemy.TreeType.Default, this);
+            tree = BLEnemy.InstantiateTree(BLEnemy.TreeType.Enemy_Default, this);
         }
 
         if (type == EnemyType.AttackTarget && attackTargetAutomatically)

@@ -9,7 +9,8 @@ public class Weapon : MonoBehaviour
 		SHOTGUN,
 		GATTLING_GUN,
 		MOLOTOV,
-		DUAL_REVOLVER
+		DUAL_REVOLVER,
+		SHURIKEN_DISCHARGER
 	}
 
 	public WEAPON_TYPE weaponTYPE;
@@ -1356,7 +1357,7 @@ public class Weapon : MonoBehaviour
 	{
 		float weaponPower = power;
 
-		if (weaponManager.isNpc && GameState.Instance.gameMode == GameState.GAME_MODE.STORY_MODE)
+		if (weaponManager.isNpc && GameState.Instance.gameMode == GameState.GAME_MODE.ADVENTURE)
 		{
 			switch (GameState.Instance.difficulty)
 			{

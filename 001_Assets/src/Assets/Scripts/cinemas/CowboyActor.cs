@@ -12,7 +12,7 @@ public class CowboyActor : Actor {
 		weaponManager.currentWeapon = 0;
 		weaponManager.ShowCurrentWeapon();
 		
-		if(weaponManager.weapons[0].weaponTYPE == Weapon.WEAPONTYPE.PISTOL) {
+		if(weaponManager.weapons[0].weaponTYPE == Weapon.WEAPON_TYPE.REVOLVER) {
 			animController.ShowFrame("Dispara_1Pistola", 1.0f);
 			weaponManager.weapons[0].parentBone.transform.localEulerAngles = new Vector3(0.0f, 320.0f, 0.0f);
 		}

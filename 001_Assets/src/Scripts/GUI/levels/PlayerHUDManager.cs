@@ -250,7 +250,7 @@ public class PlayerHUDManager : MonoBehaviour {
 		}
 		
 		
-		if(GameState.Instance.gameMode == GameMode.QUICK_PLAY)
+		if(GameState.Instance.gameMode == GameState.GAME_MODE.TIMED_QUICKPLAY)
 		{
 			hudTimer.StopTimer();
 		}

@@ -37,6 +37,8 @@ public class MenuController : MonoBehaviour
     private bool isMenuToggleFlashing = false;
 	
 	private int nextMenuTabIndex;
+	public enum MenuTabs { MAP, MISSION, UPGRADE, OPTIONS, SAVE_LOAD } // SetActiveTab indices
+	public enum UpgradeOptions { REVOLVER, SHOTGUN, GATTLING_GUN, MOLOTOV, BOOTS, ARMOR, SKIN } // UpgradeController selectedUpgradeID
 
     private void Start()
     {
