@@ -67,7 +67,7 @@ public class UIManager : MonoBehaviour
 	private Dictionary<int, Pointer> pointers = new Dictionary<int, Pointer>();
 	private bool createdOnDemand;
 
-	// The live manager; one is created (and kept across loads) when the scene holds none.
+	// The live manager; one is created in the scene when the scene holds none (a level load ends it, as any scene object).
 	public static UIManager instance
 	{
 		get
@@ -78,7 +78,6 @@ public class UIManager : MonoBehaviour
 				if (current == null)
 				{
 					GameObject go = new GameObject("UIManager");
-					DontDestroyOnLoad(go);
 					current = go.AddComponent<UIManager>();
 					current.createdOnDemand = true;
 				}
@@ -114,7 +113,6 @@ public class UIManager : MonoBehaviour
 	{
 		if (current != null && current.createdOnDemand)
 		{
-			blockInput = current.blockInput;
 			Destroy(current.gameObject);
 			current = null;
 		}

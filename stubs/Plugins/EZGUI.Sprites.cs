@@ -1,7 +1,7 @@
 // Stand-in for EZ GUI's SpriteManager 2 sprites (Above and Beyond Software): SpriteRoot,
-// SimpleSprite, SpriteBase, AutoSpriteBase, PackedSprite and the SpriteText label.
-// No meshes are built: a sprite keeps its colour, size, hidden state (its renderer's
-// enabled flag) and plays its frame animations on unscaled time.
+// SimpleSprite, SpriteBase, AutoSpriteBase, PackedSprite, the SpriteText label, and
+// EZScreenPlacement. No meshes are built: a sprite keeps its colour, size, hidden state
+// (its renderer's enabled flag) and plays its frame animations on unscaled time.
 using System;
 using UnityEngine;
 
@@ -58,7 +58,6 @@ public class SimpleSprite : SpriteRoot
 [Serializable]
 public class SpriteAnimation
 {
-	public string name = "";
 	public int frameCount = 1;
 	public float framerate = 15f;
 	public int loopCycles = 0;

@@ -159,6 +159,7 @@ namespace UnityEngine
 		// As Unity logs an exception a script threw: the error, then the script frames (the engine's own cut off).
 		internal static void LogException(Exception exception)
 		{
+			EngineLoop.Exceptions.Add(exception);
 			StringBuilder text = new StringBuilder("Error: " + exception.GetType().Name + ": " + exception.Message);
 			foreach (string line in (exception.StackTrace ?? "").Split('\n'))
 			{

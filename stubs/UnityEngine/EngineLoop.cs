@@ -31,6 +31,9 @@ namespace UnityEngine
 
 		public static bool QuitRequested { get { return quit; } }
 
+		// Harness: the exceptions that scripts threw and the engine caught and logged, as Unity does.
+		public static readonly List<Exception> Exceptions = new List<Exception>();
+
 		internal static void RequestQuit() { quit = true; }
 
 		public static void Step() { Step(DeltaTime); }
@@ -88,6 +91,7 @@ namespace UnityEngine
 			pendingDestroys.Clear();
 			fixedStepCount = 0;
 			quit = false;
+			Exceptions.Clear();
 			Time.Reset();
 			Input.Reset();
 			Application.Reset();

@@ -125,6 +125,7 @@ namespace UnityEngine
 			foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
 				if (req.required != null && GetComponent(req.required) == null) AddComponent(req.required);
 			Component c = (Component)Activator.CreateInstance(componentType, true);
+			Cloner.FillSerializedDefaults(c, 0);
 			AttachComponent(c);
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb != null && IsLive) mb.Activate();

@@ -245,6 +245,29 @@ namespace UnityEngine
 			}
 		}
 
+		// As Unity's serializer does for a new script: serialized fields left null get their empty value
+		// (arrays and lists empty, strings "", [Serializable] classes a new instance), so scripts can rely on them.
+		internal static void FillSerializedDefaults(object target, int depth)
+		{
+			for (Type t = target.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+			{
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (!IsSerializedField(f) || f.GetValue(target) != null) continue;
+					Type ft = f.FieldType;
+					if (ft == typeof(string)) f.SetValue(target, "");
+					else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
+					else if (ft.IsGenericType) f.SetValue(target, Activator.CreateInstance(ft));
+					else if (!typeof(Object).IsAssignableFrom(ft) && ft.IsClass && depth < 7 && ft.GetConstructor(Type.EmptyTypes) != null)
+					{
+						object value = Activator.CreateInstance(ft);
+						FillSerializedDefaults(value, depth + 1);
+						f.SetValue(target, value);
+					}
+				}
+			}
+		}
+
 		internal static bool IsSerializedField(FieldInfo f)
 		{
 			if (f.IsStatic || f.IsInitOnly || f.IsLiteral || NotSerialized(f)) return false;
