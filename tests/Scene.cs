@@ -235,6 +235,7 @@ public static class Scene
 		weapon.cannonEnd = Child(go, "CannonEnd", new Vector3(0, 0, 0.3f)).transform;
 		weapon.rayMode = true;
 		weapon.rayLength = 12;
+		weapon.bulletBurstCount = 1;
 		weapon.infiniteAmmo = true;
 		weapon.cartridgeSize = 6;
 		weapon.readyBulletCount = 6;
@@ -282,5 +283,48 @@ public static class Scene
 		Mission mission = state.AddComponent<Mission>();
 		mission.description = description;
 		return state;
+	}
+
+	// The level's camera rig around the main camera of Cameras(): a pivot following the player, the camera
+	// under it with its angle manager (regular and top views), wired into PlayerPointers as the designer does.
+	public static void CameraRig(PlayerPointers player)
+	{
+		GameObject camera = Camera.main.gameObject;
+		GameObject rig = new GameObject("CameraRig");
+		player.cameraTransformFollower = rig.AddComponent<FollowTransform>();
+		player.cameraTransformFollower.transformFollow = player.transform;
+		camera.SetActive(false);
+		camera.transform.parent = rig.transform;
+		CameraAngleManager angles = player.cameraAngleManager = camera.AddComponent<CameraAngleManager>();
+		angles.regularCameraReferenceTransform = Child(rig, "RegularView", camera.transform.localPosition).transform;
+		angles.regularCameraReferenceTransform.localRotation = camera.transform.localRotation;
+		angles.topCameraReferenceTransform = Child(rig, "TopView", new Vector3(0, 25, -2)).transform;
+		angles.linecastReferenceTransform = camera.transform;
+		angles.player = player.transform;
+		angles.transitionController = camera.AddComponent<CameraTransitionController>();
+		camera.SetActive(true);
+	}
+
+	// A scripted NPC for dialogs and cinemas: a cowboy actor (talks, idles, fires, laughs, dies) with a
+	// revolver in hand, a voice and a shadow; its skinned mesh is what the dialog's face camera films.
+	public static CowboyActor Actor(string name, Vector3 position)
+	{
+		CharacterPointers npc = Character(name, position, true, go =>
+		{
+			Object.DestroyImmediate(go.GetComponent<Actor>());
+			go.AddComponent<CowboyActor>();
+			go.AddComponent<AudioSource>();
+			CharacterGroundFX groundFX = go.AddComponent<CharacterGroundFX>();
+			groundFX.leftFootprintLayer = go.transform.Find("CowBoy/vaqueroCtrl/vaqueroWaistCtrl/vaqueroRootJoint/vaqueroLeftHipJoint");
+			groundFX.rightFootprintLayer = go.transform.Find("CowBoy/vaqueroCtrl/vaqueroWaistCtrl/vaqueroRootJoint/vaqueroRightHipJoint");
+			Weapon revolver = NpcRevolver(go);
+			revolver.parentBone = go.GetComponent<CharacterPointers>().attachmentPoints[0];
+			go.GetComponent<WeaponManager>().weapons[0] = revolver;
+		});
+		npc.characterGroundFX = npc.GetComponent<CharacterGroundFX>();
+		CowboyActor actor = npc.GetComponent<CowboyActor>();
+		actor.meshRenderer = npc.characterRenderer.gameObject.AddComponent<SkinnedMeshRenderer>();
+		npc.gameObject.SetActive(true);
+		return actor;
 	}
 }

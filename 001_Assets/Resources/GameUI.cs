@@ -136,6 +136,7 @@ static class GameUIPrefab
 		playerHUD.healthPackProgressRoot = Child(playerHealth, "HealthPackProgress", new Vector3(-10f, 4f, 0f));
 		playerHUD.healthPackProgress = Sprite<UIProgressBar>(playerHUD.healthPackProgressRoot, "Progress", Vector3.zero);
 		playerHUD.healthPackProgressBtn = Button(playerHUD.healthPackProgressRoot, "ProgressButton", Vector3.zero, "");
+		playerHUD.healthPackUnlocked = true;
 		playerHUD.HealthPackUseSoundFX = (AudioClip)Resources.Load("Sounds/HealthPackUse", typeof(AudioClip));
 
 		// Menu toggle: a tap opens or closes the menu
@@ -321,6 +322,7 @@ static class GameUIPrefab
 		dialogController.characterNameLabel = Label(dialogPanel, "CharacterName", new Vector3(-8f, 1.5f, 0f), "");
 		SpriteText line = Label(dialogPanel, "Line", new Vector3(-8f, 0f, 0f), "");
 		dialogController.lineLabel = line.gameObject.AddComponent<Typewriter>();
+		dialogController.realtimeFaceRenderTexture = new RenderTexture(128, 128, 16);
 		gameUI.dialogController = dialogController;
 	}
 

@@ -31,6 +31,7 @@ public class Dialog : MonoBehaviour {
 		if(actors.Length > 0){
 			if(actorOverrides == null || actorOverrides.Length == 0){
 				actorOverrides = new DialogActorOverrides[actors.Length];
+				for(int i = 0; i < actors.Length; i ++) actorOverrides[i] = new DialogActorOverrides();
 			}
 		}
 	}

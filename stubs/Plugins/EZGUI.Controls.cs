@@ -2,7 +2,8 @@
 // UIRadioBtn, UIPanelTab, UIStateToggleBtn, UIProgressBar and UISlider.
 // A control takes input through OnInput(ref POINTER_INFO); a TAP on an enabled control that
 // UIManager does not block calls its value-changed delegate(s), then its methodToInvoke
-// on scriptWithMethodToInvoke. Setting Value from code calls no delegate.
+// on scriptWithMethodToInvoke. Setting Value from code calls no delegate, except on a radio
+// button, whose value-changed delegates hear of every change of Value, as a tap's.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -179,17 +180,17 @@ public class UIRadioBtn : UIControl
 	public bool Value
 	{
 		get { return value; }
-		set { SetValue(value, false); }
+		set { SetValue(value); }
 	}
 
 	protected override void OnTap()
 	{
 		if (!value)
-			SetValue(true, true);
+			SetValue(true);
 		CallMethodToInvoke();
 	}
 
-	private void SetValue(bool v, bool fromInput)
+	private void SetValue(bool v)
 	{
 		if (value == v)
 			return;
@@ -201,22 +202,16 @@ public class UIRadioBtn : UIControl
 				if (other.value)
 				{
 					other.value = false;
-					if (fromInput)
-					{
-						other.Selected(false);
-						other.CallValueChanged();
-					}
+					other.Selected(false);
+					other.CallValueChanged();
 				}
 			}
 		}
-		if (fromInput)
-		{
-			Selected(v);
-			CallValueChanged();
-		}
+		Selected(v);
+		CallValueChanged();
 	}
 
-	// What selecting or deselecting by input does besides the delegates.
+	// What selecting or deselecting does besides the delegates (also when Value is set from code).
 	protected virtual void Selected(bool v)
 	{
 	}
@@ -248,7 +243,7 @@ public class UIRadioBtn : UIControl
 	}
 }
 
-// A menu tab: a radio button that brings in its panel when selected by a tap
+// A menu tab: a radio button that brings in its panel when selected (by a tap or by Value)
 // (through panelManager when set; without one, deselecting dismisses the panel).
 public class UIPanelTab : UIRadioBtn
 {

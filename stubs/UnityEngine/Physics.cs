@@ -506,6 +506,7 @@ namespace UnityEngine
 		public bool isKinematic;
 		public RigidbodyConstraints constraints;
 		[NonSerialized] bool sleeping;
+		[NonSerialized] Vector3 pendingVelocity, pendingAngularVelocity;
 
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
@@ -514,12 +515,13 @@ namespace UnityEngine
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
 		public void AddForce(float x, float y, float z, ForceMode mode) { AddForce(new Vector3(x, y, z), mode); }
 
-		// Force and Acceleration act over one physics step; Impulse and VelocityChange at once.
+		// Force and Acceleration act over one physics step, Impulse and VelocityChange at once; as in Unity, all are
+		// applied at the next physics step (setting velocity meanwhile does not cancel them).
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
 			if (isKinematic) return;
 			sleeping = false;
-			velocity += VelocityChange(force, mode);
+			pendingVelocity += VelocityChange(force, mode);
 		}
 
 		public void AddRelativeForce(Vector3 force) { AddForce(transform.TransformDirection(force), ForceMode.Force); }
@@ -531,7 +533,7 @@ namespace UnityEngine
 		{
 			if (isKinematic) return;
 			sleeping = false;
-			angularVelocity += VelocityChange(torque, mode);
+			pendingAngularVelocity += VelocityChange(torque, mode);
 		}
 
 		Vector3 VelocityChange(Vector3 v, ForceMode mode)
@@ -574,7 +576,10 @@ namespace UnityEngine
 
 		internal void Integrate(float dt)
 		{
-			if (isKinematic || sleeping) return;
+			if (isKinematic || sleeping) { pendingVelocity = pendingAngularVelocity = Vector3.zero; return; }
+			velocity += pendingVelocity;
+			angularVelocity += pendingAngularVelocity;
+			pendingVelocity = pendingAngularVelocity = Vector3.zero;
 			if (useGravity) velocity += Physics.gravity * dt;
 			if (drag > 0f) velocity *= Mathf.Max(0f, 1f - drag * dt);
 			angularVelocity = Vector3.ClampMagnitude(angularVelocity, maxAngularVelocity);

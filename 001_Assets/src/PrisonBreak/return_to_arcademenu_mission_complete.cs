@@ -4,6 +4,6 @@ public class ReturnToArcadeMenu : MonoBehaviour {
 
 	void MissionComplete()
 	{
-		LevelLoader.Instance.LoadLevel("MainMenu");
+		LevelLoader.Instance.LoadLevel("MainMenuTown");
 	}
 }

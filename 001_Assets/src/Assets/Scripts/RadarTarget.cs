@@ -11,7 +11,6 @@ public class RadarTarget : MonoBehaviour {
 	private const float screenEdgeMargin = 0.05f;
 	
 	private Transform myTransform;
-	private bool targetShown = false;
 	
 	void Awake() {
 		myTransform = transform;
@@ -26,11 +25,11 @@ public class RadarTarget : MonoBehaviour {
 	
 	public void ShowTarget() {
 		AttachToRadar();
-		targetShown = true;
+		gameObject.active = true;
 	}
 	
 	public void HideTarget() {
-		targetShown = false;
+		gameObject.active = false;
 		SetVisible(false);
 	}
 	
@@ -38,7 +37,7 @@ public class RadarTarget : MonoBehaviour {
 		Camera worldCamera = GlobalPointers.Instance.mainCameraCamera;
 		Camera hudCamera = GlobalPointers.Instance.gameUI.UICamera;
 		
-		if(!targetShown || !targetTransform || !worldCamera || !hudCamera) {
+		if(!targetTransform || !worldCamera || !hudCamera) {
 			SetVisible(false);
 			return;
 		}

@@ -170,6 +170,8 @@ public class HitObject : MonoBehaviour
 		//Avoid double MessageDestroy effects from different hit objects with the same parent
 		if( destroyMessageSent )
 			return;
+		
+		destroyMessageSent = true;
 				
 		if( reportExplosionToChildren )
 		{
@@ -195,8 +197,6 @@ public class HitObject : MonoBehaviour
 				dieListener.SendMessage("Die", dieCount, SendMessageOptions.DontRequireReceiver);
 			}
 		}
-		
-		destroyMessageSent = true;
 		
 		//Remove from scene hievarchy		
 		if( destroyObject )

@@ -250,7 +250,7 @@ public class PlayerHUDManager : MonoBehaviour {
 		}
 		
 		
-		if(GameState.Instance.gameMode == GameState.GAME_MODE.TIMED_QUICKPLAY)
+		if(GameState.Instance.gameMode == GameState.GAME_MODE.SURVIVAL_QUICKPLAY)
 		{
 			hudTimer.StopTimer();
 		}

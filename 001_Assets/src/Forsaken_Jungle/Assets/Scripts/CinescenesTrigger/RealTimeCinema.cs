@@ -513,7 +513,7 @@ public class RealTimeCinema : MonoBehaviour , IAgent
 		
 		fxManager.ResetSpriteCamera();
 		
-		for(int i = 0; i < actors.Length; i++)	actors[i].StopLookat();
+		for(int i = 0; i < actors.Length; i++)	if(actors[i] != null) actors[i].StopLookat();
 		if(fadeOnBegin)
 		{
 			GlobalPointers.Instance.gameUI.SetFadeInCompleteListener(myGameObject, "AutoFadeInComplete");

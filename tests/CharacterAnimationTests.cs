@@ -1,0 +1,88 @@
+using UnityEngine;
+using Xunit;
+
+// Job 36: the Kid's clips follow what he does: idle, walk, shoot, reload, get hit, die.
+public class CharacterAnimationTests : GameTest
+{
+	static PlayerPointers Level()
+	{
+		Scene.Load("Town_02_Main");
+		Scene.Cameras().gameObject.AddComponent<DeathEffect>();
+		PlayerPointers player = Scene.Player(Vector3.zero);
+		Scene.Level(LevelState.LEVEL.JERICO, l => l.normalState = Scene.State(l, "Normal", ""));
+		GlobalPointers.Instance.UpdatePointers();
+		Run(1.5f);
+		return player;
+	}
+
+	// A finger put down on a stick of the HUD and dragged (then held there).
+	static void Stick(Vector2 at, Vector2 drag)
+	{
+		Touch touch = new Touch();
+		touch.phase = TouchPhase.Began;
+		touch.position = at;
+		Input.SetTouches(touch);
+		EngineLoop.Step();
+		touch.phase = TouchPhase.Moved;
+		touch.position = at + drag;
+		Input.SetTouches(touch);
+	}
+
+	static Animation Clips(Component character) { return character.GetComponent<AnimationController>().animation; }
+
+	static void Hit(Component character, float power)
+	{
+		ProjectileHitInfo hit = new ProjectileHitInfo();
+		hit.power = power;
+		hit.hitPosition = character.transform.position;
+		character.SendMessage("HitWithProjectile", hit);
+	}
+
+	[Fact]
+	public void KidIdlesWalksShootsFlinchesAndDies()
+	{
+		PlayerPointers player = Level();
+		Animation clips = Clips(player);
+		Assert.True(clips.IsPlaying("idle_01") || clips.IsPlaying("Cowboy_idle2"));
+
+		Stick(new Vector2(100, 100), new Vector2(100, 0));
+		Run(0.5f);
+		Assert.True(clips.IsPlaying("Camina"));
+
+		Input.SetTouches();
+		Run(0.5f);
+		Stick(new Vector2(800, 150), new Vector2(0, 100));
+		Run(0.2f);
+		Assert.True(clips.IsPlaying("ShootGunUpperBody"));
+		Input.SetTouches();
+		Run(2f);
+
+		Hit(player, 10f);
+		Run(0.1f);
+		Assert.True(clips.IsPlaying("Impacto_Delate") || clips.IsPlaying("Impacto_Atras"));
+		Hit(player, 1000f);
+		Run(0.1f);
+		Assert.True(clips.IsPlaying("Muerte_01"));
+		Assert.Empty(EngineLoop.Exceptions);
+	}
+
+	// In a cinema the Kid stays idle whatever the sticks say; an empty revolver plays the reload.
+	[Fact]
+	public void CinemaKeepsIdleAndEmptyGunReloads()
+	{
+		PlayerPointers player = Level();
+		Animation clips = Clips(player);
+		player.GetComponent<CharacterAnimation>().cinemaMode = true;
+		Stick(new Vector2(100, 100), new Vector2(100, 0));
+		Run(0.5f);
+		Assert.False(clips.IsPlaying("Camina"));
+		Input.SetTouches();
+		player.GetComponent<CharacterAnimation>().cinemaMode = false;
+
+		player.weaponManager.weapons[0].readyBulletCount = 1;
+		Stick(new Vector2(800, 150), new Vector2(0, 100));
+		Run(0.5f);
+		Assert.True(clips.IsPlaying("recarga_upper"));
+		Assert.Empty(EngineLoop.Exceptions);
+	}
+}

@@ -1,0 +1,66 @@
+using UnityEngine;
+using Xunit;
+
+// Job 42: the achievement ("Crystal") flags kept in the save: molotov kills and the $20000 fortune.
+public class CrystalFlagTests : GameTest
+{
+	static PlayerPointers Level()
+	{
+		Scene.Load("Town_02_Main");
+		Scene.Cameras();
+		PlayerPointers player = Scene.Player(Vector3.zero);
+		Scene.Level(LevelState.LEVEL.JERICO, l => l.normalState = Scene.State(l, "Normal", ""));
+		GlobalPointers.Instance.UpdatePointers();
+		Run(1f);
+		return player;
+	}
+
+	[Fact]
+	public void MolotovBlastKillingThreeSetsTheMolotovFlags()
+	{
+		Level();
+		GameData data = LoadSaveController.Instance.gameData;
+		data.enemiesKilledByMolotov = 22;
+		Health[] bandits = new Health[3];
+		for (int i = 0; i < 3; i++)
+		{
+			GameObject bandit = Object.Instantiate(Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack)) as GameObject;
+			bandits[i] = bandit.GetComponentInChildren<Health>();
+			bandits[i].transform.position = new Vector3(8 + i, 0, 8);
+		}
+		Run(0.5f);
+
+		// the molotov's blast, told by the Kid's weapon that the Kid threw it
+		GameObject blast = new GameObject("MolotovBlast");
+		blast.transform.position = new Vector3(9, 0, 8);
+		ExplosionDamage damage = blast.AddComponent<ExplosionDamage>();
+		damage.maxDamage = 5000f;
+		damage.damageMask = 1 << LayerMask.NameToLayer("Enemy");
+		blast.SendMessage("LayerSource", "Player");
+		blast.SendMessage("Explosion");
+
+		foreach (Health bandit in bandits) Assert.True(bandit.CharacterIsDead());
+		Assert.Equal(25, data.enemiesKilledByMolotov);
+		Assert.Equal(1, data.molotovKills25Completed);
+		Assert.Equal(1, data.molotovConsecutiveKills3Completed);
+		LoadSaveController.Instance.Save();
+		Assert.Equal(1, PlayerPrefs.GetInt("MolotovKills25Completed0"));
+		Assert.Empty(EngineLoop.Exceptions);
+	}
+
+	// Reaching $20000 unlocks the Sharp Dressed Man skin once; later money does not unlock it again.
+	[Fact]
+	public void FortuneFlagIsSetOnce()
+	{
+		PlayerPointers player = Level();
+		GameData data = LoadSaveController.Instance.gameData;
+		data.money = 19990;
+		LoadSaveController.Instance.gameData.GetMoney(25);
+		Assert.Equal(1, data.money20000Completed);
+		Assert.True(player.skins[3].unlocked);
+		player.skins[3].unlocked = false;
+		data.GetMoney(25);
+		Assert.False(player.skins[3].unlocked);
+		Assert.Empty(EngineLoop.Exceptions);
+	}
+}

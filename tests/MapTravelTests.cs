@@ -1,0 +1,185 @@
+using UnityEngine;
+using Xunit;
+
+// Job 26: world map travel.
+public class MapTravelTests : GameTest
+{
+	static void Tap(UIControl control) { POINTER_INFO p = new POINTER_INFO(); p.evt = POINTER_INFO.INPUT_EVENT.TAP; control.OnInput(ref p); }
+
+	// A location on the GameUI map, as the prefab would hold it: its radio button, label, alert and star icons.
+	static MapInteractiveLocation Location(MapController map, LevelState.LEVEL level, string scene, int unlockedAt)
+	{
+		GameObject go = Scene.Child(map.gameObject, scene, Vector3.zero);
+		go.SetActive(false);
+		go.AddComponent<MeshRenderer>();
+		go.AddComponent<UIRadioBtn>();
+		MapInteractiveLocation location = go.AddComponent<MapInteractiveLocation>();
+		location.level = level;
+		location.levelToLaunchName = scene;
+		location.unlockedAtProgLevel = unlockedAt;
+		location.maxStars = 3;
+		location.levelLabel = Label(go, "Label");
+		location.levelStars = Label(go, "Stars");
+		location.alertIcon = Sprite(go, "Alert");
+		location.starIcon = Sprite(go, "StarIcon");
+		location.starsCounter = location.starIcon.gameObject;
+		location.defaultSettings = new MapLocationSettings();
+		location.progLvs = new MapLocationProgLevels[0];
+		location.lockAtSpecificProgLevels = new int[0];
+		go.SetActive(true);
+		return location;
+	}
+
+	static SpriteText Label(GameObject parent, string name)
+	{
+		GameObject go = Scene.Child(parent, name, Vector3.zero);
+		go.AddComponent<MeshRenderer>();
+		return go.AddComponent<SpriteText>();
+	}
+
+	static PackedSprite Sprite(GameObject parent, string name)
+	{
+		GameObject go = Scene.Child(parent, name, Vector3.zero);
+		go.AddComponent<MeshRenderer>();
+		return go.AddComponent<PackedSprite>();
+	}
+
+	// The map with three locations (the town, Jerico, the prison opening at progress 10), then the town level with the player.
+	static MapController Town()
+	{
+		Scene.Load("Town_02_Main");
+		MapController map = GlobalPointers.Instance.mapController;
+		map.mapLocations = new MapInteractiveLocation[] {
+			Location(map, LevelState.LEVEL.TOWN, "Town_02_Main", 0),
+			Location(map, LevelState.LEVEL.JERICO, "Jerico", 0),
+			Location(map, LevelState.LEVEL.PRISON, "Prison", 10)
+		};
+		Run(0.1f);
+		Scene.Cameras();
+		Scene.CameraRig(Scene.Player(Vector3.zero));
+		Scene.Level(LevelState.LEVEL.TOWN, l => {
+			l.normalState = Scene.State(l, "Normal", "");
+			l.normalState.GetComponent<StateParams>().showMissionOnStart = false;
+		});
+		GlobalPointers.Instance.UpdatePointers();
+		Run(1f);
+		return map;
+	}
+
+	[Fact]
+	public void TriggerOpensTheMapAndTravelLoadsTheLocation()
+	{
+		MapController map = Town();
+		LoadSaveController.Instance.gameData.storyProgress = 5;
+		LoadSaveController.Instance.gameData.collectedStars[(int)LevelState.LEVEL.JERICO] = 2;
+		MapInteractiveLocation jerico = map.mapLocations[1];
+		jerico.defaultSettings.levelState = Mission.MISION_TYPE.Story;
+		jerico.defaultSettings.storyStateIndex = 2;
+		GameObject sign = new GameObject("MapSign");
+		sign.transform.position = new Vector3(4, 1, 0);
+		sign.AddComponent<BoxCollider>().isTrigger = true;
+		sign.AddComponent<ShowMapOnTrigger>();
+
+		PlayerPointers.Instance.GetComponent<CharacterController>().Move(new Vector3(4, 0, 0));
+		Run(0.5f);
+		Assert.True(GlobalPointers.Instance.menuController.IsVisible);
+		Assert.Same(GlobalPointers.Instance.menuController.mapPanel, GlobalPointers.Instance.menuController.menuPanelManager.CurrentPanel);
+		Assert.True(map.launchLevelButton.IsHidden());
+		Assert.False(map.mapLocations[0].radioButton.controlIsEnabled);
+		Assert.True(map.mapLocations[2].radioButton.IsHidden());
+
+		Tap(jerico.radioButton);
+		Assert.Equal("2/3", jerico.levelStars.Text);
+		Assert.False(map.launchLevelButton.IsHidden());
+		Tap(map.launchLevelButton);
+		Run(5f);
+		Assert.Equal("Jerico", Application.loadedLevelName);
+		Assert.Equal(Mission.MISION_TYPE.Story, LevelState.Instance.nextLevelMission);
+		Assert.Equal(2, LevelState.Instance.nextLevelStoryIndex);
+		Assert.Equal(1, LevelState.Instance.currentMapLevel);
+		Assert.Empty(EngineLoop.Exceptions);
+	}
+
+	// Launching asks first for a completed location that wants confirmation, and in arcade mode,
+	// whose Ok switches to adventure mode and travels.
+	[Fact]
+	public void LaunchAsksForRepeatsAndInArcadeMode()
+	{
+		MapController map = Town();
+		MapInteractiveLocation jerico = map.mapLocations[1];
+		jerico.defaultSettings.repeatLevelConfirmation = true;
+		LoadSaveController.Instance.gameData.levelCompleted[(int)LevelState.LEVEL.JERICO] = 1;
+		MessageDialog dialog = GlobalPointers.Instance.gameUI.messageDialog;
+		Tap(GlobalPointers.Instance.menuController.mapToggle);
+		Tap(jerico.radioButton);
+
+		Tap(map.launchLevelButton);
+		Assert.Equal("[#000000FF]Repeat the events at this location?", dialog.messageText.Text);
+		Tap(dialog.cancelButton);
+		Run(1f);
+		Assert.Equal("Town_02_Main", Application.loadedLevelName);
+
+		GameState.Instance.arcadeMode = true;
+		Tap(map.launchLevelButton);
+		Assert.StartsWith("[#000000FF]Traveling is only available in adventure mode.", dialog.messageText.Text);
+		Tap(dialog.okButton);
+		Run(5f);
+		Assert.False(GameState.Instance.arcadeMode);
+		Assert.Equal("Jerico", Application.loadedLevelName);
+		Assert.Empty(EngineLoop.Exceptions);
+	}
+
+	// A location the progress has not unlocked can't be picked, and nothing travels without a pick;
+	// at a listed progress level a location takes that level's settings (here another scene).
+	[Fact]
+	public void ProgressDecidesWhereTravelGoes()
+	{
+		MapController map = Town();
+		LoadSaveController.Instance.gameData.storyProgress = 5;
+		MapInteractiveLocation jerico = map.mapLocations[1];
+		jerico.progLvs = new MapLocationProgLevels[] { new MapLocationProgLevels() };
+		jerico.progLvs[0].progLV = 5;
+		jerico.progLvs[0].settings = new MapLocationSettings();
+		jerico.progLvs[0].settings.alternativeScene = true;
+		jerico.progLvs[0].settings.alternativeSceneName = "Jerico_Burning";
+		jerico.progLvs[0].settings.storyStateIndex = 1;
+		Tap(GlobalPointers.Instance.menuController.mapToggle);
+
+		Tap(map.mapLocations[2].radioButton);
+		Assert.False(map.mapLocations[2].radioButton.Value);
+		Assert.True(map.launchLevelButton.IsHidden());
+		map.TravelToLocation();
+		Run(1f);
+		Assert.Equal("Town_02_Main", Application.loadedLevelName);
+
+		Tap(jerico.radioButton);
+		Tap(map.launchLevelButton);
+		Run(5f);
+		Assert.Equal("Jerico_Burning", Application.loadedLevelName);
+		Assert.Equal(1, LevelState.Instance.nextLevelStoryIndex);
+		Assert.Empty(EngineLoop.Exceptions);
+	}
+
+	// The saved next destination wears the golden alert on the map; a new destination becomes the safe point.
+	[Fact]
+	public void NextDestinationCarriesTheAlertAndTheSafePoint()
+	{
+		PlayerPrefs.SetInt("NextDestination0", 1);
+		MapController map = Town();
+		Tap(GlobalPointers.Instance.menuController.mapToggle);
+		Run(0.5f);
+		Assert.False(map.mapLocations[1].alertIcon.IsHidden());
+		Assert.True(map.mapLocations[0].alertIcon.IsHidden());
+
+		map.mapLocations[2].defaultSettings.levelState = Mission.MISION_TYPE.Story;
+		map.mapLocations[2].defaultSettings.storyStateIndex = 4;
+		map.SetNextDestination(2);
+		map.SetAlertIcon(-1, true);
+		GameData gameData = LoadSaveController.Instance.gameData;
+		Assert.Equal("Prison", gameData.lastSafeLocationID);
+		Assert.Equal(2, gameData.nextDestination);
+		Assert.Equal(Mission.MISION_TYPE.Story, gameData.lastSafeLocationStateType);
+		Assert.Equal(4, gameData.lastSafeLocationStoryIndex);
+		Assert.Empty(EngineLoop.Exceptions);
+	}
+}
