@@ -34,7 +34,7 @@ public class ActorTests : GameTest
 			l.normalState.GetComponent<StateParams>().showMissionOnStart = false;
 			if (state != null) state(l.normalState);
 		});
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 	}
 
 	[Fact]

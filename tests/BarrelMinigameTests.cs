@@ -5,8 +5,6 @@ using Xunit;
 // Job 34: the barrel-shooting mini-game: a trigger closes the arena, barrels roll in waves, the HUD counts the hits.
 public class BarrelMinigameTests : GameTest
 {
-	static void Tap(UIControl control) { POINTER_INFO p = new POINTER_INFO(); p.evt = POINTER_INFO.INPUT_EVENT.TAP; control.OnInput(ref p); }
-
 	static GameObject BarrelPrefab()
 	{
 		return Prefab.Create("Barril", go =>
@@ -78,9 +76,7 @@ public class BarrelMinigameTests : GameTest
 	static StartMinigame Level()
 	{
 		Scene.Load("PrisonBreak");
-		Scene.Cameras();
-		PlayerPointers player = Scene.Player(Vector3.zero);
-		Scene.CameraRig(player);
+		PlayerPointers player = Scene.PlayerWithCameras();
 		StartMinigame start = null;
 		Scene.Level(LevelState.LEVEL.JERICO, l =>
 		{
@@ -88,9 +84,9 @@ public class BarrelMinigameTests : GameTest
 			l.normalState.GetComponent<Mission>().rewardMoney = 500;
 			start = Arena(player, l.normalState);
 		});
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		Run(1f);
-		Tap(GlobalPointers.Instance.gameUI.missionMenu.startMissionButton);
+		Scene.Tap(GlobalPointers.Instance.gameUI.missionMenu.startMissionButton);
 		return start;
 	}
 
@@ -141,7 +137,7 @@ public class BarrelMinigameTests : GameTest
 		retry.SendMessage("DialogOver");
 		MessageDialog dialog = GlobalPointers.Instance.gameUI.messageDialog;
 		Assert.Equal("Yes", dialog.okButton.Text);
-		Tap(dialog.okButton);
+		Scene.Tap(dialog.okButton);
 		Assert.False(retry.activeSelf);
 		Assert.True(start.gameObject.activeSelf);
 		Assert.Empty(EngineLoop.Exceptions);

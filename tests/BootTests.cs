@@ -30,7 +30,7 @@ public class BootTests : GameTest
 		LoadScreen loadScreen = (LoadScreen)Object.FindObjectOfType(typeof(LoadScreen));
 		Assert.Equal(1f, Time.timeScale);
 		Run(0.4f);
-		Tap(menuButton);
+		Scene.Tap(menuButton);
 		Assert.Equal(0, menuPresses);
 		Assert.Equal("MainMenuTown", Application.loadedLevelName);
 		Assert.True(loadScreen.camera.enabled);
@@ -41,7 +41,7 @@ public class BootTests : GameTest
 		new GameObject("UIManager").AddComponent<UIManager>();
 		int levelPresses = 0;
 		UIButton levelButton = Button(() => levelPresses++);
-		Tap(levelButton);
+		Scene.Tap(levelButton);
 		Assert.Equal(1, levelPresses);
 		Run(1f);
 		Assert.DoesNotContain(loadScreen.screens, s => s.active);
@@ -129,12 +129,5 @@ public class BootTests : GameTest
 		UIButton button = new GameObject("Button").AddComponent<UIButton>();
 		button.SetValueChangedDelegate(control => pressed());
 		return button;
-	}
-
-	static void Tap(UIButton button)
-	{
-		POINTER_INFO p = new POINTER_INFO();
-		p.evt = POINTER_INFO.INPUT_EVENT.TAP;
-		button.OnInput(ref p);
 	}
 }

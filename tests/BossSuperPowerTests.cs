@@ -16,7 +16,7 @@ public class BossSuperPowerTests : GameTest
 		targets.SetActive(false);
 		targets.AddComponent<AttackTarget>().targets = new[] { PlayerPointers.Instance.playerTransform };
 		targets.SetActive(true);
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		return state;
 	}
 
@@ -24,7 +24,7 @@ public class BossSuperPowerTests : GameTest
 	// script added by `add`.
 	static Enemy Boss(Vector3 position, System.Action<GameObject> add)
 	{
-		return EnemyAiTests.PlaceEnemy(Enemy.EnemyType.Attack, position, e =>
+		return Scene.PlaceEnemy(Enemy.EnemyType.Attack, position, e =>
 		{
 			Animation model = e.characterPointers.animationController.animation;
 			string[] clips = { "Cowboy_Cachazo", "idle_01", "Camina", "Tira_Molotov", "Agoniza_01" };
@@ -47,20 +47,8 @@ public class BossSuperPowerTests : GameTest
 		duel.SetActive(false);
 		duel.AddComponent<BossDuel>().bossHealth = boss.GetComponent<Health>();
 		duel.SetActive(true);
-		POINTER_INFO tap = new POINTER_INFO();
-		tap.evt = POINTER_INFO.INPUT_EVENT.TAP;
-		GlobalPointers.Instance.gameUI.missionMenu.startMissionButton.OnInput(ref tap);
+		Scene.Tap(GlobalPointers.Instance.gameUI.missionMenu.startMissionButton);
 		Run(0.5f);
-	}
-
-	// A shot of the player's gun.
-	static void Shoot(Component target, float power)
-	{
-		ProjectileHitInfo hit = new ProjectileHitInfo();
-		hit.power = power;
-		hit.layerSource = "Player";
-		hit.hitPosition = target.transform.position;
-		target.SendMessage("HitWithProjectile", hit);
 	}
 
 	static Health PlayerHealth { get { return PlayerPointers.Instance.characterPointers.healthScript; } }
@@ -105,12 +93,12 @@ public class BossSuperPowerTests : GameTest
 		Health health = famine.GetComponent<Health>();
 		StartDuel(state, famine);
 
-		Shoot(famine, 40);
+		Scene.Shoot(famine, 40);
 		Run(1f);
 		Assert.Equal(69, health.health);
 		Assert.False(health.enabled);
 		Assert.False(famine.enabled);
-		Shoot(famine, 100);
+		Scene.Shoot(famine, 100);
 		Assert.Equal(69, health.health);
 
 		Run(16f);
@@ -123,7 +111,7 @@ public class BossSuperPowerTests : GameTest
 		Assert.Equal(Enemy.EnemyType.Attack, famine.type);
 
 		// His only threshold is spent: further hits just hurt him.
-		Shoot(famine, 20);
+		Scene.Shoot(famine, 20);
 		Run(1f);
 		Assert.Equal(49, health.health);
 		Assert.True(health.enabled);
@@ -138,18 +126,18 @@ public class BossSuperPowerTests : GameTest
 		Enemy famine = Famine(molotovs);
 		Health health = famine.GetComponent<Health>();
 		StartDuel(state, famine);
-		Shoot(famine, 40);
+		Scene.Shoot(famine, 40);
 		Run(3f);
 		int thrown = molotovs.GetSpawnCount();
 
-		Shoot(famine, 510);
+		Scene.Shoot(famine, 510);
 		Run(0.2f);
 		Assert.True(famine.characterPointers.animationController.animation.IsPlaying("Agoniza_01"));
 		Run(3f);
 		Assert.Equal(thrown, molotovs.GetSpawnCount());
 		Assert.False(health.IsDeath);
 
-		Shoot(famine, 510);
+		Scene.Shoot(famine, 510);
 		Run(0.5f);
 		Assert.True(health.IsDeath);
 		Assert.Empty(EngineLoop.Exceptions);
@@ -159,7 +147,7 @@ public class BossSuperPowerTests : GameTest
 	public void PestilenceHidesBehindFourGhostsUntilTheyAreKilled()
 	{
 		GameObject state = Arena();
-		GameObject ghost = EnemyWaveTests.EnemyPrefab(Enemy.EnemyType.Attack);
+		GameObject ghost = Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack);
 		CharacterPointers ghostCharacter = ghost.GetComponent<EnemyPointers>().characterPointers;
 		ghostCharacter.gameObject.AddComponent<PestilenceSpawn>().pestilenceTeleporter = ghostCharacter.animationController.animation.gameObject.AddComponent<PestilenceTeleporter>();
 		PreAllocatedObjectManager ghosts = Scene.Pool("Ghosts", ghost, 4);
@@ -182,13 +170,13 @@ public class BossSuperPowerTests : GameTest
 		Health health = pestilence.GetComponent<Health>();
 		StartDuel(state, pestilence);
 
-		Shoot(pestilence, 40);
+		Scene.Shoot(pestilence, 40);
 		Run(2f);
 		Health[] clones = ghosts.GetComponentsInChildren<Health>();
 		Assert.Equal(4, clones.Length);
 		Assert.All(clones, c => Assert.True(Vector3.Distance(c.transform.position, pestilence.transform.position) > 1f));
 		Assert.True(health.invincible);
-		Shoot(pestilence, 20);
+		Scene.Shoot(pestilence, 20);
 		Assert.Equal(69, health.health);
 
 		// They fight once their two seconds of apparition are over.
@@ -199,12 +187,12 @@ public class BossSuperPowerTests : GameTest
 		clones[3].ApplyDamage(1000);
 		Run(0.5f);
 		Assert.False(health.invincible);
-		Shoot(pestilence, 20);
+		Scene.Shoot(pestilence, 20);
 		Assert.Equal(49, health.health);
 
 		// The second time, the ghosts come out at the points around the player.
 		Run(3f);
-		Shoot(pestilence, 20);
+		Scene.Shoot(pestilence, 20);
 		Run(2f);
 		Assert.True(health.invincible);
 		foreach (Transform point in spawnPoints)
@@ -238,7 +226,7 @@ public class BossSuperPowerTests : GameTest
 	{
 		GameObject state = Arena();
 		PreAllocatedObjectManager barrels = Scene.Pool("Barrels", BarrelPrefab(), 3);
-		PreAllocatedObjectManager soldiers = Scene.Pool("Soldiers", EnemyWaveTests.EnemyPrefab(Enemy.EnemyType.Attack), 2);
+		PreAllocatedObjectManager soldiers = Scene.Pool("Soldiers", Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack), 2);
 		GameObject wavesGo = Scene.Child(state, "Waves", Vector3.zero);
 		wavesGo.SetActive(false);
 		EnemyWaves waves = wavesGo.AddComponent<EnemyWaves>();
@@ -274,7 +262,7 @@ public class BossSuperPowerTests : GameTest
 		StartDuel(state, war);
 		Assert.All(trenches, t => Assert.False(t.activeSelf));
 
-		Shoot(war, 40);
+		Scene.Shoot(war, 40);
 		Run(0.5f);
 		GameObject trench = System.Array.Find(trenches, t => t.activeSelf);
 		Assert.NotNull(trench);
@@ -292,7 +280,7 @@ public class BossSuperPowerTests : GameTest
 		Assert.False(health.invincible);
 
 		// His death takes his men with him.
-		Shoot(war, 1000);
+		Scene.Shoot(war, 1000);
 		Run(0.5f);
 		Assert.All(men, m => Assert.True(m.IsDeath));
 		Assert.False(wavesGo.activeSelf);
@@ -310,10 +298,10 @@ public class BossSuperPowerTests : GameTest
 			blast.SetActive(false);
 			MultiExplosion explosion = blast.AddComponent<MultiExplosion>();
 			explosion.explosionPoint = new[] { blast.transform };
-			explosion.fxManager = DestructibleTests.Blasts();
+			explosion.fxManager = Scene.Effects();
 			death = blast.AddComponent<DeathOfWar>();
 			death.hideDelay = 3;
-			war = EnemyAiTests.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(0, 0, 15), null);
+			war = Scene.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(0, 0, 15), null);
 			death.warRenderers = new[] { war.characterPointers.characterRenderer, war.GetComponent<WeaponManager>().weapons[0].weaponRenderer };
 			blast.SetActive(true);
 			SendMessageOnStateSetup cue = state.AddComponent<SendMessageOnStateSetup>();

@@ -27,10 +27,8 @@ public class BountyTests : GameTest
 		Assert.Equal("Ugly Joe", joe.bountyNameLabel.Text);
 		Assert.Equal("$500", joe.rewardLabel.Text);
 
-		POINTER_INFO tap = new POINTER_INFO();
-		tap.evt = POINTER_INFO.INPUT_EVENT.TAP;
-		joe.listItem.OnInput(ref tap);
-		LevelSelectTests.Tap(bounties.playBountyButton);
+		Scene.Tap(joe.listItem);
+		Scene.Tap(bounties.playBountyButton);
 		Run(3f);
 		Assert.Equal("Hideout", Application.loadedLevelName);
 		Assert.Equal(Mission.MISION_TYPE.Bounty, LevelState.Instance.nextLevelMission);
@@ -57,13 +55,13 @@ public class BountyTests : GameTest
 
 		Health boss = BountyLevel();
 		Assert.Equal("$300", missionMenu.missionRewardMoneyLabel.Text);
-		LevelSelectTests.Tap(missionMenu.startMissionButton);
+		Scene.Tap(missionMenu.startMissionButton);
 		Assert.False(timer.minText.IsHidden());
 		Assert.True(timer.bestText.IsHidden());
 		Run(2.5f);
-		LevelSelectTests.Tap(GlobalPointers.Instance.menuController.mapToggle);
+		Scene.Tap(GlobalPointers.Instance.menuController.mapToggle);
 		Run(1f);
-		LevelSelectTests.Tap(GlobalPointers.Instance.menuController.mapToggle);
+		Scene.Tap(GlobalPointers.Instance.menuController.mapToggle);
 		Run(2f);
 		boss.ApplyDamage(10000);
 		Run(3f);
@@ -74,7 +72,7 @@ public class BountyTests : GameTest
 		Scene.Load("Jerico");
 		boss = BountyLevel();
 		Assert.Equal("$50", missionMenu.missionRewardMoneyLabel.Text);
-		LevelSelectTests.Tap(missionMenu.startMissionButton);
+		Scene.Tap(missionMenu.startMissionButton);
 		Assert.Equal("Best 00:04", timer.bestText.Text);
 		Run(2.5f);
 		boss.ApplyDamage(10000);
@@ -88,7 +86,7 @@ public class BountyTests : GameTest
 	// ($50 on a repeat); its mission window is up.
 	static Health BountyLevel()
 	{
-		PlayerPointers player = LevelStateTests.Player();
+		PlayerPointers player = Scene.PlayerWithCameras();
 		Health boss = LevelSelectTests.Boss(new Vector3(30, 0, 30));
 		Scene.Level(LevelState.LEVEL.JERICO, l => {
 			l.bountyStates = new[] { Scene.State(l, "Bounty0", "Bring in Mad Dog"), Scene.State(l, "Bounty1", "Bring in Bad Bill") };
@@ -99,7 +97,7 @@ public class BountyTests : GameTest
 			hunter.healthBoss = boss;
 			hunter.followArrow = player.arrowIndicator;
 		});
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		Run(1f);
 		return boss;
 	}

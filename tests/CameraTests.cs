@@ -39,7 +39,7 @@ public class CameraTests : GameTest
 		Scene.Child(main, "Skybox", Vector3.zero).AddComponent<IgnoreParentRotation>();
 		rig.SetActive(true);
 		main.SetActive(true);
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		return main.transform;
 	}
 

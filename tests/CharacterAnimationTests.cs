@@ -10,22 +10,9 @@ public class CharacterAnimationTests : GameTest
 		Scene.Cameras().gameObject.AddComponent<DeathEffect>();
 		PlayerPointers player = Scene.Player(Vector3.zero);
 		Scene.Level(LevelState.LEVEL.JERICO, l => l.normalState = Scene.State(l, "Normal", ""));
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		Run(1.5f);
 		return player;
-	}
-
-	// A finger put down on a stick of the HUD and dragged (then held there).
-	static void Stick(Vector2 at, Vector2 drag)
-	{
-		Touch touch = new Touch();
-		touch.phase = TouchPhase.Began;
-		touch.position = at;
-		Input.SetTouches(touch);
-		EngineLoop.Step();
-		touch.phase = TouchPhase.Moved;
-		touch.position = at + drag;
-		Input.SetTouches(touch);
 	}
 
 	static Animation Clips(Component character) { return character.GetComponent<AnimationController>().animation; }
@@ -45,13 +32,13 @@ public class CharacterAnimationTests : GameTest
 		Animation clips = Clips(player);
 		Assert.True(clips.IsPlaying("idle_01") || clips.IsPlaying("Cowboy_idle2"));
 
-		Stick(new Vector2(100, 100), new Vector2(100, 0));
+		Scene.Stick(new Vector2(100, 100), new Vector2(100, 0));
 		Run(0.5f);
 		Assert.True(clips.IsPlaying("Camina"));
 
 		Input.SetTouches();
 		Run(0.5f);
-		Stick(new Vector2(800, 150), new Vector2(0, 100));
+		Scene.Stick(new Vector2(800, 150), new Vector2(0, 100));
 		Run(0.2f);
 		Assert.True(clips.IsPlaying("ShootGunUpperBody"));
 		Input.SetTouches();
@@ -73,14 +60,14 @@ public class CharacterAnimationTests : GameTest
 		PlayerPointers player = Level();
 		Animation clips = Clips(player);
 		player.GetComponent<CharacterAnimation>().cinemaMode = true;
-		Stick(new Vector2(100, 100), new Vector2(100, 0));
+		Scene.Stick(new Vector2(100, 100), new Vector2(100, 0));
 		Run(0.5f);
 		Assert.False(clips.IsPlaying("Camina"));
 		Input.SetTouches();
 		player.GetComponent<CharacterAnimation>().cinemaMode = false;
 
 		player.weaponManager.weapons[0].readyBulletCount = 1;
-		Stick(new Vector2(800, 150), new Vector2(0, 100));
+		Scene.Stick(new Vector2(800, 150), new Vector2(0, 100));
 		Run(0.5f);
 		Assert.True(clips.IsPlaying("recarga_upper"));
 		Assert.Empty(EngineLoop.Exceptions);

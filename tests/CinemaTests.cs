@@ -25,9 +25,7 @@ public class CinemaTests : GameTest
 	static GameObject Level(out AudioSource music)
 	{
 		Scene.Load("Town_02_Main");
-		Scene.Cameras();
-		PlayerPointers player = Scene.Player(Vector3.zero);
-		Scene.CameraRig(player);
+		Scene.PlayerWithCameras();
 		new GameObject("Skybox").AddComponent<SkyboxController>();
 		AudioSource levelMusic = music = new GameObject("Music").AddComponent<AudioSource>();
 		music.gameObject.tag = "Music";
@@ -114,7 +112,7 @@ public class CinemaTests : GameTest
 		trigger.transform.position = new Vector3(0, 1, -3);
 		trigger.AddComponent<BoxCollider>().isTrigger = true;
 		trigger.AddComponent<StartCinemaOnTriggerEnter>().cinema = cinema;
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		Run(2f);
 		Assert.False(cinema.gameObject.activeSelf);
 		Actor walker = cinema.actors[1];
@@ -155,7 +153,7 @@ public class CinemaTests : GameTest
 		RealTimeCinema cinema = Cinema(state, BLRealTimeCinemasLibrary.TreeType.Cinematics_BadGuysEntrance, 7, 6, 5, 2, 2, 2);
 		cinema.gameObject.AddComponent<CrystalOnCinemaEnd>();
 		cinema.gameObject.SetActive(true);
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		Transform skybox = GlobalPointers.Instance.skyBox.transform;
 		GameObject radar = GlobalPointers.Instance.gameUI.radarTargetsParent.gameObject;
 		DialogController dialog = GlobalPointers.Instance.dialogController;
@@ -206,7 +204,7 @@ public class CinemaTests : GameTest
 		next.liteVersionEnd = true;
 		next.liteVersionEndSplash = "LiteVersionSplash";
 		cinema.gameObject.SetActive(true);
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 
 		Watch(20f, () => animations.animation.IsPlaying("Agoniza_01"));
 		Assert.True(Vector3.Distance(new Vector3(2, 0, 7), actor.transform.position) < 0.01f);
@@ -236,7 +234,7 @@ public class CinemaTests : GameTest
 		next.levelToLoad = "War";
 		next.loadOnArcadeMode = true;
 		cinema.gameObject.SetActive(true);
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 
 		Watch(30f, () => explosive.explosions > 0);
 		Vector3 toTarget = (cinema.targets[1].position - cinema.actors[0].transform.position).normalized;

@@ -6,11 +6,7 @@ public class CrystalFlagTests : GameTest
 {
 	static PlayerPointers Level()
 	{
-		Scene.Load("Town_02_Main");
-		Scene.Cameras();
-		PlayerPointers player = Scene.Player(Vector3.zero);
-		Scene.Level(LevelState.LEVEL.JERICO, l => l.normalState = Scene.State(l, "Normal", ""));
-		GlobalPointers.Instance.UpdatePointers();
+		PlayerPointers player = Scene.LevelWithPlayer(LevelState.LEVEL.JERICO, null);
 		Run(1f);
 		return player;
 	}
@@ -23,11 +19,7 @@ public class CrystalFlagTests : GameTest
 		data.enemiesKilledByMolotov = 22;
 		Health[] bandits = new Health[3];
 		for (int i = 0; i < 3; i++)
-		{
-			GameObject bandit = Object.Instantiate(Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack)) as GameObject;
-			bandits[i] = bandit.GetComponentInChildren<Health>();
-			bandits[i].transform.position = new Vector3(8 + i, 0, 8);
-		}
+			bandits[i] = Scene.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(8 + i, 0, 8), null).GetComponent<Health>();
 		Run(0.5f);
 
 		// the molotov's blast, told by the Kid's weapon that the Kid threw it

@@ -16,7 +16,7 @@ public class DeathTests : GameTest
 		camera.gameObject.SetActive(true);
 		PlayerPointers player = Scene.Player(Vector3.zero);
 		Scene.Level(level, states);
-		new GameObject("GlobalPointers").AddComponent<GlobalPointers>();
+		Scene.Pointers();
 		Run(2f);
 		return player;
 	}
@@ -42,9 +42,7 @@ public class DeathTests : GameTest
 
 	static void Press(string button)
 	{
-		POINTER_INFO p = new POINTER_INFO();
-		p.evt = POINTER_INFO.INPUT_EVENT.TAP;
-		GlobalPointers.Instance.gameUI.gameOverMenu.transform.Find("ButtonsPanel/" + button).GetComponent<UIButton>().OnInput(ref p);
+		Scene.Tap(GlobalPointers.Instance.gameUI.gameOverMenu.transform.Find("ButtonsPanel/" + button).GetComponent<UIButton>());
 	}
 
 	static void Kill(GameObject character)
@@ -88,13 +86,7 @@ public class DeathTests : GameTest
 	static GameObject Bandit()
 	{
 		GameObject prefab = Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack);
-		CharacterPointers character = prefab.transform.Find("Character").GetComponent<CharacterPointers>();
-		ToggleObjectsOnVisibility visibility = character.characterRenderer.gameObject.AddComponent<ToggleObjectsOnVisibility>();
-		visibility.characterPointers = character;
-		visibility.healthController = character.healthScript;
-		visibility.objects = new GameObject[0];
-		CharacterDeath death = character.charDeathScript;
-		death.preAllocationManager = prefab.GetComponent<PreAllocatedObject>();
+		CharacterDeath death = prefab.transform.Find("Character").GetComponent<CharacterDeath>();
 		death.lootIDs = new int[] { 0 };
 		death.lootProbability = 100f;
 		death.activateRagdollOnDeath = true;
@@ -102,7 +94,6 @@ public class DeathTests : GameTest
 		{
 			go.AddComponent<Rigidbody>();
 			go.AddComponent<BoxCollider>();
-			death.neckHoleFill = Scene.Child(go, "NeckHoleFill", new Vector3(0, 1.6f, 0)).AddComponent<MeshRenderer>();
 		});
 		ragdoll.transform.parent = prefab.transform;
 		death.ragdollRoot = ragdoll.transform;

@@ -37,16 +37,6 @@ public class DestructibleTests : GameTest
 
 	static string CounterText { get { return GlobalPointers.Instance.playerHUD.hudCounter.counterText.Text; } }
 
-	// A shot of the player's gun.
-	static void Shoot(Component target, float power)
-	{
-		ProjectileHitInfo hit = new ProjectileHitInfo();
-		hit.power = power;
-		hit.layerSource = "Player";
-		hit.hitPosition = target.transform.position;
-		target.SendMessage("HitWithProjectile", hit);
-	}
-
 	[Fact]
 	public void CrateShotDownBlowsUpHurtsTheEnemiesAroundAndIsCounted()
 	{
@@ -56,16 +46,16 @@ public class DestructibleTests : GameTest
 			crate = Crate(state, new Vector3(4, 0, 10), true);
 			Counter(state, crate, Crate(state, new Vector3(-4, 0, 10), true));
 		});
-		Health enemy = EnemyAiTests.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(6, 0, 10), null).GetComponent<Health>();
+		Health enemy = Scene.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(6, 0, 10), null).GetComponent<Health>();
 		Run(0.5f);
 		Assert.Equal("2", CounterText);
 
-		Shoot(crate, 20);
+		Scene.Shoot(crate, 20);
 		Run(0.1f);
 		Assert.False(crate.IsDestroyed);
 		Assert.Equal(enemy.maxHealth, enemy.health);
 
-		Shoot(crate, 20);
+		Scene.Shoot(crate, 20);
 		Run(0.1f);
 		Assert.True(crate == null);
 		Assert.True(enemy.health < enemy.maxHealth);
@@ -82,14 +72,14 @@ public class DestructibleTests : GameTest
 			crate = Crate(state, new Vector3(4, 0, 10), false);
 			Counter(state, crate, Crate(state, new Vector3(-4, 0, 10), false));
 		});
-		Health enemy = EnemyAiTests.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(6, 0, 10), null).GetComponent<Health>();
+		Health enemy = Scene.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(6, 0, 10), null).GetComponent<Health>();
 		Run(0.5f);
-		Shoot(crate, 40);
+		Scene.Shoot(crate, 40);
 		Run(0.1f);
 		float health = enemy.health;
 		Assert.Equal("1", CounterText);
 
-		Shoot(crate, 40);
+		Scene.Shoot(crate, 40);
 		crate.SendMessage("MessageDestroy");
 		Run(0.1f);
 		Assert.True(crate.IsDestroyed);
@@ -103,7 +93,7 @@ public class DestructibleTests : GameTest
 	{
 		HitObject crate = null;
 		Level(Mission.MISION_TYPE.Survival, state => crate = Crate(state, new Vector3(4, 0, 10), true));
-		Shoot(crate, 1000);
+		Scene.Shoot(crate, 1000);
 		Run(0.5f);
 		Assert.True(crate != null);
 		Assert.False(crate.IsDestroyed);
@@ -122,11 +112,11 @@ public class DestructibleTests : GameTest
 			w.gameOverMessage = "They blew up the wagon!";
 		}));
 		UIProgressBar bar = GlobalPointers.Instance.playerHUD.extraLifeBars[wagon.indexHealthBar];
-		Shoot(wagon, 25);
+		Scene.Shoot(wagon, 25);
 		Assert.Equal(0.75f, bar.Value, 3);
 		Assert.False(GlobalPointers.Instance.gameUI.gameOverMenu.IsVisible);
 
-		Shoot(wagon, 80);
+		Scene.Shoot(wagon, 80);
 		Run(2.5f);
 		Assert.True(GlobalPointers.Instance.gameUI.gameOverMenu.IsVisible);
 		Assert.Equal("They blew up the wagon!", GlobalPointers.Instance.gameUI.gameOverMenu.gameOverText.Text);
@@ -150,40 +140,19 @@ public class DestructibleTests : GameTest
 			go.SetActive(true);
 		});
 		Health[] enemies = {
-			EnemyAiTests.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(-8, 0, 10), null).GetComponent<Health>(),
-			EnemyAiTests.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(8, 0, 10), null).GetComponent<Health>() };
+			Scene.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(-8, 0, 10), null).GetComponent<Health>(),
+			Scene.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(8, 0, 10), null).GetComponent<Health>() };
 		Run(0.5f);
-		Shoot(parts[0], 20);
+		Scene.Shoot(parts[0], 20);
 		Run(0.1f);
 		Assert.False(bridge.IsDestroyed);
 		Assert.False(parts[0].IsDestroyed);
 
-		Shoot(parts[1], 20);
+		Scene.Shoot(parts[1], 20);
 		Run(0.1f);
 		Assert.True(bridge.IsDestroyed);
 		Assert.All(enemies, e => Assert.True(e.health < e.maxHealth));
 		Assert.Empty(EngineLoop.Exceptions);
-	}
-
-	// The blasts' 2D effects: sprite explosions from their own pool.
-	public static FxManager Blasts()
-	{
-		GameObject blast = Prefab.Create("Blast", go =>
-		{
-			go.AddComponent<PreAllocatedObject>();
-			GameObject sprite = new GameObject("Sprite");
-			sprite.transform.parent = go.transform;
-			PackedSprite packed = sprite.AddComponent<PackedSprite>();
-			sprite.AddComponent<BillboardSimple>();
-			go.AddComponent<SpriteEffectController>().sprites = new[] { packed };
-		});
-		PreAllocatedObjectManager pool = Scene.Pool("Blasts", blast, 30);
-		GameObject go = new GameObject("BlastsFx");
-		go.SetActive(false);
-		FxManager fx = go.AddComponent<FxManager>();
-		fx.Simple2DEffectsPool = pool;
-		go.SetActive(true);
-		return fx;
 	}
 
 	[Fact]
@@ -197,7 +166,7 @@ public class DestructibleTests : GameTest
 			go.SetActive(false);
 			MultiExplosion explosion = go.AddComponent<MultiExplosion>();
 			explosion.explosionPoint = new[] { Scene.Child(go, "Blast", Vector3.zero).transform };
-			explosion.fxManager = Blasts();
+			explosion.fxManager = Scene.Effects();
 			explosion.explosiveForce = 500;
 			explosion.explosiveForceRadius = 6;
 			explosion.explosionForceMask = 1;

@@ -4,29 +4,16 @@ using Xunit;
 // Job 27: NPC dialogs.
 public class DialogTests : GameTest
 {
-	static void Tap(UIControl control) { POINTER_INFO p = new POINTER_INFO(); p.evt = POINTER_INFO.INPUT_EVENT.TAP; control.OnInput(ref p); }
-
-	// A tap on the screen, as DialogController reads it (mouse button 0 going down).
-	static void TapScreen()
-	{
-		Input.SetMouseButton(0, true);
-		EngineLoop.Step();
-		Input.SetMouseButton(0, false);
-		EngineLoop.Step();
-	}
-
 	// A level in free roam with the player at the origin and the camera rig following him.
 	static PlayerPointers Level()
 	{
 		Scene.Load("Town_02_Main");
-		Scene.Cameras();
-		PlayerPointers player = Scene.Player(Vector3.zero);
-		Scene.CameraRig(player);
+		PlayerPointers player = Scene.PlayerWithCameras();
 		Scene.Level(LevelState.LEVEL.JERICO, l => {
 			l.normalState = Scene.State(l, "Normal", "");
 			l.normalState.GetComponent<StateParams>().showMissionOnStart = false;
 		});
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		return player;
 	}
 
@@ -81,14 +68,14 @@ public class DialogTests : GameTest
 		Assert.True(sheriff.characterPointers.animationController.animation.IsPlaying("Cowboy_Hablando"));
 		Assert.Equal(-1f, sheriff.transform.forward.z, 3);
 
-		TapScreen();
+		Scene.TapScreen();
 		Assert.Equal("Welcome to Jerico, Kid.", Line(controller));
-		TapScreen();
+		Scene.TapScreen();
 		Assert.Equal("Kid:", controller.characterNameLabel.Text);
-		TapScreen();
+		Scene.TapScreen();
 		Assert.Equal("Thanks.", Line(controller));
 		Assert.True(gate.activeSelf);
-		TapScreen();
+		Scene.TapScreen();
 		Run(0.5f);
 		Assert.False(controller.IsVisible);
 		Assert.False(gate.activeSelf);
@@ -114,19 +101,19 @@ public class DialogTests : GameTest
 		DialogController controller = GlobalPointers.Instance.dialogController;
 		MenuController menu = GlobalPointers.Instance.menuController;
 
-		Tap(menu.mapToggle);
-		Tap(talk);
+		Scene.Tap(menu.mapToggle);
+		Scene.Tap(talk);
 		Assert.False(controller.IsVisible);
-		Tap(menu.mapToggle);
+		Scene.Tap(menu.mapToggle);
 
-		Tap(talk);
+		Scene.Tap(talk);
 		Assert.True(controller.IsVisible);
 		Assert.False(talk.gameObject.activeSelf);
 		Assert.False(otherTalk.controlIsEnabled);
 		Run(2f);
 		controller.StartDialog();
 		Assert.Equal("Howdy.", Line(controller));
-		TapScreen();
+		Scene.TapScreen();
 		Assert.False(controller.IsVisible);
 		Assert.True(otherTalk.controlIsEnabled);
 		Assert.Empty(EngineLoop.Exceptions);
@@ -168,8 +155,8 @@ public class DialogTests : GameTest
 		Assert.False(controller.IsVisible);
 		Run(1f);
 		Assert.True(controller.IsVisible);
-		TapScreen();
-		TapScreen();
+		Scene.TapScreen();
+		Scene.TapScreen();
 		Assert.False(controller.IsVisible);
 
 		sheriff.MoveToDestination(new Vector3(0, 0, 2), dialog.gameObject);

@@ -81,19 +81,12 @@ public class DifficultyTests : GameTest
 	}
 
 	// A level with the player, multiplier 2 (3 on Hard).
-	static LevelStateController Level()
+	static void Level()
 	{
-		Scene.Load("Town_02_Main");
-		Scene.Cameras();
-		Scene.Player(Vector3.zero);
-		LevelStateController level = Scene.Level(LevelState.LEVEL.JERICO, l => {
-			l.normalState = Scene.State(l, "Normal", "");
+		Scene.LevelWithPlayer(LevelState.LEVEL.JERICO, l => {
 			l.levelDifficuly = 2;
 			l.levelDifficultyHard = 3;
 		});
-		// what the level load's OnLevelWasLoaded finds once the scene's objects exist
-		GlobalPointers.Instance.UpdatePointers();
-		return level;
 	}
 
 	// A bandit (100 health, a revolver of power 5) taken from the level's pool, as a spawn point does.

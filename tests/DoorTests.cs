@@ -38,15 +38,7 @@ public class DoorTests : GameTest
 	// the scene's objects exist.
 	static PlayerPointers Prison(System.Action<LevelStateController> build)
 	{
-		Scene.Load("Town_02_Main");
-		Scene.Cameras();
-		PlayerPointers player = Scene.Player(Vector3.zero);
-		Scene.Level(LevelState.LEVEL.PRISON, l =>
-		{
-			l.normalState = Scene.State(l, "Normal", "");
-			if (build != null) build(l);
-		});
-		new GameObject("GlobalPointers").AddComponent<GlobalPointers>();
+		PlayerPointers player = Scene.LevelWithPlayer(LevelState.LEVEL.PRISON, build);
 		Run(2f);
 		return player;
 	}

@@ -10,18 +10,6 @@ public class EnemyAiTests : GameTest
 		return EnemyWaveTests.Level(Mission.MISION_TYPE.Normal, null);
 	}
 
-	// An enemy the designer placed in the level.
-	public static Enemy PlaceEnemy(Enemy.EnemyType type, Vector3 position, System.Action<Enemy> configure)
-	{
-		GameObject prefab = EnemyWaveTests.EnemyPrefab(type);
-		Enemy enemy = prefab.GetComponent<EnemyPointers>().enemyAIController;
-		if (configure != null) configure(enemy);
-		GameObject copy = (GameObject)Object.Instantiate(prefab);
-		Transform character = copy.GetComponent<EnemyPointers>().characterControllerTransform;
-		character.position = position;
-		return character.GetComponent<Enemy>();
-	}
-
 	static float Distance(Component a, Vector3 b)
 	{
 		Vector3 d = a.transform.position - b;
@@ -46,7 +34,7 @@ public class EnemyAiTests : GameTest
 	public void AttackEnemyChasesAndShootsThePlayer()
 	{
 		Level();
-		Enemy enemy = PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(0, 0, -15), null);
+		Enemy enemy = Scene.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(0, 0, -15), null);
 		Run(4f);
 
 		Assert.True(Distance(enemy, Vector3.zero) <= 10f);
@@ -58,7 +46,7 @@ public class EnemyAiTests : GameTest
 	public void AttackEnemyHoldsFireWhileItReloads()
 	{
 		Level();
-		Enemy enemy = PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(0, 0, -9), null);
+		Enemy enemy = Scene.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(0, 0, -9), null);
 		Run(4.5f);
 		Assert.Equal(5, BulletsSpent(enemy));
 		float health = PlayerHealth.health;
@@ -76,7 +64,7 @@ public class EnemyAiTests : GameTest
 		GameObject state = Level();
 		Vector3 a = new Vector3(30, 0, 10), b = new Vector3(40, 0, 0);
 		Transform[] targets = { Scene.Child(state, "PatrolA", a).transform, Scene.Child(state, "PatrolB", b).transform };
-		Enemy enemy = PlaceEnemy(Enemy.EnemyType.Patrol, new Vector3(30, 0, 0), e => e.patrolTargets = targets);
+		Enemy enemy = Scene.PlaceEnemy(Enemy.EnemyType.Patrol, new Vector3(30, 0, 0), e => e.patrolTargets = targets);
 		Run(4f);
 		Assert.True(Distance(enemy, b) < 0.5f);
 		Run(4f);
@@ -102,7 +90,7 @@ public class EnemyAiTests : GameTest
 		targets.SetActive(false);
 		targets.AddComponent<AttackTarget>().targets = new[] { tower.transform };
 		targets.SetActive(true);
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		return sides;
 	}
 
@@ -111,8 +99,8 @@ public class EnemyAiTests : GameTest
 	{
 		GameObject state = Level();
 		Transform[] sides = Tower(state);
-		Enemy first = PlaceEnemy(Enemy.EnemyType.AttackTarget, new Vector3(-30, 0, 25), e => e.attackTargetAutomatically = true);
-		Enemy second = PlaceEnemy(Enemy.EnemyType.AttackTarget, new Vector3(-28, 0, 25), e => e.attackTargetAutomatically = true);
+		Enemy first = Scene.PlaceEnemy(Enemy.EnemyType.AttackTarget, new Vector3(-30, 0, 25), e => e.attackTargetAutomatically = true);
+		Enemy second = Scene.PlaceEnemy(Enemy.EnemyType.AttackTarget, new Vector3(-28, 0, 25), e => e.attackTargetAutomatically = true);
 		Run(10f);
 
 		Assert.True(Distance(first, sides[0].position) <= 10f);
@@ -135,7 +123,7 @@ public class EnemyAiTests : GameTest
 	{
 		GameObject state = Level();
 		Transform[] sides = Tower(state);
-		PreAllocatedObjectManager pool = Scene.Pool("Bandits", EnemyWaveTests.EnemyPrefab(Enemy.EnemyType.Attack), 2);
+		PreAllocatedObjectManager pool = Scene.Pool("Bandits", Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack), 2);
 		GameObject wavesGo = Scene.Child(state, "Waves", Vector3.zero);
 		wavesGo.SetActive(false);
 		EnemyWaves waves = wavesGo.AddComponent<EnemyWaves>();
@@ -169,7 +157,7 @@ public class EnemyAiTests : GameTest
 	public void EnemyWakesUpWhenItsDialogEnds()
 	{
 		GameObject state = Level();
-		Enemy enemy = PlaceEnemy(Enemy.EnemyType.Patrol, new Vector3(0, 0, -15), e =>
+		Enemy enemy = Scene.PlaceEnemy(Enemy.EnemyType.Patrol, new Vector3(0, 0, -15), e =>
 		{
 			e.enabled = false;
 			e.characterPointers.healthScript.enabled = false;
@@ -195,7 +183,7 @@ public class EnemyAiTests : GameTest
 	public void PooledEnemyIsInvulnerableUntilTheCameraSeesIt()
 	{
 		Level();
-		PreAllocatedObjectManager pool = Scene.Pool("Bandits", EnemyWaveTests.EnemyPrefab(Enemy.EnemyType.Attack), 1);
+		PreAllocatedObjectManager pool = Scene.Pool("Bandits", Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack), 1);
 		Run(0.1f);
 		Health enemy = pool.GetRandomObject().GetComponentInChildren<Health>();
 		enemy.transform.position = new Vector3(0, 0, -30);
@@ -215,8 +203,8 @@ public class EnemyAiTests : GameTest
 	{
 		GameObject state = Level();
 		Transform trench = Scene.Child(state, "Trench", new Vector3(30, 0, 10)).transform;
-		Enemy walker = PlaceEnemy(Enemy.EnemyType.GoToTarget, new Vector3(30, 0, 0), e => e.goToTarget = trench);
-		Enemy idle = PlaceEnemy(Enemy.EnemyType.GoToTarget, new Vector3(-30, 0, 0), null);
+		Enemy walker = Scene.PlaceEnemy(Enemy.EnemyType.GoToTarget, new Vector3(30, 0, 0), e => e.goToTarget = trench);
+		Enemy idle = Scene.PlaceEnemy(Enemy.EnemyType.GoToTarget, new Vector3(-30, 0, 0), null);
 		Run(6f);
 		Assert.True(Distance(walker, trench.position) < 0.5f);
 		Assert.Null(walker.goToTarget);
@@ -228,7 +216,7 @@ public class EnemyAiTests : GameTest
 	public void KamikazeRunsAtThePlayerAndBlowsUp()
 	{
 		Level();
-		Enemy enemy = PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(0, 0, -15), e =>
+		Enemy enemy = Scene.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(0, 0, -15), e =>
 		{
 			e.kamikaze = true;
 			e.shootDistance = 2;
@@ -262,8 +250,8 @@ public class EnemyAiTests : GameTest
 		GameObject floor = Scene.Child(Level(), "Floor", new Vector3(0, -0.5f, 0));
 		floor.layer = LayerMask.NameToLayer("Floor");
 		floor.AddComponent<BoxCollider>().size = new Vector3(200, 1, 200);
-		Enemy backer = PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(0, 0, -4), e => e.moveBackward = true);
-		Enemy strafer = PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(6, 0, -6), e => e.moveLeftRight = true);
+		Enemy backer = Scene.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(0, 0, -4), e => e.moveBackward = true);
+		Enemy strafer = Scene.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(6, 0, -6), e => e.moveLeftRight = true);
 		Run(2f);
 		Assert.True(Distance(backer, Vector3.zero) > 6f);
 		Assert.True(Mathf.Abs(strafer.transform.position.x - 6) > 1f);
@@ -277,7 +265,7 @@ public class EnemyAiTests : GameTest
 	public void EnemyLeftFarBehindDespawns()
 	{
 		Level();
-		Enemy enemy = PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(0, 0, -9), e => e.despawnWithDistance = true);
+		Enemy enemy = Scene.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(0, 0, -9), e => e.despawnWithDistance = true);
 		Run(1f);
 		WalkPlayerTo(new Vector3(0, 0, 30));
 		Run(1f);

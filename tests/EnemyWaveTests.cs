@@ -24,8 +24,7 @@ public class EnemyWaveTests : GameTest
 			else l.normalState = state;
 			if (build != null) build(state);
 		});
-		// As OnLevelWasLoaded does once the scene holds its objects.
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		Run(1.2f);
 		return state;
 	}
@@ -34,7 +33,7 @@ public class EnemyWaveTests : GameTest
 	static GameObject Level(out PreAllocatedObjectManager pool, int poolSize)
 	{
 		GameObject state = Level(Mission.MISION_TYPE.Normal, null);
-		pool = Scene.Pool("Bandits", EnemyPrefab(Enemy.EnemyType.Attack), poolSize);
+		pool = Scene.Pool("Bandits", Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack), poolSize);
 		return state;
 	}
 
@@ -45,26 +44,6 @@ public class EnemyWaveTests : GameTest
 		follow.offset = camera.transform.position - player.playerTransform.position;
 		follow.transformFollow = player.playerTransform;
 		player.cameraTransformFollower = follow;
-	}
-
-	// The pooled enemy as its prefab holds it: recycled by its death script, and made vulnerable by
-	// ToggleObjectsOnVisibility on its mesh once the camera sees it after spawning.
-	public static GameObject EnemyPrefab(Enemy.EnemyType type)
-	{
-		GameObject prefab = Scene.EnemyPrefab("Bandit", type);
-		CharacterPointers character = prefab.GetComponent<EnemyPointers>().characterPointers;
-		character.charDeathScript.preAllocationManager = prefab.GetComponent<PreAllocatedObject>();
-		Prefab.Create("NeckHoleFill", neck =>
-		{
-			neck.transform.parent = character.transform;
-			character.charDeathScript.neckHoleFill = neck.AddComponent<MeshRenderer>();
-		});
-		ToggleObjectsOnVisibility visibility = character.characterRenderer.gameObject.AddComponent<ToggleObjectsOnVisibility>();
-		visibility.characterPointers = character;
-		visibility.enemyAiScript = character.enemyAIScript;
-		visibility.healthController = character.healthScript;
-		visibility.myTransform = character.transform;
-		return prefab;
 	}
 
 	// EnemyWaves as the designer sets it: its spawn points are its children (collected by Awake); `add` adds the
@@ -269,9 +248,7 @@ public class EnemyWaveTests : GameTest
 		Assert.Equal(1, AliveAt(onTrigger));
 		Assert.False(trigger.activeSelf);
 
-		POINTER_INFO tap = new POINTER_INFO();
-		tap.evt = POINTER_INFO.INPUT_EVENT.TAP;
-		GlobalPointers.Instance.gameUI.missionMenu.startMissionButton.OnInput(ref tap);
+		Scene.Tap(GlobalPointers.Instance.gameUI.missionMenu.startMissionButton);
 		Run(1f);
 		Assert.Equal(1, AliveAt(onMission));
 		Assert.Equal(1, AliveAt(ownMission));

@@ -4,13 +4,6 @@ using Xunit;
 // Job 37: pooled effects: sprite explosions with light and camera shake, footprints, splashes, muzzle flash.
 public class FxTests : GameTest
 {
-	static PackedSprite Sprite(GameObject parent, string name)
-	{
-		GameObject go = Scene.Child(parent, name, Vector3.zero);
-		go.AddComponent<MeshRenderer>();
-		return go.AddComponent<PackedSprite>();
-	}
-
 	// An explosion: a billboarded sprite playing half a second, a light, a sound.
 	static GameObject Explosion()
 	{
@@ -18,7 +11,7 @@ public class FxTests : GameTest
 		{
 			go.AddComponent<PreAllocatedObject>();
 			go.AddComponent<PlaySoundOnMessage>().clips = new AudioClip[] { new AudioClip() };
-			PackedSprite sprite = Sprite(go, "Flame");
+			PackedSprite sprite = Scene.Control<PackedSprite>(go, "Flame");
 			sprite.gameObject.AddComponent<BillboardSimple>();
 			SpriteAnimation burst = new SpriteAnimation();
 			burst.frameCount = 8;
@@ -38,7 +31,7 @@ public class FxTests : GameTest
 		{
 			go.AddComponent<PreAllocatedObject>();
 			FootPrint print = go.AddComponent<FootPrint>();
-			print.sprite = Sprite(go, "Print");
+			print.sprite = Scene.Control<PackedSprite>(go, "Print");
 			print.fadeTime = 1f;
 			print.startingColor = Color.white;
 			print.targetColor = new Color(1, 1, 1, 0);
@@ -74,7 +67,7 @@ public class FxTests : GameTest
 		CameraTests.Rig(kid);
 		Effects();
 		Scene.Level(LevelState.LEVEL.JERICO, l => l.normalState = Scene.State(l, "Normal", ""));
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		Run(1f);
 		return kid;
 	}
@@ -152,14 +145,7 @@ public class FxTests : GameTest
 		});
 		Assert.Equal(1, kid.transform.Find("ShadowLayer").childCount);
 
-		Touch finger = new Touch();
-		finger.position = new Vector2(100, 100);
-		finger.phase = TouchPhase.Began;
-		Input.SetTouches(finger);
-		EngineLoop.Step();
-		finger.position = new Vector2(100, 200);
-		finger.phase = TouchPhase.Moved;
-		Input.SetTouches(finger);
+		Scene.Stick(new Vector2(100, 100), new Vector2(0, 100));
 		Run(0.5f);
 		Assert.True(Active<FootPrint>() >= 1);
 		Input.SetTouches();
@@ -201,13 +187,13 @@ public class FxTests : GameTest
 		WeaponFireEffect flash = gun.AddComponent<WeaponFireEffect>();
 		flash.enableGroundLight = true;
 		flash.groundLayer = 1 << floor.layer;
-		flash.groundLightSprite = Sprite(gun, "GroundLight");
+		flash.groundLightSprite = Scene.Control<PackedSprite>(gun, "GroundLight");
 		flash.groundLightTransform = flash.groundLightSprite.transform;
 		flash.fireLight = gun.AddComponent<Light>();
 		GameObject fire = Scene.Child(gun, "Fire", new Vector3(0, 0, 0.3f));
 		fire.SetActive(false);
 		flash.cannonFireSprite = fire.AddComponent<SpriteEffectController>();
-		flash.cannonFireSprite.sprites = new PackedSprite[] { Sprite(fire, "Flame") };
+		flash.cannonFireSprite.sprites = new PackedSprite[] { Scene.Control<PackedSprite>(fire, "Flame") };
 		fire.SetActive(true);
 		gun.SetActive(true);
 		Run(0.1f);

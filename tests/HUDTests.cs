@@ -4,14 +4,9 @@ using Xunit;
 // Job 31: the HUD's messages, objective arrow, radar markers, dialogs and per-device layout.
 public class HUDTests : GameTest
 {
-	static void Tap(UIControl control) { POINTER_INFO p = new POINTER_INFO(); p.evt = POINTER_INFO.INPUT_EVENT.TAP; control.OnInput(ref p); }
-
 	static PlayerPointers Level(System.Action<GameObject> state)
 	{
-		Scene.Load("Town_02_Main");
-		Scene.Cameras();
-		PlayerPointers player = Scene.Player(Vector3.zero);
-		Scene.Level(LevelState.LEVEL.JERICO, l => { l.normalState = Scene.State(l, "Normal", ""); if (state != null) state(l.normalState); });
+		PlayerPointers player = Scene.LevelWithPlayer(LevelState.LEVEL.JERICO, l => { if (state != null) state(l.normalState); });
 		Run(2f);
 		return player;
 	}
@@ -62,20 +57,20 @@ public class HUDTests : GameTest
 		dialog.ShowMessageDialog("Sure?", listener.gameObject);
 		Assert.Equal("Sure?", dialog.messageText.Text);
 		Assert.True(dialog.messageText.renderer.enabled);
-		Tap(dialog.cancelButton);
+		Scene.Tap(dialog.cancelButton);
 		Assert.Equal("cancel", listener.heard);
 		Run(0.5f);
 		Assert.False(dialog.messageText.renderer.enabled);
 
 		dialog.ShowMessageDialog("Sure?", listener.gameObject);
 		dialog.HideCancelButton();
-		Tap(dialog.cancelButton);
+		Scene.Tap(dialog.cancelButton);
 		Assert.Equal("cancel", listener.heard);
-		Tap(dialog.okButton);
+		Scene.Tap(dialog.okButton);
 		Assert.Equal("ok", listener.heard);
 
 		dialog.ShowMessageDialog("Saved", null);
-		Tap(dialog.okButton);
+		Scene.Tap(dialog.okButton);
 		Run(0.5f);
 		Assert.False(dialog.messageText.renderer.enabled);
 		Assert.Empty(EngineLoop.Exceptions);

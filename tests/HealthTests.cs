@@ -183,19 +183,19 @@ public class HealthTests : GameTest
 		Assert.False(HUD.healthPackButton.IsHidden());
 
 		// at full health the pack is kept
-		WeaponTests.Tap(HUD.healthPackButton);
+		Scene.Tap(HUD.healthPackButton);
 		Assert.NotNull(DamageText("MAX"));
 		Assert.Equal(100, LoadSaveController.Instance.gameData.storedHealth);
 
 		Shoot(bandit, 1);
-		WeaponTests.Tap(HUD.healthPackButton);
+		Scene.Tap(HUD.healthPackButton);
 		Assert.Equal(100f, kid.health);
 		Assert.Equal(0, LoadSaveController.Instance.gameData.storedHealth);
 		Assert.True(HUD.healthPackButton.IsHidden());
 
 		// the empty pack does nothing
 		Shoot(bandit, 1);
-		WeaponTests.Tap(HUD.healthPackProgressBtn);
+		Scene.Tap(HUD.healthPackProgressBtn);
 		Assert.Equal(60f, kid.health);
 		Assert.Null(DamageText("0"));
 		Assert.Empty(EngineLoop.Exceptions);

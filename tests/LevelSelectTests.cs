@@ -29,15 +29,15 @@ public class LevelSelectTests : GameTest
 		Assert.Equal("01:05", jericoItem.highscore.Text);
 		Assert.False(menu.levelSelectLeftBtn.renderer.enabled);
 
-		Tap(menu.levelSelectRightBtn);
+		Scene.Tap(menu.levelSelectRightBtn);
 		Run(1f);
-		Tap(menu.levelSelectRightBtn);
+		Scene.Tap(menu.levelSelectRightBtn);
 		Run(1f);
 		Assert.Equal(1, menu.levelSelectList.SnappedItem.Index);
 		Assert.False(menu.levelSelectRightBtn.renderer.enabled);
 		Assert.True(menu.levelSelectLeftBtn.renderer.enabled);
 
-		Tap(menu.playLevelBtn);
+		Scene.Tap(menu.playLevelBtn);
 		Run(3f);
 		Assert.Equal("Jerico", Application.loadedLevelName);
 		Assert.Equal(Mission.MISION_TYPE.Story, LevelState.Instance.nextLevelMission);
@@ -61,7 +61,7 @@ public class LevelSelectTests : GameTest
 		Run(0.5f);
 		Assert.Equal(0, menu.survivalLevelsList.Count);
 		Assert.False(menu.mainQuickPlayButton.controlIsEnabled);
-		Tap(menu.mainQuickPlayButtonDisabled);
+		Scene.Tap(menu.mainQuickPlayButtonDisabled);
 		Assert.Equal("[#000000FF]Unlock quickplay mode by advancing through adventure mode", GlobalPointers.Instance.gameUI.messageDialog.messageText.Text);
 
 		LoadSaveController.Instance.gameData.storyProgress = 2;
@@ -71,7 +71,7 @@ public class LevelSelectTests : GameTest
 		Assert.True(menu.mainQuickPlayButton.controlIsEnabled);
 		Assert.False(menu.survivalAlert.IsHidden());
 		GameState.Instance.difficulty = GameState.DIFFICULY.HARD;
-		Tap(menu.playSurvivalBtn);
+		Scene.Tap(menu.playSurvivalBtn);
 		Run(3f);
 		Assert.Equal("Fort", Application.loadedLevelName);
 		Assert.Equal(GameState.DIFFICULY.NORMAL, GameState.Instance.difficulty);
@@ -89,7 +89,7 @@ public class LevelSelectTests : GameTest
 		LevelState.Instance.nextLevelMission = Mission.MISION_TYPE.Story;
 		LevelState.Instance.nextLevelStoryIndex = 1;
 		Scene.Load("Jerico");
-		PlayerPointers player = LevelStateTests.Player();
+		PlayerPointers player = Scene.PlayerWithCameras();
 		Health boss = Boss(new Vector3(30, 0, 30));
 		Scene.Level(LevelState.LEVEL.JERICO, l => {
 			l.storyStates = new[] { Scene.State(l, "Story0", ""), Scene.State(l, "Story1", "Kill the bandit") };
@@ -97,16 +97,16 @@ public class LevelSelectTests : GameTest
 			hunt.healthBoss = boss;
 			hunt.followArrow = player.arrowIndicator;
 		});
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		MenuController menuController = GlobalPointers.Instance.menuController;
 		MissionMenu missionMenu = GlobalPointers.Instance.gameUI.missionMenu;
 		Run(1f);
 
-		Tap(missionMenu.startMissionButton);
+		Scene.Tap(missionMenu.startMissionButton);
 		Run(3.5f);
-		Tap(menuController.mapToggle);
+		Scene.Tap(menuController.mapToggle);
 		Run(2f);
-		Tap(menuController.mapToggle);
+		Scene.Tap(menuController.mapToggle);
 		Run(2f);
 		HUDTimer timer = GlobalPointers.Instance.playerHUD.hudTimer;
 		Assert.False(timer.secText.IsHidden());
@@ -133,19 +133,19 @@ public class LevelSelectTests : GameTest
 		QuickPlayModeController menu = go.AddComponent<QuickPlayModeController>();
 		menu.survivalLevels = survivalLevels;
 		menu.quickplayLevels = new QuickPlayLevel[0];
-		menu.mainQuickPlayButton = Control<UIBtnChangePanel>(go, "QuickPlayButton");
-		menu.mainQuickPlayButtonDisabled = Control<UIBtnChangePanel>(go, "QuickPlayButtonDisabled");
-		menu.mainQuickPlayAlert = Control<PackedSprite>(go, "QuickPlayAlert");
-		menu.survivalChangePanelBtn = Control<UIBtnChangePanel>(go, "SurvivalButton");
-		menu.survivalChangePanelBtnDisable = Control<UIBtnChangePanel>(go, "SurvivalButtonDisabled");
-		menu.survivalAlert = Control<PackedSprite>(go, "SurvivalAlert");
-		menu.storySurvivalChangePanelBtn = Control<UIBtnChangePanel>(go, "BountiesButton");
+		menu.mainQuickPlayButton = Scene.Control<UIBtnChangePanel>(go, "QuickPlayButton");
+		menu.mainQuickPlayButtonDisabled = Scene.Control<UIBtnChangePanel>(go, "QuickPlayButtonDisabled");
+		menu.mainQuickPlayAlert = Scene.Control<PackedSprite>(go, "QuickPlayAlert");
+		menu.survivalChangePanelBtn = Scene.Control<UIBtnChangePanel>(go, "SurvivalButton");
+		menu.survivalChangePanelBtnDisable = Scene.Control<UIBtnChangePanel>(go, "SurvivalButtonDisabled");
+		menu.survivalAlert = Scene.Control<PackedSprite>(go, "SurvivalAlert");
+		menu.storySurvivalChangePanelBtn = Scene.Control<UIBtnChangePanel>(go, "BountiesButton");
 		menu.levelList = Scene.Child(go, "TimedList", Vector3.zero).AddComponent<UIScrollList>();
 		menu.survivalLevelsList = Scene.Child(go, "SurvivalList", Vector3.zero).AddComponent<UIScrollList>();
-		menu.message = Control<SpriteText>(go, "LockedMessage");
-		menu.playSurvivalBtn = Button(go, "PlaySurvival");
-		menu.survivalLeftBtn = Button(go, "SurvivalLeft");
-		menu.survivalRightBtn = Button(go, "SurvivalRight");
+		menu.message = Scene.Control<SpriteText>(go, "LockedMessage");
+		menu.playSurvivalBtn = Scene.Control<UIButton>(go, "PlaySurvival");
+		menu.survivalLeftBtn = Scene.Control<UIButton>(go, "SurvivalLeft");
+		menu.survivalRightBtn = Scene.Control<UIButton>(go, "SurvivalRight");
 		menu.scrollLevelAudio = go.AddComponent<AudioSource>();
 
 		GameObject bountiesObject = Scene.Child(go, "Bounties", Vector3.zero);
@@ -154,15 +154,15 @@ public class LevelSelectTests : GameTest
 		bountiesController.bountiesList = Scene.Child(bountiesObject, "BountyList", Vector3.zero).AddComponent<UIScrollList>();
 		bountiesController.bountiesList.scriptWithMethodToInvoke = bountiesController;
 		bountiesController.bountiesList.methodToInvoke = "ItemSelected";
-		bountiesController.playBountyButton = Button(bountiesObject, "PlayBounty");
+		bountiesController.playBountyButton = Scene.Control<UIButton>(bountiesObject, "PlayBounty");
 		bountiesController.playBountyButton.scriptWithMethodToInvoke = bountiesController;
 		bountiesController.playBountyButton.methodToInvoke = "PlayBounty";
 		bountiesController.selectSoundFX = bountiesObject.AddComponent<AudioSource>();
 		bountiesController.bountyItemPrefab = Prefab.Create("BountyItem", item => {
 			BountyLevelItem bountyItem = item.AddComponent<BountyLevelItem>();
 			bountyItem.listItem = item.AddComponent<UIListItemContainer>();
-			bountyItem.bountyNameLabel = Control<SpriteText>(item, "Name");
-			bountyItem.rewardLabel = Control<SpriteText>(item, "Reward");
+			bountyItem.bountyNameLabel = Scene.Control<SpriteText>(item, "Name");
+			bountyItem.rewardLabel = Scene.Control<SpriteText>(item, "Reward");
 		});
 		go.SetActive(true);
 		return menu;
@@ -176,18 +176,18 @@ public class LevelSelectTests : GameTest
 		AdventureModeController menu = go.AddComponent<AdventureModeController>();
 		menu.levels = levels;
 		menu.levelSelectList = Scene.Child(go, "LevelList", Vector3.zero).AddComponent<UIScrollList>();
-		menu.adventureStartButton = Button(go, "AdventureButton");
-		menu.levelSelectBtn = Button(go, "LevelSelectButton");
-		menu.playLevelBtn = Button(go, "PlayButton");
-		menu.levelSelectLeftBtn = Button(go, "LeftArrow");
-		menu.levelSelectRightBtn = Button(go, "RightArrow");
+		menu.adventureStartButton = Scene.Control<UIButton>(go, "AdventureButton");
+		menu.levelSelectBtn = Scene.Control<UIButton>(go, "LevelSelectButton");
+		menu.playLevelBtn = Scene.Control<UIButton>(go, "PlayButton");
+		menu.levelSelectLeftBtn = Scene.Control<UIButton>(go, "LeftArrow");
+		menu.levelSelectRightBtn = Scene.Control<UIButton>(go, "RightArrow");
 		menu.levelSelectPanel = Scene.Child(go, "LevelSelectPanel", Vector3.zero).AddComponent<UIPanel>();
 		menu.scrollLevelAudio = go.AddComponent<AudioSource>();
 		GameObject difficulty = Scene.Child(go, "DifficultyPanel", Vector3.zero);
 		menu.gamedifficultyPanel = difficulty.AddComponent<GameDifficultyPanel>();
 		menu.gamedifficultyPanel.panel = difficulty.AddComponent<UIPanel>();
-		menu.gamedifficultyPanel.normalDifficulty = Control<UIBtnChangePanel>(difficulty, "Normal");
-		menu.gamedifficultyPanel.hardDifficulty = Control<UIBtnChangePanel>(difficulty, "Hard");
+		menu.gamedifficultyPanel.normalDifficulty = Scene.Control<UIBtnChangePanel>(difficulty, "Normal");
+		menu.gamedifficultyPanel.hardDifficulty = Scene.Control<UIBtnChangePanel>(difficulty, "Hard");
 		go.SetActive(true);
 		return menu;
 	}
@@ -204,36 +204,16 @@ public class LevelSelectTests : GameTest
 		load.stateType = Mission.MISION_TYPE.Story;
 		load.storyIndex = 1;
 		load.mode = mode;
-		load.starIcon = Control<PackedSprite>(go, "StarIcon");
-		load.starCount = Control<SpriteText>(go, "StarCount");
+		load.starIcon = Scene.Control<PackedSprite>(go, "StarIcon");
+		load.starCount = Scene.Control<SpriteText>(go, "StarCount");
 		load.starsToCollect = 5;
-		load.highscore = Control<SpriteText>(go, "Highscore");
-		load.alertIcon = Control<PackedSprite>(go, "NewIcon");
+		load.highscore = Scene.Control<SpriteText>(go, "Highscore");
+		load.alertIcon = Scene.Control<PackedSprite>(go, "NewIcon");
 		go.SetActive(true);
 		QuickPlayLevel entry = new QuickPlayLevel();
 		entry.unlockAtLevel = unlockAt;
 		entry.listLevelItem = load.listContainer;
 		entry.levelID = level;
 		return entry;
-	}
-
-	internal static UIButton Button(GameObject parent, string name)
-	{
-		return Control<UIButton>(parent, name);
-	}
-
-	// A sprite or control on its own child, with its renderer.
-	internal static T Control<T>(GameObject parent, string name) where T : Component
-	{
-		GameObject go = Scene.Child(parent, name, Vector3.zero);
-		go.AddComponent<MeshRenderer>();
-		return go.AddComponent<T>();
-	}
-
-	internal static void Tap(UIControl control)
-	{
-		POINTER_INFO p = new POINTER_INFO();
-		p.evt = POINTER_INFO.INPUT_EVENT.TAP;
-		control.OnInput(ref p);
 	}
 }

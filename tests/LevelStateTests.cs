@@ -14,7 +14,7 @@ public class LevelStateTests : GameTest
 	public void LevelStartsInTheChosenStoryState()
 	{
 		Scene.Load("Town_02_Main");
-		Player();
+		Scene.PlayerWithCameras();
 		LevelState.Instance.nextLevelMission = Mission.MISION_TYPE.Story;
 		LevelState.Instance.nextLevelStoryIndex = 1;
 		GameObject[] story = new GameObject[3];
@@ -51,7 +51,7 @@ public class LevelStateTests : GameTest
 	public void UndefinedStatesAreLoggedAndEmptySlotsSkipped()
 	{
 		Scene.Load("Town_02_Main");
-		Player();
+		Scene.PlayerWithCameras();
 		GameObject story = null;
 		LevelStateController level = Scene.Level(LevelState.LEVEL.JERICO, l => {
 			l.normalState = Scene.State(l, "Normal", "");
@@ -84,7 +84,7 @@ public class LevelStateTests : GameTest
 	public void StateSetupReactionsRunWhenTheirStateStarts()
 	{
 		Scene.Load("Town_02_Main");
-		PlayerPointers player = Player();
+		PlayerPointers player = Scene.PlayerWithCameras();
 		GameObject barricade = new GameObject("Barricade");
 		GameObject wagon = new GameObject("Wagon");
 		GameObject bomb = new GameObject("Bomb");
@@ -126,7 +126,7 @@ public class LevelStateTests : GameTest
 	public void TogglesAnswerTriggersMissionCompleteActorArrivalAndBombDisarmed()
 	{
 		Scene.Load("Town_02_Main");
-		PlayerPointers player = Player();
+		PlayerPointers player = Scene.PlayerWithCameras();
 		GameObject gate = new GameObject("Gate"), stage = new GameObject("Stage"), bridge = new GameObject("Bridge"), door = new GameObject("Door");
 		Actor sheriff = Scene.Actor("Sheriff", new Vector3(-10, 0, 0));
 		LevelStateController level = Scene.Level(LevelState.LEVEL.JERICO, l => l.normalState = Scene.State(l, "Normal", ""));
@@ -177,7 +177,7 @@ public class LevelStateTests : GameTest
 		Assert.True(bridge.active);
 		Assert.True(sheriff.transform.position == new Vector3(-10, 0, 3));
 
-		LevelSelectTests.Tap(disarm);
+		Scene.Tap(disarm);
 		Assert.False(door.active);
 		Assert.Empty(EngineLoop.Exceptions);
 	}
@@ -188,7 +188,7 @@ public class LevelStateTests : GameTest
 	public void DialogEndReactionsRunWhenTheDialogIsOver()
 	{
 		Scene.Load("Town_02_Main");
-		PlayerPointers player = Player();
+		PlayerPointers player = Scene.PlayerWithCameras();
 		GameObject poster = new GameObject("Poster"), bomb = new GameObject("Bomb"), exit = new GameObject("ExitTrigger");
 		bomb.AddComponent<Bomb>();
 		exit.SetActive(false);
@@ -210,10 +210,10 @@ public class LevelStateTests : GameTest
 		Run(0.5f);
 		player.transform.position = new Vector3(0, 0, 6);
 		Run(0.5f);
-		Click();
+		Scene.TapScreen();
 		Assert.False(poster.active || exit.active);
 
-		Click();
+		Scene.TapScreen();
 		Assert.True(poster.active && exit.active);
 		Assert.False(GlobalPointers.Instance.playerHUD.hudTimer.minText.IsHidden());
 		Assert.Empty(EngineLoop.Exceptions);
@@ -225,7 +225,7 @@ public class LevelStateTests : GameTest
 	public void CinemaEndChangesTheState()
 	{
 		Scene.Load("Town_02_Main");
-		Player();
+		Scene.PlayerWithCameras();
 		new GameObject("Skybox").AddComponent<SkyboxController>();
 		GameObject story = null;
 		LevelStateController level = Scene.Level(LevelState.LEVEL.JERICO, l => {
@@ -233,7 +233,7 @@ public class LevelStateTests : GameTest
 			story = Scene.State(l, "Story0", "");
 			l.storyStates = new[] { story };
 		});
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		Add<RealTimeCinema>(level.normalState, Vector3.zero, c => {
 			c.cinema = BLRealTimeCinemasLibrary.TreeType.Cinematics_LouisGameOver;
 			c.fadeOnBegin = c.fadeOnEnd = false;
@@ -246,24 +246,6 @@ public class LevelStateTests : GameTest
 		Assert.Equal(Mission.MISION_TYPE.Story, level.currentState);
 		Assert.True(story.active);
 		Assert.Empty(EngineLoop.Exceptions);
-	}
-
-	// A tap on the screen.
-	static void Click()
-	{
-		Input.SetMouseButton(0, true);
-		EngineLoop.Step();
-		Input.SetMouseButton(0, false);
-		EngineLoop.Step();
-	}
-
-	// The player, with the level's camera rig following it.
-	internal static PlayerPointers Player()
-	{
-		Scene.Cameras();
-		PlayerPointers player = Scene.Player(Vector3.zero);
-		Scene.CameraRig(player);
-		return player;
 	}
 
 	// A reaction on its own object under `parent`, its fields set before it wakes.

@@ -4,8 +4,6 @@ using Xunit;
 // Job 41: the lite build's story ends at the upsell splash, whose buttons open the App Store or go back to the town.
 public class LiteVersionTests : GameTest
 {
-	static void Tap(UIControl control) { POINTER_INFO p = new POINTER_INFO(); p.evt = POINTER_INFO.INPUT_EVENT.TAP; control.OnInput(ref p); }
-
 	// The end of the lite build's last cinema, as RealTimeCinema reports it to its object.
 	static void EndCinema()
 	{
@@ -38,9 +36,9 @@ public class LiteVersionTests : GameTest
 		EndCinema();
 		Assert.Equal("LiteVersionSplash", Application.loadedLevelName);
 		LiteVersionSplashController splash = Splash();
-		Tap(splash.buyGameButton);
+		Scene.Tap(splash.buyGameButton);
 		Assert.Equal("itms://phobos.apple.com/WebObjects/MZStore.woa/wa/viewSoftware?id=APP_STORE_ID&mt=8", Application.lastOpenedURL);
-		Tap(splash.exitButton);
+		Scene.Tap(splash.exitButton);
 		Run(5f);
 		Assert.Equal("MainMenuTown", Application.loadedLevelName);
 		Assert.Empty(EngineLoop.Exceptions);
@@ -53,7 +51,7 @@ public class LiteVersionTests : GameTest
 		EndCinema();
 		Assert.Equal("Town_03", Application.loadedLevelName);
 		GameState.Instance.IsHD = true;
-		Tap(Splash().buyGameButton);
+		Scene.Tap(Splash().buyGameButton);
 		Assert.Equal("itms://phobos.apple.com/WebObjects/MZStore.woa/wa/viewSoftware?id=HD_APP_STORE_ID&mt=8", Application.lastOpenedURL);
 	}
 }

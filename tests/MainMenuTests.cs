@@ -19,7 +19,7 @@ public class MainMenuTests : GameTest
 		float turned = Quaternion.Angle(start, town.cameraRotationPivot.rotation);
 		Assert.InRange(turned, 1f, town.rotationRange + 1f);
 
-		Tap(menu.adventure);
+		Scene.Tap(menu.adventure);
 		Assert.True(Shown(town.adventureTitle));
 		Run(1.2f);
 		AssertNear(town.quickPlayCameraRef.localPosition, town.main3DCamera.transform.localPosition);
@@ -29,7 +29,7 @@ public class MainMenuTests : GameTest
 		Run(0.5f);
 		Assert.Equal(stopped, town.cameraRotationPivot.rotation);
 
-		Tap(menu.backFromAdventure);
+		Scene.Tap(menu.backFromAdventure);
 		Run(1.2f);
 		AssertNear(town.gameModeCameraRef.localPosition, town.main3DCamera.transform.localPosition);
 		Assert.False(Shown(town.adventureTitle));
@@ -52,26 +52,26 @@ public class MainMenuTests : GameTest
 		Menu menu = LoadMainMenu();
 		MainMenuTown town = menu.town;
 		Run(0.2f);
-		Tap(menu.quickPlay);
+		Scene.Tap(menu.quickPlay);
 		Assert.Equal(1, PlayerPrefs.GetInt("QuickplayUnlocked"));
 		Assert.True(Shown(town.quickplayTitle));
 		Assert.False(town.survivalAlert.IsHidden());
 
-		Tap(menu.survival);
+		Scene.Tap(menu.survival);
 		Assert.Equal(1, PlayerPrefs.GetInt("SurvivalUnlocked"));
 		Assert.True(Shown(town.quickplaySurvivalTitle));
 		Assert.True(town.survivalQuickplayList.controlIsEnabled);
 		Run(1.2f);
 		AssertNear(town.quickPlaySurvivalCameraRef.localPosition, town.main3DCamera.transform.localPosition);
 		Assert.True(town.listCamera.enabled);
-		Tap(menu.backFromQuickPlayMode);
+		Scene.Tap(menu.backFromQuickPlayMode);
 		Run(1.2f);
 		Assert.False(town.survivalQuickplayList.controlIsEnabled);
 		Assert.False(Shown(town.quickplaySurvivalTitle));
-		Tap(menu.quickPlay);
+		Scene.Tap(menu.quickPlay);
 		Assert.True(town.survivalAlert.IsHidden());
 
-		Tap(menu.bounties);
+		Scene.Tap(menu.bounties);
 		Assert.Equal(1, PlayerPrefs.GetInt("BountiesUnlocked"));
 		Assert.True(Shown(town.quickplayTimeTitle));
 		Assert.True(town.timedQuickPLayList.controlIsEnabled);
@@ -90,11 +90,11 @@ public class MainMenuTests : GameTest
 		Assert.DoesNotContain(town.debugOptions, new[] { town.optionsList.GetItem(0), town.optionsList.GetItem(1) });
 		Assert.True(town.optionsList.touchScroll);
 
-		Tap(menu.options);
+		Scene.Tap(menu.options);
 		Run(1.2f);
 		Assert.True(Shown(town.optionsTitle));
 		AssertNear(town.optionsCameraRef.localPosition, town.main3DCamera.transform.localPosition);
-		Tap(menu.backFromOptions);
+		Scene.Tap(menu.backFromOptions);
 		Run(1.2f);
 		Assert.False(Shown(town.optionsTitle));
 		AssertNear(town.gameModeCameraRef.localPosition, town.main3DCamera.transform.localPosition);
@@ -111,18 +111,18 @@ public class MainMenuTests : GameTest
 		Assert.False(menu.crystal.IsHidden());
 		Assert.False(menu.closeCrystal.gameObject.active);
 
-		Tap(menu.crystal);
+		Scene.Tap(menu.crystal);
 		Assert.True(GameState.Instance.isCrystalOpened);
 		Assert.True(menu.closeCrystal.gameObject.active);
-		Tap(menu.crystal);
+		Scene.Tap(menu.crystal);
 		Assert.False(GameState.Instance.isCrystalOpened);
 		Assert.False(menu.closeCrystal.gameObject.active);
 
-		Tap(menu.crystal);
-		Tap(menu.twitter);
+		Scene.Tap(menu.crystal);
+		Scene.Tap(menu.twitter);
 		Assert.Equal("http://twitter.com/#!/cowboygunsgame", Application.lastOpenedURL);
 		Assert.False(GameState.Instance.isCrystalOpened);
-		Tap(menu.facebook);
+		Scene.Tap(menu.facebook);
 		Assert.Equal("http://www.facebook.com/pages/Cowboy-Guns/194898127211066", Application.lastOpenedURL);
 		Assert.Empty(EngineLoop.Exceptions);
 	}
@@ -143,7 +143,7 @@ public class MainMenuTests : GameTest
 		Assert.Equal(twitterPlace, menu.facebook.transform.localPosition);
 
 		Assert.True(menu.town.liteVersionParent.active);
-		Tap(menu.town.liteVersionButton);
+		Scene.Tap(menu.town.liteVersionButton);
 		Assert.Equal("itms://phobos.apple.com/WebObjects/MZStore.woa/wa/viewSoftware?id=YOUR_APP_ID&mt=8", Application.lastOpenedURL);
 		Assert.Empty(EngineLoop.Exceptions);
 	}
@@ -165,7 +165,7 @@ public class MainMenuTests : GameTest
 		Assert.True(town.survivalQuickplayList.controlIsEnabled);
 		AssertNear(town.quickPlaySurvivalCameraRef.localPosition, town.main3DCamera.transform.localPosition);
 
-		Tap(menu.backFromRight);
+		Scene.Tap(menu.backFromRight);
 		Run(1.2f);
 		Assert.Equal(Vector3.zero, menu.loadSaveMenu.menuRoot.transform.position);
 		Assert.False(GameState.Instance.arcadeMode);
@@ -181,10 +181,10 @@ public class MainMenuTests : GameTest
 		PlayerPrefs.SetInt("LastSafeLocationStoryIndex0", 3);
 		Menu menu = LoadMainMenu();
 		Run(0.2f);
-		Tap(menu.adventure);
+		Scene.Tap(menu.adventure);
 		Run(0.2f);
 		Assert.Equal("New Game", menu.start.Text);
-		Tap(menu.start);
+		Scene.Tap(menu.start);
 		Run(1f);
 		Assert.Equal("Town_02_Main", Application.loadedLevelName);
 		Assert.Equal(GameState.DIFFICULY.NORMAL, GameState.Instance.difficulty);
@@ -207,10 +207,10 @@ public class MainMenuTests : GameTest
 		PlayerPrefs.SetInt("LastSafeLocationMinigameIndex0", 1);
 		Menu menu = LoadMainMenu();
 		Run(0.2f);
-		Tap(menu.adventure);
+		Scene.Tap(menu.adventure);
 		Run(0.2f);
 		Assert.Equal("Continue", menu.start.Text);
-		Tap(menu.start);
+		Scene.Tap(menu.start);
 		Run(1f);
 		Assert.Equal("Hideout", Application.loadedLevelName);
 		Assert.Equal(Mission.MISION_TYPE.MiniGame, LevelState.Instance.nextLevelMission);
@@ -229,14 +229,14 @@ public class MainMenuTests : GameTest
 		PlayerPrefs.SetString("LastSafeLocationID0", "Prison");
 		Menu menu = LoadMainMenu();
 		Run(0.2f);
-		Tap(menu.adventure);
-		Tap(menu.start);
+		Scene.Tap(menu.adventure);
+		Scene.Tap(menu.start);
 		Run(1f);
 		Assert.Equal("MainMenuTown", Application.loadedLevelName);
 		Assert.True(Shown(menu.difficulty.panel));
 		Assert.False(Shown(menu.loadSaveMenu.adventureModePanel));
 
-		Tap(menu.difficulty.hardDifficulty);
+		Scene.Tap(menu.difficulty.hardDifficulty);
 		Run(1f);
 		Assert.Equal("Prison", Application.loadedLevelName);
 		Assert.Equal(GameState.DIFFICULY.HARD, GameState.Instance.difficulty);
@@ -258,21 +258,21 @@ public class MainMenuTests : GameTest
 		Menu menu = LoadMainMenu();
 		MessageDialog dialog = GlobalPointers.Instance.gameUI.messageDialog;
 		Run(0.2f);
-		Tap(menu.adventure);
-		Tap(menu.start);
+		Scene.Tap(menu.adventure);
+		Scene.Tap(menu.start);
 		Assert.Contains("Do you wish to restart the story?", dialog.messageText.Text);
-		Tap(dialog.cancelButton);
+		Scene.Tap(dialog.cancelButton);
 		Assert.Equal(60, LoadSaveController.Instance.gameData.storyProgress);
 
-		Tap(menu.start);
-		Tap(dialog.okButton);
+		Scene.Tap(menu.start);
+		Scene.Tap(dialog.okButton);
 		Assert.Equal(0, PlayerPrefs.GetInt("StoryProgressPlayer0"));
 		Assert.Equal(0, PlayerPrefs.GetInt("CompletedLevelMission2"));
 		Assert.Equal(5000, PlayerPrefs.GetInt("PlayerMoney0"));
 		Assert.Equal("Town_02_Main", PlayerPrefs.GetString("LastSafeLocationID0"));
 		Assert.True(Shown(menu.difficulty.panel));
 
-		Tap(menu.difficulty.normalDifficulty);
+		Scene.Tap(menu.difficulty.normalDifficulty);
 		Run(1f);
 		Assert.Equal("Town_02_Main", Application.loadedLevelName);
 		Assert.Equal(GameState.DIFFICULY.NORMAL, GameState.Instance.difficulty);
@@ -395,11 +395,11 @@ public class MainMenuTests : GameTest
 		loadSaveMenu.quickPlayController = quickPlay;
 		menu.quickPlay = quickPlay.mainQuickPlayButton = ChangePanel(modesPanel, "QuickPlayButton", menuTown.panelManager, quickPlayPanel, menuTown, "QuickPlaySelected");
 		quickPlay.mainQuickPlayButtonDisabled = ChangePanel(modesPanel, "QuickPlayLocked", null, null, null, "");
-		quickPlay.mainQuickPlayAlert = Sprite(modesPanel.gameObject, "QuickPlayAlert");
+		quickPlay.mainQuickPlayAlert = Scene.Control<PackedSprite>(modesPanel.gameObject, "QuickPlayAlert");
 		menu.bounties = quickPlay.storySurvivalChangePanelBtn = ChangePanel(quickPlayPanel, "BountiesButton", menuTown.panelManager, menuTown.timedQuickplayPanel, menuTown, "StoryQuickPlaySelected");
 		menu.survival = quickPlay.survivalChangePanelBtn = ChangePanel(quickPlayPanel, "SurvivalButton", menuTown.panelManager, menuTown.survivalQuickplayPanel, menuTown, "SurvivalQuickPlaySelected");
 		quickPlay.survivalChangePanelBtnDisable = ChangePanel(quickPlayPanel, "SurvivalLocked", null, null, null, "");
-		menuTown.survivalAlert = quickPlay.survivalAlert = Sprite(quickPlayPanel.gameObject, "SurvivalAlert");
+		menuTown.survivalAlert = quickPlay.survivalAlert = Scene.Control<PackedSprite>(quickPlayPanel.gameObject, "SurvivalAlert");
 		quickPlay.message = Scene.Child(quickPlayPanel.gameObject, "LockedMessage", Vector3.zero).AddComponent<SpriteText>();
 		ChangePanel(quickPlayPanel, "BackButton", menuTown.panelManager, modesPanel, menuTown, "BackFromQuickPlay");
 		quickPlay.levelList = List(menuTown.timedQuickplayPanel.gameObject, "TimedList");
@@ -434,8 +434,8 @@ public class MainMenuTests : GameTest
 		// Options: the option pages in a scroll list, and the debug page kept for debug builds.
 		menuTown.optionsWindow = optionsPanel.gameObject;
 		menuTown.optionsList = List(optionsPanel.gameObject, "OptionsList");
-		menuTown.optionPages = new UIListItemContainer[] { Item(optionsPanel.gameObject, "AudioPage"), Item(optionsPanel.gameObject, "CreditsPage") };
-		menuTown.debugOptions = Item(optionsPanel.gameObject, "DebugPage");
+		menuTown.optionPages = new UIListItemContainer[] { Scene.Control<UIListItemContainer>(optionsPanel.gameObject, "AudioPage"), Scene.Control<UIListItemContainer>(optionsPanel.gameObject, "CreditsPage") };
+		menuTown.debugOptions = Scene.Control<UIListItemContainer>(optionsPanel.gameObject, "DebugPage");
 		menu.backFromOptions = ChangePanel(optionsPanel, "BackButton", menuTown.panelManager, modesPanel, menuTown, "BackFromOptions");
 
 		menuTown.adventureTitle.Dismiss();
@@ -460,13 +460,6 @@ public class MainMenuTests : GameTest
 		GameObject go = Scene.Child(parent, name, Vector3.zero);
 		Scene.Child(go, "Background", Vector3.zero).AddComponent<MeshRenderer>();
 		return go.AddComponent<UIPanel>();
-	}
-
-	static PackedSprite Sprite(GameObject parent, string name)
-	{
-		GameObject go = Scene.Child(parent, name, Vector3.zero);
-		go.AddComponent<MeshRenderer>();
-		return go.AddComponent<PackedSprite>();
 	}
 
 	static UIButton Button(GameObject parent, string name, Vector3 position, MonoBehaviour script, string method)
@@ -496,13 +489,6 @@ public class MainMenuTests : GameTest
 		return Scene.Child(parent, name, Vector3.zero).AddComponent<UIScrollList>();
 	}
 
-	static UIListItemContainer Item(GameObject parent, string name)
-	{
-		GameObject go = Scene.Child(parent, name, Vector3.zero);
-		go.AddComponent<MeshRenderer>();
-		return go.AddComponent<UIListItemContainer>();
-	}
-
 	// A level of a list, unlocked at a story progress, with its list item.
 	static QuickPlayLevel Level(int unlockAt, LevelState.LEVEL id)
 	{
@@ -522,12 +508,5 @@ public class MainMenuTests : GameTest
 	static void AssertNear(Vector3 expected, Vector3 actual)
 	{
 		Assert.True((expected - actual).magnitude < 0.01f, "expected " + expected + " but was " + actual);
-	}
-
-	static void Tap(UIControl control)
-	{
-		POINTER_INFO p = new POINTER_INFO();
-		p.evt = POINTER_INFO.INPUT_EVENT.TAP;
-		control.OnInput(ref p);
 	}
 }

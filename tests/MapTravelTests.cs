@@ -4,8 +4,6 @@ using Xunit;
 // Job 26: world map travel.
 public class MapTravelTests : GameTest
 {
-	static void Tap(UIControl control) { POINTER_INFO p = new POINTER_INFO(); p.evt = POINTER_INFO.INPUT_EVENT.TAP; control.OnInput(ref p); }
-
 	// A location on the GameUI map, as the prefab would hold it: its radio button, label, alert and star icons.
 	static MapInteractiveLocation Location(MapController map, LevelState.LEVEL level, string scene, int unlockedAt)
 	{
@@ -18,30 +16,16 @@ public class MapTravelTests : GameTest
 		location.levelToLaunchName = scene;
 		location.unlockedAtProgLevel = unlockedAt;
 		location.maxStars = 3;
-		location.levelLabel = Label(go, "Label");
-		location.levelStars = Label(go, "Stars");
-		location.alertIcon = Sprite(go, "Alert");
-		location.starIcon = Sprite(go, "StarIcon");
+		location.levelLabel = Scene.Control<SpriteText>(go, "Label");
+		location.levelStars = Scene.Control<SpriteText>(go, "Stars");
+		location.alertIcon = Scene.Control<PackedSprite>(go, "Alert");
+		location.starIcon = Scene.Control<PackedSprite>(go, "StarIcon");
 		location.starsCounter = location.starIcon.gameObject;
 		location.defaultSettings = new MapLocationSettings();
 		location.progLvs = new MapLocationProgLevels[0];
 		location.lockAtSpecificProgLevels = new int[0];
 		go.SetActive(true);
 		return location;
-	}
-
-	static SpriteText Label(GameObject parent, string name)
-	{
-		GameObject go = Scene.Child(parent, name, Vector3.zero);
-		go.AddComponent<MeshRenderer>();
-		return go.AddComponent<SpriteText>();
-	}
-
-	static PackedSprite Sprite(GameObject parent, string name)
-	{
-		GameObject go = Scene.Child(parent, name, Vector3.zero);
-		go.AddComponent<MeshRenderer>();
-		return go.AddComponent<PackedSprite>();
 	}
 
 	// The map with three locations (the town, Jerico, the prison opening at progress 10), then the town level with the player.
@@ -55,13 +39,12 @@ public class MapTravelTests : GameTest
 			Location(map, LevelState.LEVEL.PRISON, "Prison", 10)
 		};
 		Run(0.1f);
-		Scene.Cameras();
-		Scene.CameraRig(Scene.Player(Vector3.zero));
+		Scene.PlayerWithCameras();
 		Scene.Level(LevelState.LEVEL.TOWN, l => {
 			l.normalState = Scene.State(l, "Normal", "");
 			l.normalState.GetComponent<StateParams>().showMissionOnStart = false;
 		});
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		Run(1f);
 		return map;
 	}
@@ -88,10 +71,10 @@ public class MapTravelTests : GameTest
 		Assert.False(map.mapLocations[0].radioButton.controlIsEnabled);
 		Assert.True(map.mapLocations[2].radioButton.IsHidden());
 
-		Tap(jerico.radioButton);
+		Scene.Tap(jerico.radioButton);
 		Assert.Equal("2/3", jerico.levelStars.Text);
 		Assert.False(map.launchLevelButton.IsHidden());
-		Tap(map.launchLevelButton);
+		Scene.Tap(map.launchLevelButton);
 		Run(5f);
 		Assert.Equal("Jerico", Application.loadedLevelName);
 		Assert.Equal(Mission.MISION_TYPE.Story, LevelState.Instance.nextLevelMission);
@@ -110,19 +93,19 @@ public class MapTravelTests : GameTest
 		jerico.defaultSettings.repeatLevelConfirmation = true;
 		LoadSaveController.Instance.gameData.levelCompleted[(int)LevelState.LEVEL.JERICO] = 1;
 		MessageDialog dialog = GlobalPointers.Instance.gameUI.messageDialog;
-		Tap(GlobalPointers.Instance.menuController.mapToggle);
-		Tap(jerico.radioButton);
+		Scene.Tap(GlobalPointers.Instance.menuController.mapToggle);
+		Scene.Tap(jerico.radioButton);
 
-		Tap(map.launchLevelButton);
+		Scene.Tap(map.launchLevelButton);
 		Assert.Equal("[#000000FF]Repeat the events at this location?", dialog.messageText.Text);
-		Tap(dialog.cancelButton);
+		Scene.Tap(dialog.cancelButton);
 		Run(1f);
 		Assert.Equal("Town_02_Main", Application.loadedLevelName);
 
 		GameState.Instance.arcadeMode = true;
-		Tap(map.launchLevelButton);
+		Scene.Tap(map.launchLevelButton);
 		Assert.StartsWith("[#000000FF]Traveling is only available in adventure mode.", dialog.messageText.Text);
-		Tap(dialog.okButton);
+		Scene.Tap(dialog.okButton);
 		Run(5f);
 		Assert.False(GameState.Instance.arcadeMode);
 		Assert.Equal("Jerico", Application.loadedLevelName);
@@ -143,17 +126,17 @@ public class MapTravelTests : GameTest
 		jerico.progLvs[0].settings.alternativeScene = true;
 		jerico.progLvs[0].settings.alternativeSceneName = "Jerico_Burning";
 		jerico.progLvs[0].settings.storyStateIndex = 1;
-		Tap(GlobalPointers.Instance.menuController.mapToggle);
+		Scene.Tap(GlobalPointers.Instance.menuController.mapToggle);
 
-		Tap(map.mapLocations[2].radioButton);
+		Scene.Tap(map.mapLocations[2].radioButton);
 		Assert.False(map.mapLocations[2].radioButton.Value);
 		Assert.True(map.launchLevelButton.IsHidden());
 		map.TravelToLocation();
 		Run(1f);
 		Assert.Equal("Town_02_Main", Application.loadedLevelName);
 
-		Tap(jerico.radioButton);
-		Tap(map.launchLevelButton);
+		Scene.Tap(jerico.radioButton);
+		Scene.Tap(map.launchLevelButton);
 		Run(5f);
 		Assert.Equal("Jerico_Burning", Application.loadedLevelName);
 		Assert.Equal(1, LevelState.Instance.nextLevelStoryIndex);
@@ -166,7 +149,7 @@ public class MapTravelTests : GameTest
 	{
 		PlayerPrefs.SetInt("NextDestination0", 1);
 		MapController map = Town();
-		Tap(GlobalPointers.Instance.menuController.mapToggle);
+		Scene.Tap(GlobalPointers.Instance.menuController.mapToggle);
 		Run(0.5f);
 		Assert.False(map.mapLocations[1].alertIcon.IsHidden());
 		Assert.True(map.mapLocations[0].alertIcon.IsHidden());

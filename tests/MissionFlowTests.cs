@@ -4,13 +4,6 @@ using Xunit;
 // Job 11: the mission window at the state's start, Start Mission, the completion window with its reward, and "Complete".
 public class MissionFlowTests : GameTest
 {
-	internal static void Press(UIButton button)
-	{
-		POINTER_INFO p = new POINTER_INFO();
-		p.evt = POINTER_INFO.INPUT_EVENT.TAP;
-		button.OnInput(ref p);
-	}
-
 	// The level's cameras (the main one with the death effect, on the rig following the player), and the player.
 	internal static PlayerPointers Town()
 	{
@@ -23,12 +16,6 @@ public class MissionFlowTests : GameTest
 		PlayerPointers player = Scene.Player(Vector3.zero);
 		Scene.CameraRig(player);
 		return player;
-	}
-
-	// The level's GlobalPointers object, awake once the scene's objects exist.
-	internal static void Pointers()
-	{
-		new GameObject("GlobalPointers").AddComponent<GlobalPointers>();
 	}
 
 	// A boss placed in the level (not pooled: removed when dead), whose death is the state's objective.
@@ -74,7 +61,7 @@ public class MissionFlowTests : GameTest
 			ToggleOnMissionComplete toggle = mission.gameObject.AddComponent<ToggleOnMissionComplete>();
 			toggle.objectToToggle = gate;
 		});
-		Pointers();
+		Scene.Pointers();
 		GameData gameData = LoadSaveController.Instance.gameData;
 		int money = gameData.money;
 		MissionMenu menu = GlobalPointers.Instance.gameUI.missionMenu;
@@ -86,7 +73,7 @@ public class MissionFlowTests : GameTest
 		Assert.Equal(0f, Time.timeScale);
 		Assert.False(PlayerPrefs.HasKey("StoryProgressPlayer0"));
 
-		Press(menu.startMissionButton);
+		Scene.Tap(menu.startMissionButton);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(GlobalPointers.Instance.menuController.IsVisible);
 		Assert.True(PlayerPrefs.HasKey("StoryProgressPlayer0"));
@@ -101,7 +88,7 @@ public class MissionFlowTests : GameTest
 		Assert.Equal("Complete", menu.startMissionButton.Text);
 		Assert.False(gate.active);
 
-		Press(menu.startMissionButton);
+		Scene.Tap(menu.startMissionButton);
 		Run(0.5f);
 		Assert.True(gate.active);
 		Assert.True(GlobalPointers.Instance.menuController.mapToggle.controlIsEnabled);
@@ -115,7 +102,7 @@ public class MissionFlowTests : GameTest
 		Town();
 		CharacterPointers boss = Boss();
 		Scene.Level(LevelState.LEVEL.JERICO, l => HuntState(l, "", boss));
-		Pointers();
+		Scene.Pointers();
 		Run(1f);
 		Assert.False(GlobalPointers.Instance.menuController.IsVisible);
 		Assert.Equal(1f, Time.timeScale);
@@ -137,7 +124,7 @@ public class MissionFlowTests : GameTest
 			cinema = Scene.Child(mission.gameObject, "Cinema", Vector3.zero);
 			cinema.AddComponent<ShowMissionOnCinemaEnd>();
 		});
-		Pointers();
+		Scene.Pointers();
 		MenuController menuController = GlobalPointers.Instance.menuController;
 		MissionMenu menu = GlobalPointers.Instance.gameUI.missionMenu;
 		Run(1f);
@@ -145,7 +132,7 @@ public class MissionFlowTests : GameTest
 		Assert.Equal("The Bandit", menu.missionNameLabel.Text);
 		Assert.Equal(0f, Time.timeScale);
 
-		Press(menu.startMissionButton);
+		Scene.Tap(menu.startMissionButton);
 		Run(1f);
 		Assert.False(menuController.IsVisible);
 		cinema.SendMessage("CinemaFinished");
@@ -166,11 +153,11 @@ public class MissionFlowTests : GameTest
 		int money = gameData.money;
 		CharacterPointers boss = Boss();
 		Scene.Level(LevelState.LEVEL.JERICO, l => HuntState(l, "Kill the bandit", boss));
-		Pointers();
+		Scene.Pointers();
 		MissionMenu menu = GlobalPointers.Instance.gameUI.missionMenu;
 		Run(1f);
 		Assert.Equal("$100", menu.missionRewardMoneyLabel.Text);
-		Press(menu.startMissionButton);
+		Scene.Tap(menu.startMissionButton);
 		boss.healthScript.ApplyDamage(10000);
 		Run(3f);
 		Assert.Equal(money + 100, gameData.money);
@@ -189,7 +176,7 @@ public class MissionFlowTests : GameTest
 		MissionMenu menu = TimedRun(3.5f);
 		Assert.Equal("Completion time: 00:03", menu.missionDescriptionLabel.Text);
 		Assert.InRange(PlayerPrefs.GetFloat(record), 3.4f, 3.6f);
-		Press(menu.startMissionButton);
+		Scene.Tap(menu.startMissionButton);
 		Run(4f);
 		Assert.Equal("MainMenuTown", Application.loadedLevelName);
 		Assert.Equal("No Mission in progress", menu.missionDescriptionLabel.Text);
@@ -206,10 +193,10 @@ public class MissionFlowTests : GameTest
 		Town();
 		CharacterPointers boss = Boss();
 		Scene.Level(LevelState.LEVEL.JERICO, l => HuntState(l, "Kill the bandit", boss).gameObject.AddComponent<ReturnToArcadeMenu>());
-		Pointers();
+		Scene.Pointers();
 		MissionMenu menu = GlobalPointers.Instance.gameUI.missionMenu;
 		Run(1f);
-		Press(menu.startMissionButton);
+		Scene.Tap(menu.startMissionButton);
 		Run(seconds);
 		boss.healthScript.ApplyDamage(10000);
 		Run(3f);
@@ -221,7 +208,7 @@ public class MissionFlowTests : GameTest
 	public void LastWaveDoneChangesTheState()
 	{
 		Town();
-		PreAllocatedObjectManager pool = Scene.Pool("Bandits", PooledEnemy(), 2);
+		PreAllocatedObjectManager pool = Scene.Pool("Bandits", Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack), 2);
 		GameObject story = null;
 		LevelStateController level = Scene.Level(LevelState.LEVEL.JERICO, l => {
 			l.normalState = Scene.State(l, "Normal", "");
@@ -233,7 +220,7 @@ public class MissionFlowTests : GameTest
 				end.stateType = Mission.MISION_TYPE.Story;
 			});
 		});
-		Pointers();
+		Scene.Pointers();
 		Run(2f);
 		Assert.Equal(1, KillSpawned());
 		Run(1f);
@@ -274,25 +261,5 @@ public class MissionFlowTests : GameTest
 			}
 		}
 		return killed;
-	}
-
-	// A pooled enemy as the wave pools hold it: recycled by its death script, and made vulnerable by
-	// ToggleObjectsOnVisibility on its mesh once the camera sees it after spawning.
-	internal static GameObject PooledEnemy()
-	{
-		GameObject prefab = Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack);
-		CharacterPointers character = prefab.GetComponent<EnemyPointers>().characterPointers;
-		character.charDeathScript.preAllocationManager = prefab.GetComponent<PreAllocatedObject>();
-		Prefab.Create("NeckHoleFill", neck =>
-		{
-			neck.transform.parent = character.transform;
-			character.charDeathScript.neckHoleFill = neck.AddComponent<MeshRenderer>();
-		});
-		ToggleObjectsOnVisibility visibility = character.characterRenderer.gameObject.AddComponent<ToggleObjectsOnVisibility>();
-		visibility.characterPointers = character;
-		visibility.enemyAiScript = character.enemyAIScript;
-		visibility.healthController = character.healthScript;
-		visibility.myTransform = character.transform;
-		return prefab;
 	}
 }

@@ -50,7 +50,7 @@ public class MissionObjectiveTests : GameTest
 			clear.activarContadorEnemigos = true;
 			gate = Gate(state);
 		}));
-		MissionFlowTests.Pointers();
+		Scene.Pointers();
 		HUDCounter counter = GlobalPointers.Instance.playerHUD.hudCounter;
 		Run(1f);
 		Assert.False(counter.counterText.IsHidden());
@@ -76,7 +76,7 @@ public class MissionObjectiveTests : GameTest
 	public void BountyWaitsForEveryBossAndTheWaves()
 	{
 		MissionFlowTests.Town();
-		PreAllocatedObjectManager pool = Scene.Pool("Bandits", MissionFlowTests.PooledEnemy(), 2);
+		PreAllocatedObjectManager pool = Scene.Pool("Bandits", Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack), 2);
 		CharacterPointers boss = MissionFlowTests.Boss(new Vector3(25, 0, 30));
 		CharacterPointers brother = MissionFlowTests.Boss(new Vector3(30, 0, 30));
 		GameObject bossIcon = new GameObject("BossIcon");
@@ -90,7 +90,7 @@ public class MissionObjectiveTests : GameTest
 			bounty.extraBosses[0].bossIcon = brotherIcon;
 			bounty.waves = MissionFlowTests.Waves(state, pool, 1, null);
 		}));
-		MissionFlowTests.Pointers();
+		Scene.Pointers();
 		Run(1f);
 		boss.healthScript.ApplyDamage(10000);
 		Run(3f);
@@ -120,10 +120,10 @@ public class MissionObjectiveTests : GameTest
 		CharacterPointers boss = MissionFlowTests.Boss();
 		AttackOrder order = boss.gameObject.AddComponent<AttackOrder>();
 		Scene.Level(LevelState.LEVEL.FAMINE, l => Objective(l, "Duel Famine", state => state.AddComponent<BossDuel>().bossHealth = boss.healthScript));
-		MissionFlowTests.Pointers();
+		Scene.Pointers();
 		Run(1f);
 		Assert.False(order.received);
-		MissionFlowTests.Press(GlobalPointers.Instance.gameUI.missionMenu.startMissionButton);
+		Scene.Tap(GlobalPointers.Instance.gameUI.missionMenu.startMissionButton);
 		Assert.True(order.received);
 		boss.healthScript.ApplyDamage(10000);
 		Run(3f);
@@ -149,7 +149,7 @@ public class MissionObjectiveTests : GameTest
 			gate = Gate(exit);
 		}));
 		MissionFlowTests.Boss(new Vector3(30, 0, 30));
-		MissionFlowTests.Pointers();
+		Scene.Pointers();
 		Run(1f);
 		Assert.False(gate.active);
 		player.transform.position = new Vector3(30, 0, 30);
@@ -175,7 +175,7 @@ public class MissionObjectiveTests : GameTest
 			barrel.SetActive(true);
 		}
 		Scene.Level(LevelState.LEVEL.HADES_CANYON, l => Objective(l, "", state => state.AddComponent<ContadorBarrilesHadesCanyon>().barriles = barrels));
-		MissionFlowTests.Pointers();
+		Scene.Pointers();
 		HUDCounter counter = GlobalPointers.Instance.playerHUD.hudCounter;
 		Run(1f);
 		Assert.Equal("3", counter.counterText.Text);
@@ -221,7 +221,7 @@ public class MissionObjectiveTests : GameTest
 	// The player talks to a hostage: the talk button, then taps until the dialog ends.
 	static void Talk(GameObject hostage)
 	{
-		MissionFlowTests.Press(hostage.GetComponent<InteractiveButtonController>().talkButton);
+		Scene.Tap(hostage.GetComponent<InteractiveButtonController>().talkButton);
 		for (int i = 0; i < 2; i++)
 		{
 			Run(2f);
@@ -245,7 +245,7 @@ public class MissionObjectiveTests : GameTest
 		rescue.hostageTarget = new RescueHostages.HostageTarget[] { new RescueHostages.HostageTarget(), new RescueHostages.HostageTarget() };
 		rescue.hostageTarget[0].target = louis.transform;
 		rescue.hostageTarget[1].target = sheriff.transform;
-		MissionFlowTests.Pointers();
+		Scene.Pointers();
 		Run(1f);
 		Assert.False(louis.GetComponent<CharacterAnimation>().enabled);
 
@@ -268,8 +268,8 @@ public class MissionObjectiveTests : GameTest
 	public void BombCountdownStartsOnTheTriggerAndDisarmingSwitchesTheWaves()
 	{
 		PlayerPointers player = MissionFlowTests.Town();
-		PreAllocatedObjectManager bandits = Scene.Pool("Bandits", MissionFlowTests.PooledEnemy(), 6);
-		PreAllocatedObjectManager guards = Scene.Pool("Guards", MissionFlowTests.PooledEnemy(), 2);
+		PreAllocatedObjectManager bandits = Scene.Pool("Bandits", Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack), 6);
+		PreAllocatedObjectManager guards = Scene.Pool("Guards", Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack), 2);
 		GameObject bombObject = null;
 		EnemyWaves running = null, next = null;
 		Scene.Level(LevelState.LEVEL.FORT, l => Objective(l, "", state => {
@@ -298,7 +298,7 @@ public class MissionObjectiveTests : GameTest
 			box.size = new Vector3(4, 4, 4);
 			trigger.AddComponent<StartBombTimerOnTriggerEnter>().bomb = bomb;
 		}));
-		MissionFlowTests.Pointers();
+		Scene.Pointers();
 		HUDTimer timer = GlobalPointers.Instance.playerHUD.hudTimer;
 		Run(1f);
 		Assert.True(timer.minText.IsHidden());
@@ -313,7 +313,7 @@ public class MissionObjectiveTests : GameTest
 		Run(0.1f);
 		Assert.Equal("00:56", timer.minText.Text + ":" + timer.secText.Text);
 
-		MissionFlowTests.Press(bombObject.GetComponent<InteractiveButtonController>().talkButton);
+		Scene.Tap(bombObject.GetComponent<InteractiveButtonController>().talkButton);
 		Run(0.5f);
 		Assert.True(timer.minText.IsHidden());
 		int spawned = Out(bandits);
@@ -347,7 +347,7 @@ public class MissionObjectiveTests : GameTest
 			bomb = bombObject.AddComponent<Bomb>();
 			bomb.time = 3;
 		}));
-		MissionFlowTests.Pointers();
+		Scene.Pointers();
 		Run(1f);
 		bomb.StartTimer();
 		Run(2f);
@@ -385,7 +385,7 @@ public class MissionObjectiveTests : GameTest
 	static GameObject Defend(out HitObject wagon)
 	{
 		MissionFlowTests.Town();
-		PreAllocatedObjectManager pool = Scene.Pool("Bandits", MissionFlowTests.PooledEnemy(), 2);
+		PreAllocatedObjectManager pool = Scene.Pool("Bandits", Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack), 2);
 		GameObject wagonObject = new GameObject("Wagon");
 		wagonObject.SetActive(false);
 		HitObject defended = wagonObject.AddComponent<HitObject>();
@@ -398,7 +398,7 @@ public class MissionObjectiveTests : GameTest
 			defend.enemyWaves = MissionFlowTests.Waves(state, pool, 1, null);
 			gate = Gate(state);
 		}));
-		MissionFlowTests.Pointers();
+		Scene.Pointers();
 		Run(2f);
 		wagon = defended;
 		return gate;

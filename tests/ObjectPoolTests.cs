@@ -28,7 +28,7 @@ public class ObjectPoolTests : GameTest
 			l.normalState.GetComponent<StateParams>().showMissionOnStart = false;
 			l.normalState.AddComponent<ResetObjectPoolOnStateSetup>().objectPool = crates;
 		});
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		Run(1f);
 		return level;
 	}

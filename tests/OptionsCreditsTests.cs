@@ -4,8 +4,6 @@ using Xunit;
 // Job 39: the options panel (volumes, erase data) and the credits roll.
 public class OptionsCreditsTests : GameTest
 {
-	static void Tap(UIControl control) { POINTER_INFO p = new POINTER_INFO(); p.evt = POINTER_INFO.INPUT_EVENT.TAP; control.OnInput(ref p); }
-
 	// A finger dragged along a slider to `value`, then lifted.
 	static void Slide(UISlider slider, float value)
 	{
@@ -21,11 +19,9 @@ public class OptionsCreditsTests : GameTest
 	static OptionsMenuController Level()
 	{
 		Scene.Load("Town_02_Main");
-		Scene.Cameras();
-		PlayerPointers player = Scene.Player(Vector3.zero);
-		Scene.CameraRig(player);
+		Scene.PlayerWithCameras();
 		Scene.Level(LevelState.LEVEL.JERICO, l => l.normalState = Scene.State(l, "Normal", ""));
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		Run(1f);
 		return GlobalPointers.Instance.menuController.optionsController;
 	}
@@ -40,7 +36,7 @@ public class OptionsCreditsTests : GameTest
 		AudioSource gunshot = new GameObject("Gunshot").AddComponent<AudioSource>();
 		options.soundFXTest.clip.length = 1f;
 		GlobalPointers.Instance.menuController.ShowMenu();
-		Tap(GlobalPointers.Instance.menuController.optionsPanelTab);
+		Scene.Tap(GlobalPointers.Instance.menuController.optionsPanelTab);
 		Run(0.5f);
 
 		Slide(options.soundFXVolume, 0.25f);
@@ -52,7 +48,7 @@ public class OptionsCreditsTests : GameTest
 		Assert.Equal(0.75f, music.volume, 3);
 		Assert.True(options.soundFXTest.isPlaying);
 
-		Tap(options.creditsButton);
+		Scene.Tap(options.creditsButton);
 		Run(5f);
 		Assert.Equal("Credits", Application.loadedLevelName);
 		Assert.Empty(EngineLoop.Exceptions);
@@ -66,13 +62,13 @@ public class OptionsCreditsTests : GameTest
 		LoadSaveController.Instance.gameData.money = 700;
 		LoadSaveController.Instance.SaveMoney();
 		MessageDialog dialog = GlobalPointers.Instance.gameUI.messageDialog;
-		Tap(options.eraseDataButton);
+		Scene.Tap(options.eraseDataButton);
 		Assert.StartsWith("[#000000FF]Are you sure", dialog.messageText.Text);
-		Tap(dialog.cancelButton);
+		Scene.Tap(dialog.cancelButton);
 		Assert.Equal(700, PlayerPrefs.GetInt("PlayerMoney0"));
 
-		Tap(options.eraseDataButton);
-		Tap(dialog.okButton);
+		Scene.Tap(options.eraseDataButton);
+		Scene.Tap(dialog.okButton);
 		Assert.False(PlayerPrefs.HasKey("PlayerMoney0"));
 		Assert.Equal(0, LoadSaveController.Instance.gameData.money);
 		Assert.Empty(EngineLoop.Exceptions);

@@ -4,14 +4,11 @@ using Xunit;
 // Job 25: the in-game pause menu with its tabs.
 public class PauseMenuTests : GameTest
 {
-	static void Tap(UIControl control) { POINTER_INFO p = new POINTER_INFO(); p.evt = POINTER_INFO.INPUT_EVENT.TAP; control.OnInput(ref p); }
-
 	// A level in free roam (no briefing) with its music, the player and the camera rig following him.
 	static AudioSource Level()
 	{
 		Scene.Load("Town_02_Main");
-		Scene.Cameras();
-		Scene.CameraRig(Scene.Player(Vector3.zero));
+		Scene.PlayerWithCameras();
 		AudioSource music = new GameObject("Music").AddComponent<AudioSource>();
 		music.clip = new AudioClip();
 		music.loop = true;
@@ -20,7 +17,7 @@ public class PauseMenuTests : GameTest
 			l.normalState.GetComponent<StateParams>().showMissionOnStart = false;
 			l.defaultLevelMusic = music;
 		});
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		Run(2f);
 		return music;
 	}
@@ -31,12 +28,9 @@ public class PauseMenuTests : GameTest
 		AudioSource music = Level();
 		MenuController menu = GlobalPointers.Instance.menuController;
 		Renderer healthBar = GlobalPointers.Instance.playerHUD.healthProgressBar.renderer;
-		SetMenuTabTextColor mapTabColor = menu.mapPanelTab.gameObject.AddComponent<SetMenuTabTextColor>();
-		mapTabColor.activeColor = Color.white;
-		mapTabColor.inactiveColor = Color.black;
 		Assert.True(music.isPlaying);
 
-		Tap(menu.mapToggle);
+		Scene.Tap(menu.mapToggle);
 		Run(0.5f);
 		Assert.True(menu.IsVisible);
 		Assert.Equal(0f, Time.timeScale);
@@ -44,11 +38,11 @@ public class PauseMenuTests : GameTest
 		Assert.False(healthBar.enabled);
 		Assert.False(GlobalPointers.Instance.mainCameraCamera.enabled);
 		Assert.Equal(Color.white, menu.mapPanelTab.spriteText.Color);
-		Tap(menu.optionsPanelTab);
+		Scene.Tap(menu.optionsPanelTab);
 		Run(0.5f);
 		Assert.Equal(Color.black, menu.mapPanelTab.spriteText.Color);
 
-		Tap(menu.mapToggle);
+		Scene.Tap(menu.mapToggle);
 		Run(0.5f);
 		Assert.False(menu.IsVisible);
 		Assert.Equal(1f, Time.timeScale);
@@ -56,7 +50,7 @@ public class PauseMenuTests : GameTest
 		Assert.True(healthBar.enabled);
 		Assert.True(GlobalPointers.Instance.mainCameraCamera.enabled);
 
-		Tap(menu.mapToggle);
+		Scene.Tap(menu.mapToggle);
 		Run(0.5f);
 		Assert.Same(menu.optionsPanel, menu.menuPanelManager.CurrentPanel);
 		Assert.True(menu.optionsPanelTab.Value);
@@ -79,7 +73,7 @@ public class PauseMenuTests : GameTest
 		Assert.True(tutorialText.enabled);
 		Assert.NotEqual(Vector3.one, menu.mapToggle.transform.localScale);
 
-		Tap(menu.mapToggle);
+		Scene.Tap(menu.mapToggle);
 		Run(0.5f);
 		Assert.False(tutorialText.enabled);
 		Assert.Equal(Vector3.one, menu.mapToggle.transform.localScale);
@@ -97,22 +91,21 @@ public class PauseMenuTests : GameTest
 		Level();
 		MenuController menu = GlobalPointers.Instance.menuController;
 		MessageDialog dialog = GlobalPointers.Instance.gameUI.messageDialog;
-		GameOptionsMenu options = menu.optionsPanel.gameObject.AddComponent<GameOptionsMenu>();
-		options.quitButton = Scene.Child(menu.optionsPanel.gameObject, "QuitButton", new Vector3(0, -6, 0)).AddComponent<UIButton>();
-		Tap(menu.mapToggle);
-		Tap(menu.optionsPanelTab);
+		GameOptionsMenu options = menu.optionsPanel.GetComponentInChildren<GameOptionsMenu>();
+		Scene.Tap(menu.mapToggle);
+		Scene.Tap(menu.optionsPanelTab);
 		Run(0.5f);
 
-		Tap(options.quitButton);
+		Scene.Tap(options.quitButton);
 		Run(0.5f);
 		Assert.Equal("[#000000FF]Quit the game and go back to the main menu?", dialog.messageText.Text);
-		Tap(dialog.cancelButton);
+		Scene.Tap(dialog.cancelButton);
 		Run(1f);
 		Assert.True(menu.IsVisible);
 		Assert.Equal("Town_02_Main", Application.loadedLevelName);
 
-		Tap(options.quitButton);
-		Tap(dialog.okButton);
+		Scene.Tap(options.quitButton);
+		Scene.Tap(dialog.okButton);
 		Run(5f);
 		Assert.Equal("MainMenuTown", Application.loadedLevelName);
 		Assert.False(menu.IsVisible);

@@ -10,7 +10,7 @@ public class PickupTests : GameTest
 		Scene.Cameras();
 		PlayerPointers player = Scene.Player(Vector3.zero);
 		Scene.Level(LevelState.LEVEL.TOWN, l => l.normalState = Scene.State(l, "Normal", ""));
-		new GameObject("GlobalPointers").AddComponent<GlobalPointers>();
+		Scene.Pointers();
 		Run(2f);
 		return player;
 	}

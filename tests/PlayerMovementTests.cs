@@ -19,26 +19,9 @@ public class PlayerMovementTests : GameTest
 		player.characterPointers.healthScript.healthUpgradeSettings = new HealthUpgradeSettings[] { armor };
 		if (setup != null) setup(player);
 		Scene.Level(LevelState.LEVEL.JERICO, l => l.normalState = Scene.State(l, "Normal", ""));
-		// what the level load's OnLevelWasLoaded finds once the scene's objects exist
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 		Run(1f);
 		return player;
-	}
-
-	static Touch Finger(Vector2 position, TouchPhase phase)
-	{
-		Touch touch = new Touch();
-		touch.position = position;
-		touch.phase = phase;
-		return touch;
-	}
-
-	// A finger put down at `at` on a stick and dragged by `drag` pixels (then held there).
-	internal static void Stick(Vector2 at, Vector2 drag)
-	{
-		Input.SetTouches(Finger(at, TouchPhase.Began));
-		EngineLoop.Step();
-		Input.SetTouches(Finger(at + drag, TouchPhase.Moved));
 	}
 
 	static readonly Vector2 moveStick = new Vector2(100, 100);	// bottom left of the 960 x 640 screen
@@ -49,7 +32,7 @@ public class PlayerMovementTests : GameTest
 	{
 		PlayerPointers player = Level(new Vector3(0, 0.5f, 0));
 
-		Stick(moveStick, new Vector2(100, 0));
+		Scene.Stick(moveStick, new Vector2(100, 0));
 		Run(1f);
 
 		Vector3 position = player.transform.position;
@@ -66,7 +49,7 @@ public class PlayerMovementTests : GameTest
 
 		// 30 degrees right of ahead, with the revolver's -20 degrees of aim offset
 		Time.timeScale = 0;
-		Stick(fireStick, new Vector2(50, 50 * Mathf.Sqrt(3)));
+		Scene.Stick(fireStick, new Vector2(50, 50 * Mathf.Sqrt(3)));
 		Run(0.5f);
 		Assert.Equal(0f, Mathf.DeltaAngle(0, spine.localEulerAngles.y), 1);
 
@@ -77,7 +60,7 @@ public class PlayerMovementTests : GameTest
 		Assert.True(Vector3.Angle(player.transform.forward, Vector3.forward) < 1f, "facing " + player.transform.forward);
 
 		// aiming back left turns the whole Kid
-		Stick(fireStick, new Vector2(-100, -100));
+		Scene.Stick(fireStick, new Vector2(-100, -100));
 		Run(1f);
 		Assert.True(Vector3.Angle(player.transform.forward, new Vector3(-1, 0, -1)) < 5f, "facing " + player.transform.forward);
 		Assert.Empty(EngineLoop.Exceptions);
@@ -94,7 +77,7 @@ public class PlayerMovementTests : GameTest
 			p.playerController.speedUpgradeSettings[1].speed = 8;
 		});
 
-		Stick(moveStick, new Vector2(0, 100));
+		Scene.Stick(moveStick, new Vector2(0, 100));
 		Run(1f);
 		Input.SetTouches();
 		Assert.Equal(8f, player.transform.position.z, 0);

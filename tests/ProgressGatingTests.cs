@@ -10,14 +10,8 @@ public class ProgressGatingTests : GameTest
 	public void ContentFollowsStoryProgressAndTheLevelState()
 	{
 		PlayerPrefs.SetInt("StoryProgressPlayer0", 3);
-		Scene.Load("Town_02_Main");
-		Scene.Cameras();
-		Scene.Player(Vector3.zero);
-		LevelStateController level = Scene.Level(LevelState.LEVEL.JERICO, l => {
-			l.normalState = Scene.State(l, "Normal", "");
-			l.storyStates = new[] { Scene.State(l, "Story0", "") };
-		});
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.LevelWithPlayer(LevelState.LEVEL.JERICO, l => l.storyStates = new[] { Scene.State(l, "Story0", "") });
+		LevelStateController level = GlobalPointers.Instance.levelStateController;
 		MapLocationSettings story0 = new MapLocationSettings();
 		story0.levelState = Mission.MISION_TYPE.Story;
 		GameObject outlaw = Group("Outlaws", 2, g => g.lockForStates = new[] { story0 });
@@ -45,13 +39,9 @@ public class ProgressGatingTests : GameTest
 	public void UnneededStatesAreDestroyedOutsideTheirProgressLevels()
 	{
 		PlayerPrefs.SetInt("StoryProgressPlayer0", 3);
-		Scene.Load("Town_02_Main");
-		Scene.Cameras();
-		Scene.Player(Vector3.zero);
 		GameObject[] story = new GameObject[4];
 		GameObject minigame = null;
-		LevelStateController level = Scene.Level(LevelState.LEVEL.JERICO, l => {
-			l.normalState = Scene.State(l, "Normal", "");
+		Scene.LevelWithPlayer(LevelState.LEVEL.JERICO, l => {
 			for (int i = 0; i < story.Length; i++)
 				story[i] = Scene.State(l, "Story" + i, "");
 			l.storyStates = (GameObject[])story.Clone();
@@ -62,6 +52,7 @@ public class ProgressGatingTests : GameTest
 			l.minigameStates = new[] { minigame };
 			Unneeded(minigame, true, 1);
 		});
+		LevelStateController level = GlobalPointers.Instance.levelStateController;
 		Run(0.5f);
 
 		Assert.True(level.normalState.active);
@@ -79,11 +70,7 @@ public class ProgressGatingTests : GameTest
 	public void ExactAndListedProgressLevelsFollowAReload()
 	{
 		PlayerPrefs.SetInt("StoryProgressPlayer0", 3);
-		Scene.Load("Town_02_Main");
-		Scene.Cameras();
-		Scene.Player(Vector3.zero);
-		Scene.Level(LevelState.LEVEL.JERICO, l => l.normalState = Scene.State(l, "Normal", ""));
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.LevelWithPlayer(LevelState.LEVEL.JERICO, null);
 		GameObject sheriff = Group("Sheriff", 3, g => g.lockAtGreaterProg = true);
 		GameObject townsfolk = Group("Townsfolk", 0, g => g.lockForThisLevels = new[] { 4 });
 		Run(0.5f);

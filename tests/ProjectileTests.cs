@@ -35,7 +35,7 @@ public class ProjectileTests : GameTest
 		barrelBody.useGravity = false;
 		Run(0.2f);
 
-		WeaponTests.Tap(HUD.molotovButon);
+		Scene.Tap(HUD.molotovButon);
 		Run(1f);
 
 		Assert.True(Lost(near) > Lost(far) && Lost(far) > 0, "near lost " + Lost(near) + ", far lost " + Lost(far));
@@ -53,7 +53,7 @@ public class ProjectileTests : GameTest
 		Health bandit = WeaponTests.Bandit(new Vector3(0.5f, 0, 1.8f), 180).healthScript;
 		Run(0.2f);
 
-		WeaponTests.Tap(HUD.molotovButon);
+		Scene.Tap(HUD.molotovButon);
 		Run(1f);
 
 		Assert.True(Lost(bandit) > 0);
@@ -104,7 +104,7 @@ public class ProjectileTests : GameTest
 		Run(0.2f);
 
 		// short frames, to look at the pellets as they leave the burst
-		WeaponTests.Tap(HUD.molotovButon);
+		Scene.Tap(HUD.molotovButon);
 		Run(0.1f);
 		Assert.Equal(2, ammo.ammoProfiles[0].bulletPool.Count);
 		for (int i = 0; i < 400 && ammo.ammoProfiles[0].bulletPool.Count < 3; i++) EngineLoop.Step(0.005f);
@@ -132,7 +132,7 @@ public class ProjectileTests : GameTest
 		GlobalAmmunitionManager ammo = GlobalPointers.Instance.ammoManager;
 		Run(0.2f);
 
-		WeaponTests.Tap(HUD.molotovButon);
+		Scene.Tap(HUD.molotovButon);
 		for (int i = 0; i < 60 && bandit.health == bandit.maxHealth; i++) EngineLoop.Step();
 		Assert.True(Lost(bandit) > 0);
 
@@ -192,16 +192,16 @@ public class ProjectileTests : GameTest
 		Loco(new Vector3(0, 0, 6), 100, out bottle);
 		Run(0.2f);
 
-		PlayerMovementTests.Stick(new Vector2(100, 100), new Vector2(0, 100));
+		Scene.Stick(new Vector2(100, 100), new Vector2(0, 100));
 		for (int i = 0; i < 60 && kid.health == kid.maxHealth; i++) EngineLoop.Step();
 		float burnt = Lost(kid);
 		Assert.True(burnt > 0);
 		Assert.False(bottle.enabled);
 
 		Input.SetTouches();
-		PlayerMovementTests.Stick(new Vector2(100, 100), new Vector2(0, -100));
+		Scene.Stick(new Vector2(100, 100), new Vector2(0, -100));
 		Run(1f);
-		PlayerMovementTests.Stick(new Vector2(100, 100), new Vector2(0, 100));
+		Scene.Stick(new Vector2(100, 100), new Vector2(0, 100));
 		Run(1f);
 		Assert.Equal(burnt, Lost(kid));
 		Assert.Empty(EngineLoop.Exceptions);

@@ -21,7 +21,7 @@ public class SaveLoadTests : GameTest
 		EngineLoop.Step();
 
 		GameUI gameUI = GlobalPointers.Instance.gameUI;
-		Tap(gameUI.menuController.saveMenuController.saveButton);
+		Scene.Tap(gameUI.menuController.saveMenuController.saveButton);
 
 		Assert.Equal(1500, PlayerPrefs.GetInt("PlayerMoney0"));
 		Assert.Equal(12, PlayerPrefs.GetInt("StoryProgressPlayer0"));
@@ -117,11 +117,11 @@ public class SaveLoadTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("LastSafeLocationStoryIndex0"));
 
 		SaveMenu saveMenu = GlobalPointers.Instance.menuController.saveMenuController;
-		Tap(saveMenu.autosaveToggle);
-		Tap(saveMenu.autosaveToggle);
+		Scene.Tap(saveMenu.autosaveToggle);
+		Scene.Tap(saveMenu.autosaveToggle);
 		Assert.Equal(1, LoadSaveController.Instance.gameData.autoSave);
 		saveMenu.LoadAutoSaveOption();
-		Tap(saveMenu.autosaveToggle);
+		Scene.Tap(saveMenu.autosaveToggle);
 		Assert.Equal(0, LoadSaveController.Instance.gameData.autoSave);
 
 		level.SetState(Mission.MISION_TYPE.Story, 2, 0, 0);
@@ -154,12 +154,5 @@ public class SaveLoadTests : GameTest
 		Assert.Contains("Error: Cannot have two instances of PlayerProfile", log.ToString());
 		Assert.Same(saveAndLoad, SaveAndLoad.Instance);
 		Assert.Same(profile, PlayerProfile.Instance);
-	}
-
-	static void Tap(UIControl control)
-	{
-		POINTER_INFO p = new POINTER_INFO();
-		p.evt = POINTER_INFO.INPUT_EVENT.TAP;
-		control.OnInput(ref p);
 	}
 }

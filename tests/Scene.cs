@@ -24,6 +24,14 @@ public static class Scene
 		return child;
 	}
 
+	// A sprite or control on its own child, with its renderer.
+	public static T Control<T>(GameObject parent, string name) where T : Component
+	{
+		GameObject go = Child(parent, name, Vector3.zero);
+		go.AddComponent<MeshRenderer>();
+		return go.AddComponent<T>();
+	}
+
 	// Runs a private method the way the editor's context menu does (e.g. CharacterPointers "Set Pointers").
 	public static object Call(object target, string method, params object[] args)
 	{
@@ -65,10 +73,17 @@ public static class Scene
 		return camera;
 	}
 
-	// The level's FxManager with its pooled 2D effects (explosions, footprints...: blank sprites).
+	// The level's FxManager with its pooled 2D effects (explosions, footprints...): each a sprite effect playing its
+	// billboarded sprite (blank art).
 	public static FxManager Effects()
 	{
-		GameObject effect = Prefab.Create("Effect", go => go.AddComponent<PreAllocatedObject>());
+		GameObject effect = Prefab.Create("Effect", go =>
+		{
+			go.AddComponent<PreAllocatedObject>();
+			GameObject sprite = Child(go, "Sprite", Vector3.zero);
+			sprite.AddComponent<BillboardSimple>();
+			go.AddComponent<SpriteEffectController>().sprites = new PackedSprite[] { sprite.AddComponent<PackedSprite>() };
+		});
 		PreAllocatedObjectManager pool = Pool("Simple2DEffects", effect, 4);
 		pool.gameObject.SetActive(false);
 		pool.objectPools = new ObjectPool[4];
@@ -193,12 +208,14 @@ public static class Scene
 		return player;
 	}
 
-	// A pooled enemy prefab as the wave pools hold it: the pool object with EnemyPointers, the character below it.
+	// A pooled enemy prefab as the wave pools hold it: the pool object with EnemyPointers, the character below it,
+	// recycled by its death script, and made vulnerable by ToggleObjectsOnVisibility on its mesh once the camera
+	// sees it after spawning.
 	public static GameObject EnemyPrefab(string name, Enemy.EnemyType type)
 	{
 		return Prefab.Create(name, root =>
 		{
-			root.AddComponent<PreAllocatedObject>();
+			PreAllocatedObject pooled = root.AddComponent<PreAllocatedObject>();
 			EnemyPointers enemyPointers = root.AddComponent<EnemyPointers>();
 			CharacterPointers character = Character("Character", Vector3.zero, true, go =>
 			{
@@ -213,10 +230,18 @@ public static class Scene
 				radar.radarTarget = Child(go, "RadarTarget", Vector3.zero);
 				radar.radarTarget.AddComponent<RadarTarget>();
 				go.GetComponent<WeaponManager>().weapons[0] = NpcRevolver(go);
+				CharacterDeath death = go.GetComponent<CharacterDeath>();
+				death.preAllocationManager = pooled;
+				death.neckHoleFill = Child(go, "NeckHoleFill", new Vector3(0, 1.6f, 0)).AddComponent<MeshRenderer>();
 			});
 			Call(character.weaponManager, "GetCharacterPointers");
 			character.transform.parent = root.transform;
 			character.characterGroundFX = character.GetComponent<CharacterGroundFX>();
+			ToggleObjectsOnVisibility visibility = character.characterRenderer.gameObject.AddComponent<ToggleObjectsOnVisibility>();
+			visibility.characterPointers = character;
+			visibility.enemyAiScript = character.enemyAIScript;
+			visibility.healthController = character.healthScript;
+			visibility.myTransform = character.transform;
 			character.gameObject.SetActive(true);
 			enemyPointers.characterControllerTransform = character.transform;
 			enemyPointers.characterPointers = character;
@@ -244,6 +269,18 @@ public static class Scene
 		weapon.damageMask = 1 << LayerMask.NameToLayer("Player");
 		weapon.weaponLevelSettings = new WeaponUpgradeSettings[0];
 		return weapon;
+	}
+
+	// An enemy the designer placed in the level (not pooled); `configure` sets its Enemy as the inspector would.
+	public static Enemy PlaceEnemy(Enemy.EnemyType type, Vector3 position, Action<Enemy> configure)
+	{
+		GameObject prefab = EnemyPrefab("Bandit", type);
+		Enemy enemy = prefab.GetComponent<EnemyPointers>().enemyAIController;
+		if (configure != null) configure(enemy);
+		GameObject copy = (GameObject)Object.Instantiate(prefab);
+		Transform character = copy.GetComponent<EnemyPointers>().characterControllerTransform;
+		character.position = position;
+		return character.GetComponent<Enemy>();
 	}
 
 	// A pool of prefab copies, as the level's PreAllocatedObjectManager holds them.
@@ -285,6 +322,13 @@ public static class Scene
 		return state;
 	}
 
+	// The level's GlobalPointers, once the level's objects are built: in a real scene every object exists before any
+	// Awake looks the pointers up. Makes the level's GlobalPointers object, or updates the one an earlier lookup made.
+	public static void Pointers()
+	{
+		GlobalPointers.Instance.UpdatePointers();
+	}
+
 	// The level's camera rig around the main camera of Cameras(): a pivot following the player, the camera
 	// under it with its angle manager (regular and top views), wired into PlayerPointers as the designer does.
 	public static void CameraRig(PlayerPointers player)
@@ -303,6 +347,31 @@ public static class Scene
 		angles.player = player.transform;
 		angles.transitionController = camera.AddComponent<CameraTransitionController>();
 		camera.SetActive(true);
+	}
+
+	// The level's cameras and the Kid at the origin, the camera rig following him.
+	public static PlayerPointers PlayerWithCameras()
+	{
+		Cameras();
+		PlayerPointers player = Player(Vector3.zero);
+		CameraRig(player);
+		return player;
+	}
+
+	// A level loaded in the town scene, with its cameras and the Kid at the origin: the level with its Normal state
+	// (`states` adds to it), then the level's GlobalPointers.
+	public static PlayerPointers LevelWithPlayer(LevelState.LEVEL level, Action<LevelStateController> states)
+	{
+		Load("Town_02_Main");
+		Cameras();
+		PlayerPointers player = Player(Vector3.zero);
+		Level(level, l =>
+		{
+			l.normalState = State(l, "Normal", "");
+			if (states != null) states(l);
+		});
+		Pointers();
+		return player;
 	}
 
 	// A scripted NPC for dialogs and cinemas: a cowboy actor (talks, idles, fires, laughs, dies) with a
@@ -326,5 +395,45 @@ public static class Scene
 		actor.meshRenderer = npc.characterRenderer.gameObject.AddComponent<SkinnedMeshRenderer>();
 		npc.gameObject.SetActive(true);
 		return actor;
+	}
+
+	// A tap on an EZ control, as the player's finger makes it.
+	public static void Tap(IUIObject control)
+	{
+		POINTER_INFO p = new POINTER_INFO();
+		p.evt = POINTER_INFO.INPUT_EVENT.TAP;
+		control.OnInput(ref p);
+	}
+
+	// A tap on the screen, as DialogController reads it (mouse button 0 going down).
+	public static void TapScreen()
+	{
+		Input.SetMouseButton(0, true);
+		EngineLoop.Step();
+		Input.SetMouseButton(0, false);
+		EngineLoop.Step();
+	}
+
+	// A finger put down at `at` on a stick of the HUD and dragged by `drag` pixels (then held there).
+	public static void Stick(Vector2 at, Vector2 drag)
+	{
+		Touch touch = new Touch();
+		touch.position = at;
+		touch.phase = TouchPhase.Began;
+		Input.SetTouches(touch);
+		EngineLoop.Step();
+		touch.position = at + drag;
+		touch.phase = TouchPhase.Moved;
+		Input.SetTouches(touch);
+	}
+
+	// A shot of the player's gun.
+	public static void Shoot(Component target, float power)
+	{
+		ProjectileHitInfo hit = new ProjectileHitInfo();
+		hit.power = power;
+		hit.layerSource = "Player";
+		hit.hitPosition = target.transform.position;
+		target.SendMessage("HitWithProjectile", hit);
 	}
 }

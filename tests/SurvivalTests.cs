@@ -17,7 +17,7 @@ public class SurvivalTests : GameTest
 		GameState.Instance.gameMode = GameState.GAME_MODE.SURVIVAL_QUICKPLAY;
 		LevelState.Instance.nextLevelMission = Mission.MISION_TYPE.Survival;
 		MissionFlowTests.Town();
-		PreAllocatedObjectManager pool = Scene.Pool("Bandits", MissionFlowTests.PooledEnemy(), enemies);
+		PreAllocatedObjectManager pool = Scene.Pool("Bandits", Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack), enemies);
 		LevelStateController level = Scene.Level(LevelState.LEVEL.FORT, l => {
 			GameObject state = Scene.State(l, "Survival", "Survive!");
 			state.SetActive(false);
@@ -31,9 +31,9 @@ public class SurvivalTests : GameTest
 			});
 			add(state);
 		});
-		MissionFlowTests.Pointers();
+		Scene.Pointers();
 		Run(1f);
-		MissionFlowTests.Press(GlobalPointers.Instance.gameUI.missionMenu.startMissionButton);
+		Scene.Tap(GlobalPointers.Instance.gameUI.missionMenu.startMissionButton);
 		return level;
 	}
 
@@ -123,7 +123,7 @@ public class SurvivalTests : GameTest
 			doors.doors = new DoorController[] { doorController };
 			MultiExplosion explosion = state.AddComponent<MultiExplosion>();
 			explosion.explosionPoint = new Transform[] { Scene.Child(state, "Blast", new Vector3(0, 1, 7)).transform };
-			explosion.fxManager = Explosions();
+			explosion.fxManager = Scene.Effects();
 			explosion.explosiveForce = 500;
 			explosion.explosiveForceRadius = 5;
 			explosion.explosionForceMask = 1;
@@ -137,23 +137,5 @@ public class SurvivalTests : GameTest
 		Assert.Equal(100f, door.GetComponent<HingeJoint>().breakForce);
 		Assert.True(door.position.z > 9f);
 		Assert.Empty(EngineLoop.Exceptions);
-	}
-
-	// The fort's explosion effects: a pool of sprite explosions and the FxManager that plays them.
-	static FxManager Explosions()
-	{
-		GameObject effect = Prefab.Create("Explosion", go => {
-			go.AddComponent<PreAllocatedObject>();
-			GameObject sprite = Scene.Child(go, "Sprite", Vector3.zero);
-			sprite.AddComponent<BillboardSimple>();
-			go.AddComponent<SpriteEffectController>().sprites = new PackedSprite[] { sprite.AddComponent<PackedSprite>() };
-		});
-		PreAllocatedObjectManager pool = Scene.Pool("Explosions", effect, 3);
-		GameObject go = new GameObject("ExplosionsFx");
-		go.SetActive(false);
-		FxManager fx = go.AddComponent<FxManager>();
-		fx.Simple2DEffectsPool = pool;
-		go.SetActive(true);
-		return fx;
 	}
 }

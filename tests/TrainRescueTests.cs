@@ -4,8 +4,6 @@ using Xunit;
 // Job 35: save Louis before the train: a countdown on the HUD, hints, the train that arrives 20 s early.
 public class TrainRescueTests : GameTest
 {
-	static void Tap(UIControl control) { POINTER_INFO p = new POINTER_INFO(); p.evt = POINTER_INFO.INPUT_EVENT.TAP; control.OnInput(ref p); }
-
 	// What the train runs into: a hit of its power.
 	class Victim : MonoBehaviour { public float hit; void HitWithProjectile(ProjectileHitInfo info) { hit = info.power; } }
 
@@ -23,7 +21,7 @@ public class TrainRescueTests : GameTest
 			state(l.normalState);
 			l.normalState.SetActive(true);
 		});
-		GlobalPointers.Instance.UpdatePointers();
+		Scene.Pointers();
 	}
 
 	[Fact]
@@ -57,7 +55,7 @@ public class TrainRescueTests : GameTest
 		bandit.AddComponent<Rigidbody>().isKinematic = true;
 		Victim victim = bandit.AddComponent<Victim>();
 		Run(1f);
-		Tap(GlobalPointers.Instance.gameUI.missionMenu.startMissionButton);
+		Scene.Tap(GlobalPointers.Instance.gameUI.missionMenu.startMissionButton);
 		HUDTimer timer = GlobalPointers.Instance.playerHUD.hudTimer;
 		HUDMessage hint = GlobalPointers.Instance.gameUI.hudMessage;
 		Run(8f);

@@ -4,14 +4,9 @@ using Xunit;
 // Job 30: tutorial pop-ups that stop the player and hide HUD parts.
 public class TutorialTests : GameTest
 {
-	static void Tap(UIControl control) { POINTER_INFO p = new POINTER_INFO(); p.evt = POINTER_INFO.INPUT_EVENT.TAP; control.OnInput(ref p); }
-
 	static PlayerPointers Level()
 	{
-		Scene.Load("Town_02_Main");
-		Scene.Cameras();
-		PlayerPointers player = Scene.Player(Vector3.zero);
-		Scene.Level(LevelState.LEVEL.JERICO, l => l.normalState = Scene.State(l, "Normal", ""));
+		PlayerPointers player = Scene.LevelWithPlayer(LevelState.LEVEL.JERICO, null);
 		Run(2f);
 		return player;
 	}
@@ -35,7 +30,7 @@ public class TutorialTests : GameTest
 		Assert.True(ui.playerHUD.weaponButon1.IsHidden());
 		Assert.False(ui.playerHUD.lifebarRoot.activeSelf);
 
-		Tap(ui.tutorialController.tutorials[9].transform.Find("CloseButton").GetComponent<UIButton>());
+		Scene.Tap(ui.tutorialController.tutorials[9].transform.Find("CloseButton").GetComponent<UIButton>());
 		Run(0.5f);
 		Assert.False(Text(ui.tutorialController, 9).enabled);
 		Assert.True(player.playerController.enabled);

@@ -18,7 +18,7 @@ public class UpgradeShopTests : GameTest
 			l.normalState = Scene.State(l, "Normal", "");
 			l.normalState.GetComponent<StateParams>().showMissionOnStart = false;
 		});
-		new GameObject("GlobalPointers").AddComponent<GlobalPointers>();
+		Scene.Pointers();
 		Run(2f);
 		return player;
 	}
@@ -27,8 +27,8 @@ public class UpgradeShopTests : GameTest
 	static PlayerPointers ShopInTown()
 	{
 		PlayerPointers player = Town();
-		Tap(GlobalPointers.Instance.menuController.mapToggle);
-		Tap(GlobalPointers.Instance.menuController.upgradePanelTab);
+		Scene.Tap(GlobalPointers.Instance.menuController.mapToggle);
+		Scene.Tap(GlobalPointers.Instance.menuController.upgradePanelTab);
 		Assert.True(GlobalPointers.Instance.menuController.IsVisible);
 		Assert.Equal(0f, Time.timeScale);
 		return player;
@@ -50,13 +50,6 @@ public class UpgradeShopTests : GameTest
 		return settings;
 	}
 
-	static void Tap(UIControl control)
-	{
-		POINTER_INFO p = new POINTER_INFO();
-		p.evt = POINTER_INFO.INPUT_EVENT.TAP;
-		control.OnInput(ref p);
-	}
-
 	static UpgradeController Shop()
 	{
 		return GlobalPointers.Instance.menuController.upgradeController;
@@ -73,9 +66,9 @@ public class UpgradeShopTests : GameTest
 		PlayerPrefs.SetInt("PlayerMoney0", 1000);
 		PlayerPointers player = ShopInTown();
 
-		Tap(Shop().shotgunButton);
+		Scene.Tap(Shop().shotgunButton);
 		Assert.Equal("$ 800", Shop().upgradeCost.Text);
-		Tap(Shop().upgradeButton);
+		Scene.Tap(Shop().upgradeButton);
 
 		Weapon shotgun = player.weaponManager.weapons[1];
 		Assert.Equal("Shotgun", shotgun.name.Replace("(Clone)", ""));
@@ -95,14 +88,14 @@ public class UpgradeShopTests : GameTest
 		PlayerPrefs.SetInt("PlayerMoney0", 700);
 		PlayerPointers player = ShopInTown();
 
-		Tap(Shop().shotgunButton);
-		Tap(Shop().upgradeButton);
+		Scene.Tap(Shop().shotgunButton);
+		Scene.Tap(Shop().upgradeButton);
 		Assert.Equal("[#000000FF]You don't have enough money to purchase this upgrade", Message());
 
 		// The gattling gun costs $2500 and 10 stars
 		LoadSaveController.Instance.gameData.money = 3000;
-		Tap(Shop().gattlingGunButton);
-		Tap(Shop().upgradeButton);
+		Scene.Tap(Shop().gattlingGunButton);
+		Scene.Tap(Shop().upgradeButton);
 		Assert.Equal("[#000000FF]You haven't collected enough stars to purchase this upgrade", Message());
 
 		Assert.Equal(3000, LoadSaveController.Instance.gameData.money);
@@ -121,13 +114,13 @@ public class UpgradeShopTests : GameTest
 		PlayerPointers player = ShopInTown();
 		GameObject buyAmmo = Shop().buyAmmoRoot;
 
-		Tap(Shop().revolverButton);
+		Scene.Tap(Shop().revolverButton);
 		Assert.False(buyAmmo.activeSelf);
 
-		Tap(Shop().shotgunButton);
+		Scene.Tap(Shop().shotgunButton);
 		Assert.True(buyAmmo.activeSelf);
 		Assert.Equal("Ammo x12  $100", Shop().ammoCost.Text);
-		Tap(Shop().buyAmmoButton);
+		Scene.Tap(Shop().buyAmmoButton);
 		Assert.Equal(48, player.weaponManager.weapons[1].bulletCount);
 		Assert.Equal(48, PlayerPrefs.GetInt("WeaponAmmo1"));
 		Assert.Equal(900, PlayerPrefs.GetInt("PlayerMoney0"));
@@ -141,15 +134,15 @@ public class UpgradeShopTests : GameTest
 		PlayerPrefs.SetInt("PlayerMoney0", 1000);
 		PlayerPointers player = ShopInTown();
 
-		Tap(Shop().armorButton);
-		Tap(Shop().upgradeButton);
+		Scene.Tap(Shop().armorButton);
+		Scene.Tap(Shop().upgradeButton);
 		Assert.Equal(150, player.characterPointers.healthScript.maxHealth);
 		Assert.Equal(1, PlayerPrefs.GetInt("HealthLevel"));
 		Assert.False(Shop().upgradeButton.controlIsEnabled);
 
-		Tap(Shop().bootsButton);
+		Scene.Tap(Shop().bootsButton);
 		Assert.True(Shop().upgradeButton.controlIsEnabled);
-		Tap(Shop().upgradeButton);
+		Scene.Tap(Shop().upgradeButton);
 		Assert.Equal(5, player.playerController.movementSpeed);
 		Assert.Equal(1, PlayerPrefs.GetInt("SpeedLevel"));
 		Assert.Equal(100, PlayerPrefs.GetInt("PlayerMoney0"));
@@ -163,25 +156,25 @@ public class UpgradeShopTests : GameTest
 		PlayerPointers player = ShopInTown();
 		PlayerSkin[] skins = player.skins;
 
-		Tap(Shop().clothesButton);
-		Tap(Shop().selectionArrowRight);
+		Scene.Tap(Shop().clothesButton);
+		Scene.Tap(Shop().selectionArrowRight);
 		Assert.Equal("Victory (Locked)\n", Shop().upgradeDesc.Text);
 		Assert.False(Shop().upgradeButton.controlIsEnabled);
 
 		// General Hickick: 100 stars unlock him
-		Tap(Shop().selectionArrowRight);
-		Tap(Shop().selectionArrowRight);
-		Tap(Shop().selectionArrowRight);
+		Scene.Tap(Shop().selectionArrowRight);
+		Scene.Tap(Shop().selectionArrowRight);
+		Scene.Tap(Shop().selectionArrowRight);
 		Assert.Equal(1, PlayerPrefs.GetInt("PlayerSkinUnlock_4"));
 		Assert.Equal("Equip", Shop().upgradeButton.Text);
-		Tap(Shop().upgradeButton);
+		Scene.Tap(Shop().upgradeButton);
 		Assert.Equal(4, player.currentSkin);
 		Assert.Same(skins[4].normalState, player.characterPointers.characterRenderer.material);
 		Assert.Same(skins[4].hitState, player.characterPointers.healthScript.gotHitMaterial);
 		Assert.Equal(4, LoadSaveController.Instance.gameData.selectedSkinIndex);
 
 		// Apache needs 200
-		Tap(Shop().selectionArrowRight);
+		Scene.Tap(Shop().selectionArrowRight);
 		Assert.Equal(0, PlayerPrefs.GetInt("PlayerSkinUnlock_5"));
 		Assert.False(Shop().upgradeButton.controlIsEnabled);
 		Assert.Empty(EngineLoop.Exceptions);
@@ -205,7 +198,7 @@ public class UpgradeShopTests : GameTest
 		Assert.True(GlobalPointers.Instance.gameUI.transform.Find("Tutorials/Tutorial8/Text").renderer.enabled);
 		Assert.True(Shop().molotovButton.Value);
 
-		Tap(GlobalPointers.Instance.menuController.mapToggle);
+		Scene.Tap(GlobalPointers.Instance.menuController.mapToggle);
 		Assert.True(GlobalPointers.Instance.menuController.upgradePanelTab.Value);
 		Assert.Equal("$ 500", Shop().upgradeCost.Text);
 		Assert.Empty(EngineLoop.Exceptions);

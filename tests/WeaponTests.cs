@@ -86,17 +86,10 @@ public class WeaponTests : GameTest
 		return ammo;
 	}
 
-	internal static void Tap(UIControl control)
-	{
-		POINTER_INFO p = new POINTER_INFO();
-		p.evt = POINTER_INFO.INPUT_EVENT.TAP;
-		control.OnInput(ref p);
-	}
-
 	// Holds the fire stick pushed up: aiming straight ahead.
 	internal static void HoldFire()
 	{
-		PlayerMovementTests.Stick(new Vector2(800, 150), new Vector2(0, 100));
+		Scene.Stick(new Vector2(800, 150), new Vector2(0, 100));
 	}
 
 	static int Shown(GameObject icons)
@@ -138,10 +131,10 @@ public class WeaponTests : GameTest
 
 		// slot 3 still holds the shop's dummy gattling gun: its button is off
 		Assert.False(HUD.weaponButon3.controlIsEnabled);
-		Tap(HUD.weaponButon3);
+		Scene.Tap(HUD.weaponButon3);
 		Assert.Equal(0, weapons.currentWeapon);
 
-		Tap(HUD.weaponButon2);
+		Scene.Tap(HUD.weaponButon2);
 		Assert.Equal(1, weapons.currentWeapon);
 		Assert.True(weapons.weapons[1].IsVisible() && !weapons.weapons[0].IsVisible());
 		Assert.Equal("10", HUD.weapon2AmmoLabel.Text);
@@ -176,7 +169,7 @@ public class WeaponTests : GameTest
 		PlayerPrefs.SetInt("WeaponAmmo1", 1);
 		PlayerPointers player = PlayerMovementTests.Level(Vector3.zero);
 		WeaponManager weapons = player.weaponManager;
-		Tap(HUD.weaponButon2);
+		Scene.Tap(HUD.weaponButon2);
 
 		HoldFire();
 		Run(1f);
@@ -196,7 +189,7 @@ public class WeaponTests : GameTest
 		PlayerPrefs.SetInt("WeaponAmmo2", 400);
 		PlayerPointers player = PlayerMovementTests.Level(Vector3.zero);
 		Weapon gattling = player.weaponManager.weapons[2];
-		Tap(HUD.weaponButon3);
+		Scene.Tap(HUD.weaponButon3);
 
 		HoldFire();
 		Run(3f);
@@ -224,7 +217,7 @@ public class WeaponTests : GameTest
 		Weapon pistol = player.weaponManager.weapons[0];
 		GlobalAmmunitionManager ammo = GlobalPointers.Instance.ammoManager;
 
-		Tap(HUD.molotovButon);
+		Scene.Tap(HUD.molotovButon);
 		EngineLoop.Step();
 		Assert.Equal(2, player.weaponManager.weapons[3].bulletCount);
 		Assert.Equal("2", HUD.molotovButon.spriteText.Text);
@@ -290,7 +283,7 @@ public class WeaponTests : GameTest
 		shells.amount = 12;
 		box.SetActive(true);
 
-		PlayerMovementTests.Stick(new Vector2(100, 100), new Vector2(0, 100));
+		Scene.Stick(new Vector2(100, 100), new Vector2(0, 100));
 		Run(1f);
 
 		Assert.False(box.activeSelf);

@@ -11,8 +11,9 @@ using UnityEngine;
 //                           WeaponButtonsPanel, ExtraLifebarsPanel, ShakeDevice, Survival
 //   RadarTargets [UIPanel] (radarTargetsParent, MenuController.targetsPanel)
 //   HUDMessage [HUDMessage], FullscreenMessage [FullscreenMessage]
-//   Menu [MenuController, UIPanel]: Tabs, Panels [UIPanelManager]: Map [MapController], Mission [MissionMenu],
-//                                   Upgrade [UpgradeController], Options [OptionsMenuController], SaveLoad [SaveMenu]
+//   Menu [MenuController, UIPanel]: Tabs (each [UIPanelTab, SetMenuTabTextColor]), Panels [UIPanelManager]:
+//                                   Map [MapController], Mission [MissionMenu], Upgrade [UpgradeController],
+//                                   Options [OptionsMenuController] with GameOptions [GameOptionsMenu], SaveLoad [SaveMenu]
 //   Dialog [DialogController], MessageDialog [MessageDialog], Tutorials [TutorialController], GameOver [GameOverMenu]
 static class GameUIPrefab
 {
@@ -289,6 +290,10 @@ static class GameUIPrefab
 		optionsController.creditsButton = Button(options, "CreditsButton", new Vector3(0f, -4f, 0f), "Credits");
 		optionsController.soundFXTest = Audio(options, "SoundFXTest", "Sounds/SoundFXTest");
 		menuController.optionsController = optionsController;
+		// Quit to the main menu, on its own object (the confirmation dialog answers every script of the asking object)
+		GameObject gameOptions = Child(options, "GameOptions", Vector3.zero);
+		GameOptionsMenu gameOptionsMenu = gameOptions.AddComponent<GameOptionsMenu>();
+		gameOptionsMenu.quitButton = Button(gameOptions, "QuitButton", new Vector3(0f, -6f, 0f), "Quit");
 
 		// Save / quit
 		GameObject saveLoad = Child(panels, "SaveLoad", Vector3.zero);
@@ -448,6 +453,9 @@ static class GameUIPrefab
 		tab.panelManager = panelManager;
 		tab.panel = panel;
 		tab.spriteText = Label(tab.gameObject, "Label", new Vector3(0f, 0f, -0.1f), name);
+		SetMenuTabTextColor tabColor = tab.gameObject.AddComponent<SetMenuTabTextColor>();
+		tabColor.activeColor = Color.white;
+		tabColor.inactiveColor = Color.black;
 		return tab;
 	}
 
