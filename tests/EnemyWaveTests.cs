@@ -92,7 +92,7 @@ public class EnemyWaveTests : GameTest
 	static void KillAll()
 	{
 		foreach (Health enemy in Alive())
-			enemy.ApplyDamage(10000);
+			Scene.Shoot(enemy, 10000);
 	}
 
 	static GameObject Trigger(GameObject state, string name, Vector3 position)
@@ -122,7 +122,7 @@ public class EnemyWaveTests : GameTest
 	{
 		GameObject state = Level(out PreAllocatedObjectManager pool, 4);
 		GameObject door = Scene.Child(state, "Door", Vector3.zero);
-		Vector3 point = new Vector3(0, 0, -16);
+		Vector3 point = new Vector3(0, 0, 6); // in the camera's view
 		Waves(state, pool, new[] { 2 }, waves =>
 		{
 			waves.spawnAutomatically = true;

@@ -7,7 +7,8 @@ namespace UnityEngine
 {
 	// Harness entry (not Unity API): steps frames as Unity's player does.
 	// Frame order: time advances; Input edges; Start; FixedUpdate + physics (0..n fixed steps); Start; Update;
-	// Invoke; coroutines; animations and audio; LateUpdate; visibility; WaitForEndOfFrame; destroys; level load.
+	// Invoke; coroutines; Start (objects switched on this frame); animations and audio; LateUpdate; visibility;
+	// WaitForEndOfFrame; destroys; level load.
 	public static class EngineLoop
 	{
 		public static float DeltaTime = 1f / 30f;
@@ -59,6 +60,7 @@ namespace UnityEngine
 			CallEach("Update");
 			RunInvokes();
 			ResumeCoroutines(Coroutine.Wait.Frame);
+			RunStarts();
 			Animation.UpdateAll(Time.deltaTime);
 			AudioSource.UpdateAll();
 			CallEach("LateUpdate");
