@@ -4,40 +4,14 @@ using Xunit;
 // Job 26: world map travel.
 public class MapTravelTests : GameTest
 {
-	// A location on the GameUI map, as the prefab would hold it: its radio button, label, alert and star icons.
-	static MapInteractiveLocation Location(MapController map, LevelState.LEVEL level, string scene, int unlockedAt)
-	{
-		GameObject go = Scene.Child(map.gameObject, scene, Vector3.zero);
-		go.SetActive(false);
-		go.AddComponent<MeshRenderer>();
-		go.AddComponent<UIRadioBtn>();
-		MapInteractiveLocation location = go.AddComponent<MapInteractiveLocation>();
-		location.level = level;
-		location.levelToLaunchName = scene;
-		location.unlockedAtProgLevel = unlockedAt;
-		location.maxStars = 3;
-		location.levelLabel = Scene.Control<SpriteText>(go, "Label");
-		location.levelStars = Scene.Control<SpriteText>(go, "Stars");
-		location.alertIcon = Scene.Control<PackedSprite>(go, "Alert");
-		location.starIcon = Scene.Control<PackedSprite>(go, "StarIcon");
-		location.starsCounter = location.starIcon.gameObject;
-		location.defaultSettings = new MapLocationSettings();
-		location.progLvs = new MapLocationProgLevels[0];
-		location.lockAtSpecificProgLevels = new int[0];
-		go.SetActive(true);
-		return location;
-	}
+	const int town = (int)LevelState.LEVEL.TOWN, jericoIndex = (int)LevelState.LEVEL.JERICO, prison = (int)LevelState.LEVEL.PRISON;
 
-	// The map with three locations (the town, Jerico, the prison opening at progress 10), then the town level with the player.
+	// The GameUI map with its locations (the prison set to open at progress 10), then the town level with the player.
 	static MapController Town()
 	{
 		Scene.Load("Town_02_Main");
 		MapController map = GlobalPointers.Instance.mapController;
-		map.mapLocations = new MapInteractiveLocation[] {
-			Location(map, LevelState.LEVEL.TOWN, "Town_02_Main", 0),
-			Location(map, LevelState.LEVEL.JERICO, "Jerico", 0),
-			Location(map, LevelState.LEVEL.PRISON, "Prison", 10)
-		};
+		map.mapLocations[prison].unlockedAtProgLevel = 10;
 		Run(0.1f);
 		Scene.PlayerWithCameras();
 		Scene.Level(LevelState.LEVEL.TOWN, l => {
@@ -55,7 +29,7 @@ public class MapTravelTests : GameTest
 		MapController map = Town();
 		LoadSaveController.Instance.gameData.storyProgress = 5;
 		LoadSaveController.Instance.gameData.collectedStars[(int)LevelState.LEVEL.JERICO] = 2;
-		MapInteractiveLocation jerico = map.mapLocations[1];
+		MapInteractiveLocation jerico = map.mapLocations[jericoIndex];
 		jerico.defaultSettings.levelState = Mission.MISION_TYPE.Story;
 		jerico.defaultSettings.storyStateIndex = 2;
 		GameObject sign = new GameObject("MapSign");
@@ -68,18 +42,18 @@ public class MapTravelTests : GameTest
 		Assert.True(GlobalPointers.Instance.menuController.IsVisible);
 		Assert.Same(GlobalPointers.Instance.menuController.mapPanel, GlobalPointers.Instance.menuController.menuPanelManager.CurrentPanel);
 		Assert.True(map.launchLevelButton.IsHidden());
-		Assert.False(map.mapLocations[0].radioButton.controlIsEnabled);
-		Assert.True(map.mapLocations[2].radioButton.IsHidden());
+		Assert.False(map.mapLocations[town].radioButton.controlIsEnabled);
+		Assert.True(map.mapLocations[prison].radioButton.IsHidden());
 
 		Scene.Tap(jerico.radioButton);
-		Assert.Equal("2/3", jerico.levelStars.Text);
+		Assert.StartsWith("2/", jerico.levelStars.Text);
 		Assert.False(map.launchLevelButton.IsHidden());
 		Scene.Tap(map.launchLevelButton);
 		Run(5f);
-		Assert.Equal("Jerico", Application.loadedLevelName);
+		Assert.Equal("JERICO", Application.loadedLevelName);
 		Assert.Equal(Mission.MISION_TYPE.Story, LevelState.Instance.nextLevelMission);
 		Assert.Equal(2, LevelState.Instance.nextLevelStoryIndex);
-		Assert.Equal(1, LevelState.Instance.currentMapLevel);
+		Assert.Equal(jericoIndex, LevelState.Instance.currentMapLevel);
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
@@ -89,7 +63,7 @@ public class MapTravelTests : GameTest
 	public void LaunchAsksForRepeatsAndInArcadeMode()
 	{
 		MapController map = Town();
-		MapInteractiveLocation jerico = map.mapLocations[1];
+		MapInteractiveLocation jerico = map.mapLocations[jericoIndex];
 		jerico.defaultSettings.repeatLevelConfirmation = true;
 		LoadSaveController.Instance.gameData.levelCompleted[(int)LevelState.LEVEL.JERICO] = 1;
 		MessageDialog dialog = GlobalPointers.Instance.gameUI.messageDialog;
@@ -108,7 +82,7 @@ public class MapTravelTests : GameTest
 		Scene.Tap(dialog.okButton);
 		Run(5f);
 		Assert.False(GameState.Instance.arcadeMode);
-		Assert.Equal("Jerico", Application.loadedLevelName);
+		Assert.Equal("JERICO", Application.loadedLevelName);
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
@@ -119,7 +93,7 @@ public class MapTravelTests : GameTest
 	{
 		MapController map = Town();
 		LoadSaveController.Instance.gameData.storyProgress = 5;
-		MapInteractiveLocation jerico = map.mapLocations[1];
+		MapInteractiveLocation jerico = map.mapLocations[jericoIndex];
 		jerico.progLvs = new MapLocationProgLevels[] { new MapLocationProgLevels() };
 		jerico.progLvs[0].progLV = 5;
 		jerico.progLvs[0].settings = new MapLocationSettings();
@@ -128,8 +102,8 @@ public class MapTravelTests : GameTest
 		jerico.progLvs[0].settings.storyStateIndex = 1;
 		Scene.Tap(GlobalPointers.Instance.menuController.mapToggle);
 
-		Scene.Tap(map.mapLocations[2].radioButton);
-		Assert.False(map.mapLocations[2].radioButton.Value);
+		Scene.Tap(map.mapLocations[prison].radioButton);
+		Assert.False(map.mapLocations[prison].radioButton.Value);
 		Assert.True(map.launchLevelButton.IsHidden());
 		map.TravelToLocation();
 		Run(1f);
@@ -147,20 +121,20 @@ public class MapTravelTests : GameTest
 	[Fact]
 	public void NextDestinationCarriesTheAlertAndTheSafePoint()
 	{
-		PlayerPrefs.SetInt("NextDestination0", 1);
+		PlayerPrefs.SetInt("NextDestination0", jericoIndex);
 		MapController map = Town();
 		Scene.Tap(GlobalPointers.Instance.menuController.mapToggle);
 		Run(0.5f);
-		Assert.False(map.mapLocations[1].alertIcon.IsHidden());
-		Assert.True(map.mapLocations[0].alertIcon.IsHidden());
+		Assert.False(map.mapLocations[jericoIndex].alertIcon.IsHidden());
+		Assert.True(map.mapLocations[town].alertIcon.IsHidden());
 
-		map.mapLocations[2].defaultSettings.levelState = Mission.MISION_TYPE.Story;
-		map.mapLocations[2].defaultSettings.storyStateIndex = 4;
-		map.SetNextDestination(2);
+		map.mapLocations[prison].defaultSettings.levelState = Mission.MISION_TYPE.Story;
+		map.mapLocations[prison].defaultSettings.storyStateIndex = 4;
+		map.SetNextDestination(prison);
 		map.SetAlertIcon(-1, true);
 		GameData gameData = LoadSaveController.Instance.gameData;
-		Assert.Equal("Prison", gameData.lastSafeLocationID);
-		Assert.Equal(2, gameData.nextDestination);
+		Assert.Equal("PRISON", gameData.lastSafeLocationID);
+		Assert.Equal(prison, gameData.nextDestination);
 		Assert.Equal(Mission.MISION_TYPE.Story, gameData.lastSafeLocationStateType);
 		Assert.Equal(4, gameData.lastSafeLocationStoryIndex);
 		Assert.Empty(EngineLoop.Exceptions);

@@ -12,7 +12,8 @@ using UnityEngine;
 //   RadarTargets [UIPanel] (radarTargetsParent, MenuController.targetsPanel)
 //   HUDMessage [HUDMessage], FullscreenMessage [FullscreenMessage]
 //   Menu [MenuController, UIPanel]: Tabs (each [UIPanelTab, SetMenuTabTextColor]), Panels [UIPanelManager]:
-//                                   Map [MapController], Mission [MissionMenu], Upgrade [UpgradeController],
+//                                   Map [MapController] with a location per level [UIRadioBtn, MapInteractiveLocation],
+//                                   Mission [MissionMenu], Upgrade [UpgradeController],
 //                                   Options [OptionsMenuController] with GameOptions [GameOptionsMenu], SaveLoad [SaveMenu]
 //   Dialog [DialogController], MessageDialog [MessageDialog], Tutorials [TutorialController], GameOver [GameOverMenu]
 static class GameUIPrefab
@@ -214,7 +215,26 @@ static class GameUIPrefab
 		GameObject map = Child(panels, "Map", Vector3.zero);
 		menuController.mapPanel = Panel(map, 0);
 		MapController mapController = map.AddComponent<MapController>();
-		mapController.mapLocations = new MapInteractiveLocation[0];
+		// One location per level, in LevelState.LEVEL's order; the town's scene is the one LoadSaveMenu loads, the
+		// code names no other level's scene, so each other level's scene takes the level's name.
+		LevelState.LEVEL[] levels = (LevelState.LEVEL[])System.Enum.GetValues(typeof(LevelState.LEVEL));
+		mapController.mapLocations = new MapInteractiveLocation[levels.Length];
+		for (int i = 0; i < levels.Length; i++)
+		{
+			UIRadioBtn locationButton = Sprite<UIRadioBtn>(map, levels[i].ToString(), new Vector3(-12f + (i % 6) * 4f, 5f - (i / 6) * 3f, -0.5f));
+			MapInteractiveLocation location = locationButton.gameObject.AddComponent<MapInteractiveLocation>();
+			location.level = levels[i];
+			location.levelToLaunchName = levels[i] == LevelState.LEVEL.TOWN ? "Town_02_Main" : levels[i].ToString();
+			location.levelLabel = Label(location.gameObject, "Label", new Vector3(0f, -1f, 0f), levels[i].ToString());
+			location.alertIcon = Sprite<PackedSprite>(location.gameObject, "Alert", new Vector3(0f, 1f, -0.1f));
+			location.starIcon = Sprite<PackedSprite>(location.gameObject, "StarIcon", new Vector3(1f, 0f, -0.1f));
+			location.starsCounter = location.starIcon.gameObject;
+			location.levelStars = Label(location.gameObject, "Stars", new Vector3(1.5f, 0f, -0.1f), "");
+			location.defaultSettings = new MapLocationSettings();
+			location.progLvs = new MapLocationProgLevels[0];
+			location.lockAtSpecificProgLevels = new int[0];
+			mapController.mapLocations[i] = location;
+		}
 		mapController.launchLevelButton = Button(map, "TravelButton", new Vector3(8f, -6f, 0f), "Travel");
 		mapController.currentStars = Label(map, "CurrentStars", new Vector3(8f, 6f, 0f), "");
 		mapController.mapImageiOS = Sprite<SimpleSprite>(map, "MapImageiOS", new Vector3(0f, 0f, 1f));
