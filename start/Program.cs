@@ -8,9 +8,11 @@ public static class Program
 {
 	public const string MainMenuScene = "MainMenuTown";
 
-	// The boot scene's object as the scene holds it: BootSequence with its (blank) logos and splash.
+	// The boot scene's objects as the scene holds them: OrientationControl (it stays for the whole run) and
+	// BootSequence with its (blank) logos and splash.
 	public static BootSequence LoadBootScene()
 	{
+		new GameObject("OrientationControl").AddComponent<OrientationControl>();
 		GameObject boot = new GameObject("BootSequence");
 		BootSequence sequence = boot.AddComponent<BootSequence>();
 		sequence.mainMenuScene = MainMenuScene;

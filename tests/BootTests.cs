@@ -14,6 +14,11 @@ public class BootTests : GameTest
 		Run(4f);
 		Assert.Equal(Program.MainMenuScene, Application.loadedLevelName);
 		Assert.Equal(1234, LoadSaveController.Instance.gameData.money);
+
+		// The device turned to the other landscape side turns the screen
+		Input.deviceOrientation = DeviceOrientation.LandscapeRight;
+		Run(1f);
+		Assert.Equal(ScreenOrientation.LandscapeRight, Screen.orientation);
 	}
 
 	// Job 1: a scene change goes behind the load screen: time runs again, the old scene's EZ input is blocked,

@@ -25,14 +25,17 @@ public class DebugOptionsTests : GameTest
 		return debug;
 	}
 
+	// A development build shows the debug tab, whose cheats work.
 	[Fact]
 	public void CheatsKillGiveMoneyToggleInvincibilityAndErase()
 	{
+		System.Environment.SetEnvironmentVariable("THEKID_DEBUG_BUILD", "1");
 		PlayerPointers player = Scene.LevelWithPlayer(LevelState.LEVEL.JERICO, null);
 		CharacterPointers character = Scene.PlaceEnemy(Enemy.EnemyType.Attack, new Vector3(6, 0, 6), null).characterPointers;
 		DebugOptions debug = Menu(true);
 		PlayerPrefs.SetInt("PlayerMoney0", 50);
 		Run(1f);
+		Assert.True(!debug.menuTab.IsHidden() && debug.menuTab.controlIsEnabled);
 
 		Scene.Tap(debug.killAllButton);
 		Assert.True(character.healthScript.CharacterIsDead());

@@ -21,7 +21,7 @@ public class DifficultyTests : GameTest
 	}
 
 	// Survival scales by the level multiplier alone, whatever the difficulty; a scene without a
-	// LevelStateController leaves its enemies as built.
+	// LevelStateController leaves its enemies as built, however often the pool hands them out again.
 	[Fact]
 	public void SurvivalScalesAsNormalAndNoLevelScalesNothing()
 	{
@@ -33,13 +33,20 @@ public class DifficultyTests : GameTest
 		Assert.Equal(100 * 2f, bandit.healthScript.maxHealth);
 		Assert.Equal(5 * 2f, bandit.weaponManager.weapons[0].power);
 
+		GameState.Instance.gameMode = GameState.GAME_MODE.ADVENTURE;
 		Scene.Load("Fort");
 		Scene.Cameras();
 		Scene.Player(Vector3.zero);
-		bandit = Spawn();
-		Run(0.5f);
-		Assert.Equal(100f, bandit.healthScript.maxHealth);
-		Assert.Equal(5f, bandit.weaponManager.weapons[0].power);
+		PreAllocatedObjectManager pool = Scene.Pool("Bandits", Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack), 1);
+		EngineLoop.Step();
+		for (int reuse = 0; reuse < 3; reuse++)
+		{
+			bandit = pool.GetObject(0).GetComponent<EnemyPointers>().characterPointers;
+			Run(0.5f);
+			Assert.Equal(100f, bandit.healthScript.maxHealth);
+			Assert.Equal(5f, bandit.weaponManager.weapons[0].power);
+			bandit.charDeathScript.preAllocationManager.ReclycleObject();
+		}
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 

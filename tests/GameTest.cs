@@ -14,6 +14,7 @@ public abstract class GameTest : IDisposable
 	protected GameTest()
 	{
 		Environment.SetEnvironmentVariable("THEKID_PLAYERPREFS", prefsPath);
+		Environment.SetEnvironmentVariable("THEKID_DEBUG_BUILD", null);
 		EngineLoop.Reset();
 		PlayerPrefs.DeleteAll();
 		foreach (Type type in typeof(GameState).Assembly.GetTypes())

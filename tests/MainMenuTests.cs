@@ -101,6 +101,17 @@ public class MainMenuTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
+	// Job 40: a development build adds the debug page after the option pages.
+	[Fact]
+	public void DevelopmentBuildListsTheDebugPage()
+	{
+		System.Environment.SetEnvironmentVariable("THEKID_DEBUG_BUILD", "1");
+		MainMenuTown town = LoadMainMenu().town;
+		Run(0.2f);
+		Assert.Equal(town.optionPages.Length + 1, town.optionsList.Count);
+		Assert.Same(town.debugOptions, town.optionsList.GetItem(town.optionPages.Length));
+	}
+
 	// Job 4: the full iPhone build shows Crystal, which its button opens and closes; the social buttons open
 	// their pages (and close Crystal).
 	[Fact]

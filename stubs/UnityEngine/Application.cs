@@ -147,7 +147,8 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static bool isDebugBuild { get { return false; } }
+		// A development build when the environment variable THEKID_DEBUG_BUILD is 1; a release build otherwise.
+		public static bool isDebugBuild { get { return Environment.GetEnvironmentVariable("THEKID_DEBUG_BUILD") == "1"; } }
 
 		public static void Log(object message) { Console.WriteLine(Text(message)); }
 		public static void Log(object message, Object context) { Log(message); }

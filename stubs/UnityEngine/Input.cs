@@ -167,6 +167,7 @@ namespace UnityEngine
 			mouse = Vector3.zero;
 			acceleration = new Vector3(0f, 0f, -1f);
 			deviceOrientation = DeviceOrientation.LandscapeLeft;
+			Screen.orientation = ScreenOrientation.LandscapeLeft;
 		}
 
 		// ---- Reading ----

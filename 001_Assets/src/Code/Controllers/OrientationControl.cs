@@ -10,6 +10,7 @@ public class OrientationControl : MonoBehaviour {
  
     // Use this for initialization
     private void Start() {
+        InvokeRepeating("UpdateOrientation", updateInterval, updateInterval);
     }
  
  

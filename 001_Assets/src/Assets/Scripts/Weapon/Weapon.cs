@@ -385,9 +385,9 @@ public class Weapon : MonoBehaviour
 				{
 					power = startingPower * GlobalPointers.Instance.levelStateController.levelDifficultyHard;
 				}
-			}
 
-			power = GetWeaponPower();
+				power = GetWeaponPower();
+			}
 		}
 	}
 
