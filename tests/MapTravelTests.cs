@@ -32,6 +32,7 @@ public class MapTravelTests : GameTest
 		MapInteractiveLocation jerico = map.mapLocations[jericoIndex];
 		jerico.defaultSettings.levelState = Mission.MISION_TYPE.Story;
 		jerico.defaultSettings.storyStateIndex = 2;
+		jerico.maxStars = 3;
 		GameObject sign = new GameObject("MapSign");
 		sign.transform.position = new Vector3(4, 1, 0);
 		sign.AddComponent<BoxCollider>().isTrigger = true;
@@ -46,7 +47,7 @@ public class MapTravelTests : GameTest
 		Assert.True(map.mapLocations[prison].radioButton.IsHidden());
 
 		Scene.Tap(jerico.radioButton);
-		Assert.StartsWith("2/", jerico.levelStars.Text);
+		Assert.Equal("2/3", jerico.levelStars.Text);
 		Assert.False(map.launchLevelButton.IsHidden());
 		Scene.Tap(map.launchLevelButton);
 		Run(5f);
