@@ -34,6 +34,7 @@ static class GameUIPrefab
 		Camera uiCamera = uiCameraObject.AddComponent<Camera>();
 		uiCamera.orthographic = true;
 		uiCamera.orthographicSize = 10f;
+		uiCamera.clearFlags = CameraClearFlags.Depth;
 		uiCamera.depth = 1f;
 		uiCamera.cullingMask = 1 << uiLayer;
 		gameUI.UICamera = uiCamera;
