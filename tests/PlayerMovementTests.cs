@@ -38,6 +38,12 @@ public class PlayerMovementTests : GameTest
 		Vector3 position = player.transform.position;
 		Assert.True(position.x > 3f && Mathf.Abs(position.z) < 0.1f && position.y < 0.05f, "walked to " + position);
 		Assert.True(Vector3.Angle(player.transform.forward, Vector3.right) < 5f, "facing " + player.transform.forward);
+
+		// without speed upgrades, a bullet slows him only for a moment
+		float speed = player.playerController.movementSpeed;
+		player.playerController.SendMessage("HitWithProjectile", new ProjectileHitInfo());
+		Run(1f);
+		Assert.Equal(speed, player.playerController.movementSpeed);
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 

@@ -205,14 +205,18 @@ public class PlayerController : MonoBehaviour
 			}
 			
 			//Set the spine direction to change the flamethrower direction:
-			characterPointers.SpineDiretion = directionCRYPT;
-			if( directionCRYPT == Vector3.zero )
+			if( characterPointers )
 			{
-				characterPointers.SpineDiretion = characterPointers.characterTransform.forward;
+				characterPointers.SpineDiretion = directionCRYPT;
+				if( directionCRYPT == Vector3.zero )
+				{
+					characterPointers.SpineDiretion = characterPointers.characterTransform.forward;
+				}
 			}
 			targetSpineTwistAngle = Vector3.Angle( playerTransform.forward, directionCRYPT ) * Angle.AngleDir( playerTransform.forward, directionCRYPT, playerTransform.up ); 
 			
 			//Hack: add different value for each type of weapon to make up for animation rotation offset
+			if( characterPointers )
 			switch( characterPointers.weaponManager.weapons[ characterPointers.weaponManager.currentWeapon ].weaponTYPE )
 			{
 				case Weapon.WEAPON_TYPE.REVOLVER:
@@ -291,6 +295,10 @@ public class PlayerController : MonoBehaviour
 
 	void LateUpdate()
 	{
+		if( !characterPointers )
+		{
+			return;
+		}
 		Vector3 spineEulerAngles = characterPointers.spineTransform.localEulerAngles;
 		//Added lateralMovement so rotation is not applied on still animation( like shooting ) which is ver ugly
 		if( lateralMovement )
@@ -428,8 +436,8 @@ public class PlayerController : MonoBehaviour
 		if( speedUpgradeSettings != null && speedUpgradeSettings.Length > 0 && speedUpgradeSettings.Length > playerSpeedLevel )
 		{
 			movementSpeed = speedUpgradeSettings[ playerSpeedLevel ].speed;
-			originalSpeed = movementSpeed;
 		}
+		originalSpeed = movementSpeed;
 	}
 
 	public bool HasMoreUpgrades()
