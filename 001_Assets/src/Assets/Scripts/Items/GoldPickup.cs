@@ -21,6 +21,7 @@ public class GoldPickup : MonoBehaviour {
 	}
 	
 	void OnEnable(){
+		CancelInvoke("KillOnTimeout");
 		Invoke("KillOnTimeout",timeOut);
 	}
 	
