@@ -171,7 +171,7 @@ public class DestructibleTests : GameTest
 			explosion.explosiveForceRadius = 6;
 			explosion.explosionForceMask = 1;
 			explosion.frequency = 0.5f;
-			explosion.time = 2;
+			explosion.time = 1.5f;
 			explosion.explodeOnlyOnce = true;
 			slide = go.AddComponent<ExplosiveRockSlide>();
 			slide.explosion = explosion;
@@ -200,15 +200,15 @@ public class DestructibleTests : GameTest
 		Run(0.1f);
 		Assert.All(slide.rocks, r => Assert.False(r.isKinematic));
 		Run(3f);
-		Assert.Equal(5, blasts.GetSpawnCount());
+		Assert.Equal(4, blasts.GetSpawnCount());
 		Assert.True(slide.rocks[1].position.z > start.z + 2);
-		Run(2f);
-		Assert.Equal(5, blasts.GetSpawnCount());
+		Run(11f);
+		Assert.Equal(4, blasts.GetSpawnCount());
 
 		// Blown once: a second cue brings no new blasts.
 		cue.SendMessage("DialogOver");
 		Run(2f);
-		Assert.Equal(5, blasts.GetSpawnCount());
+		Assert.Equal(4, blasts.GetSpawnCount());
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 }

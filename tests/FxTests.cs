@@ -95,7 +95,7 @@ public class FxTests : GameTest
 		Run(0.1f);
 		Assert.NotEqual(rest, camera.localPosition);
 
-		Run(2f);
+		Run(11f);
 		Assert.False(explosion.gameObject.activeSelf);
 		Assert.False(explosion.effectLight.enabled);
 		Assert.Equal(rest, camera.localPosition);

@@ -135,7 +135,8 @@ public class SpriteEffectController : MonoBehaviour
 	{
 		for( int i=0; i < billboards.Length; i++ )
 		{
-			billboards[i].SetTempCamera( tempCamera );
+			if( billboards[i] )
+				billboards[i].SetTempCamera( tempCamera );
 		}
 		spriteCameraGameObject = tempCamera.gameObject;
 	}
@@ -161,7 +162,7 @@ public class SpriteEffectController : MonoBehaviour
 		if( !animationEnded || recycled )
 			return;
 			
-		spriteColor.a -= fadeOutSpeed * Time.fixedTime;
+		spriteColor.a -= fadeOutSpeed * Time.deltaTime;
 		
 		for( int i=0; i < sprites.Length; i++ )
 		{
@@ -176,7 +177,8 @@ public class SpriteEffectController : MonoBehaviour
 			{
 				for( int i=0; i < billboards.Length; i++ )
 				{
-					billboards[i].enabled = false;
+					if( billboards[i] )
+						billboards[i].enabled = false;
 				}
 			}
 			
