@@ -50,6 +50,24 @@ public class DifficultyTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
+	// On Easy, an adventure level's enemies fire at half power, however often the pool hands them out again.
+	[Fact]
+	public void EasyAdventureHalvesPooledEnemiesGunsOnce()
+	{
+		GameState.Instance.difficulty = GameState.DIFFICULY.EASY;
+		Level();
+		PreAllocatedObjectManager pool = Scene.Pool("Bandits", Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack), 1);
+		EngineLoop.Step();
+		for (int reuse = 0; reuse < 3; reuse++)
+		{
+			CharacterPointers bandit = pool.GetObject(0).GetComponent<EnemyPointers>().characterPointers;
+			Run(0.5f);
+			Assert.Equal(5 * 0.5f, bandit.weaponManager.weapons[0].power);
+			bandit.charDeathScript.preAllocationManager.ReclycleObject();
+		}
+		Assert.Empty(EngineLoop.Exceptions);
+	}
+
 	// On Hard, a destructible object takes a fifth more damage to break, the molotovs of Famine and the
 	// barrels of War hit twice as hard (after the level multiplier), and Famine's super-power thresholds triple.
 	[Fact]

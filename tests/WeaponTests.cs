@@ -216,9 +216,12 @@ public class WeaponTests : GameTest
 		PlayerPointers player = PlayerMovementTests.Level(Vector3.zero);
 		Weapon pistol = player.weaponManager.weapons[0];
 		GlobalAmmunitionManager ammo = GlobalPointers.Instance.ammoManager;
+		Weapon molotov = player.weaponManager.weapons[3];
+		molotov.critChance = 100;
 
 		Scene.Tap(HUD.molotovButon);
 		EngineLoop.Step();
+		Assert.Equal(molotov.power * molotov.critMultiplier, ((Projectile)Object.FindObjectOfType(typeof(Projectile))).power);
 		Assert.Equal(2, player.weaponManager.weapons[3].bulletCount);
 		Assert.Equal("2", HUD.molotovButon.spriteText.Text);
 		Assert.Equal(2, ammo.ammoProfiles[0].bulletPool.Count);

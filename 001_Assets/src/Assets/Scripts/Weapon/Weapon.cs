@@ -354,6 +354,8 @@ public class Weapon : MonoBehaviour
 
 		if (weaponManager && GlobalPointers.Instance.levelStateController && weaponManager.isNpc)
 		{
+			power = startingPower;
+
 			if (GameState.Instance.difficulty == GameState.DIFFICULY.NORMAL || GameState.Instance.gameMode == GameState.GAME_MODE.SURVIVAL_QUICKPLAY)
 			{
 				power = startingPower * GlobalPointers.Instance.levelStateController.levelDifficuly;
@@ -377,6 +379,8 @@ public class Weapon : MonoBehaviour
 		{
 			if (GlobalPointers.Instance.levelStateController)
 			{
+				power = startingPower;
+
 				if (GameState.Instance.difficulty == GameState.DIFFICULY.NORMAL || GameState.Instance.gameMode == GameState.GAME_MODE.SURVIVAL_QUICKPLAY)
 				{
 					power = startingPower * GlobalPointers.Instance.levelStateController.levelDifficuly;
@@ -992,7 +996,6 @@ public class Weapon : MonoBehaviour
 					}
 				
 					// Handle projectile power. For some projectiles there could be an add-add affect between this power and their own defined on the projectile's script.
-					bulletScript.power = power * weaponPowerMultiplier;
 					bulletScript.SetExplosionDamage(power * weaponPowerMultiplier);
 				}
 
@@ -1002,7 +1005,7 @@ public class Weapon : MonoBehaviour
 				if (specialForce)
 				{
 					float distance = (cannonEnd.position - weaponTargetPosition).magnitude;
-					bulletFireForce.z = Mathf.Sqrt(9.8f * distance / Mathf.Sin(90.0f)) - 0.8f;
+					bulletFireForce.z = Mathf.Sqrt(9.8f * distance / Mathf.Sin(90.0f * Mathf.Deg2Rad)) - 0.8f;
 
 					// This force adderd will add the force in a more precise way, because it takes in consideration the bullet direction, not the world.
 					bulletScript.GetRigidbody().AddRelativeForce(bulletFireForce, ForceMode.VelocityChange);
@@ -1261,7 +1264,7 @@ public class Weapon : MonoBehaviour
 		}
 		else
 		{
-			if (LoadSaveController.Instance.gameData.fireWeaponLight)
+			if (LoadSaveController.Instance.gameData.fireWeaponLight && fireLight)
 			{
 				fireLight.enabled = true;
 			}
@@ -1280,7 +1283,10 @@ public class Weapon : MonoBehaviour
 
 			yield return new WaitForSeconds(0.05f);
 
-			fireLight.enabled = false;
+			if (fireLight)
+			{
+				fireLight.enabled = false;
+			}
 			
 			if (groundLightSprite)
 			{
