@@ -104,7 +104,7 @@ public class Actor : MonoBehaviour {
 			actorInitialOrientation = myTransform.forward;
 		}		
 		
-		if(lowQualityOnAwake && characterPointers.interiorSombreroRenderer)
+		if(lowQualityOnAwake && characterPointers && characterPointers.interiorSombreroRenderer)
 			characterPointers.interiorSombreroRenderer.enabled = false;
 		
 		if(hideWeaponsOnAwake)
@@ -202,7 +202,7 @@ public class Actor : MonoBehaviour {
 	}	 
 	
 	void PlayRepeatingAnimation() {
-		if(animationRepeatID > 0)
+		if(animationRepeatID >= 0)
 			PlayAnimation(animationRepeatID);
 		else
 			PlayAnimation(animationRepeatName);
