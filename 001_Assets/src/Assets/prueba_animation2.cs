@@ -6,7 +6,7 @@ public class PruebaAnimation2 : MonoBehaviour {
 	void Start(){
 	animation.AddClip(animation["Dispara_1Pistola"].clip, "shootUpperBody");
 		trans = transform.Find("vaqueroCtrl/vaqueroWaistCtrl/vaqueroRootJoint/vaqueroSpineJoint");
-		animation["shootUpperBody"].AddMixingTransform(transform);
+		animation["shootUpperBody"].AddMixingTransform(trans);
 		animation.wrapMode = WrapMode.Loop;
 		animation["shootUpperBody"].wrapMode = WrapMode.Once;
 		
