@@ -29,5 +29,6 @@ public class PruebaCapsule : MonoBehaviour {
 		
 		rigidbody.isKinematic = true;
 		gameObject.AddComponent<CharacterController>();		
+		playerController.enabled = true;
 	}
 }
