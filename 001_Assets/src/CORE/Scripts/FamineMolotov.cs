@@ -65,7 +65,7 @@ public class FamineMolotov : MonoBehaviour
 
         float distance = (emitter.position - target.position).magnitude;
 
-        shot_vector0.z = Mathf.Sqrt((9.8f * distance) / Mathf.Sin(90f)) - 0.8f;
+        shot_vector0.z = Mathf.Sqrt((9.8f * distance) / Mathf.Sin(90f * Mathf.Deg2Rad)) - 0.8f;
 
         molotovRigidbody.AddRelativeForce(shot_vector0, ForceMode.VelocityChange);
     }
