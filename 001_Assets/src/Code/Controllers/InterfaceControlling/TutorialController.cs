@@ -86,7 +86,7 @@ public class TutorialController : MonoBehaviour {
 	}
 	
 	public void CloseTutorialSimple() {
-		CancelInvoke("CloseSimple");
+		CancelInvoke("Close");
 		tutorialOpened = false;
 		tutorials[currentTutorial].Dismiss();
 		tapTutorialAudioSource.Play();
