@@ -76,10 +76,10 @@ public class DialogController : MonoBehaviour {
 	
 	DialogLine ParseDialogLine(string fullLine){
 		DialogLine temp = new DialogLine();
-		string[] lineParts = fullLine.Split(':');
+		string[] lineParts = fullLine.Split(new char[] { ':' }, 2);
 		
 		temp.characterName = lineParts[0].Trim();
-		temp.line = lineParts[1].Trim();
+		temp.line = lineParts.Length > 1 ? lineParts[1].Trim() : "";
 		temp.valid = true;
 		
 		return temp;
