@@ -152,6 +152,7 @@ public class CinemaTests : GameTest
 		GameObject state = Level(out music);
 		RealTimeCinema cinema = Cinema(state, BLRealTimeCinemasLibrary.TreeType.Cinematics_BadGuysEntrance, 7, 6, 5, 2, 2, 2);
 		cinema.gameObject.AddComponent<CrystalOnCinemaEnd>();
+		cinema.fadeOnEnd = false;
 		cinema.gameObject.SetActive(true);
 		Scene.Pointers();
 		Transform skybox = GlobalPointers.Instance.skyBox.transform;
@@ -163,6 +164,7 @@ public class CinemaTests : GameTest
 		Assert.False(radar.activeSelf);
 		Assert.Same(cinema.audioClips[0], cinema.audio.clip);
 		Watch(60f, () => dialog.IsVisible);
+		Assert.True(cinema.actors[0].cinemaMode);
 		Assert.True(cinema.actors[1].characterPointers.healthScript.IsDeath);
 		Assert.True(cinema.actors[2].characterPointers.healthScript.IsDeath);
 		Assert.False(cinema.cameras[0].activeSelf);

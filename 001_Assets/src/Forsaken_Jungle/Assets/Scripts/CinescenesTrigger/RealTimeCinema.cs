@@ -71,6 +71,7 @@ public class RealTimeCinema : MonoBehaviour , IAgent
 	
 	public bool useCinemaTimeScale = false;
 	public float cinemaTimeScale = 1.0f;
+	private float previousTimeScale = 1.0f;
 	
 	private FxManager fxManager;
 	
@@ -173,6 +174,9 @@ public class RealTimeCinema : MonoBehaviour , IAgent
 		
 		if(setCameraOnStart) StartCoroutine("SetCamera");
 		
+		previousTimeScale = Time.timeScale;
+		if(useCinemaTimeScale) Time.timeScale = cinemaTimeScale;
+		
 		tree = BLRealTimeCinemasLibrary.InstantiateTree(cinema, this);
 
 		
@@ -183,6 +187,8 @@ public class RealTimeCinema : MonoBehaviour , IAgent
 
 			CinemaUpdate();
 		}
+		
+		Time.timeScale = previousTimeScale;
 		
 		if(showHUDOnEnd)
 		{
@@ -217,8 +223,6 @@ public class RealTimeCinema : MonoBehaviour , IAgent
 	
 	void CinemaUpdate()
 	{
-		Time.timeScale = cinemaTimeScale;
-		
 		tree.Tick(this, null);
 	}
 	
@@ -556,7 +560,7 @@ public class RealTimeCinema : MonoBehaviour , IAgent
 		
 		if(dissableWhenFinished && endingScene) endScene = true;
 
-		if(startingScene && fadeOnEnd && selectedCameraID < cameras.Length)
+		if(startingScene && fadeOnBegin && selectedCameraID < cameras.Length)
 		{
 			StartCoroutine("SetCamera");
 			MoveActorsToInitialPositions();
