@@ -29,6 +29,7 @@ gen */
 	private bool triggered;
 
 	void BulletRecycle() {
+		CancelInvoke( "ExplodeBomb" );
 		triggered = false;
 	}
 	
