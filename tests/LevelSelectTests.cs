@@ -80,7 +80,8 @@ public class LevelSelectTests : GameTest
 	}
 
 	// A timed quick play (set up as its list item does) counts the run's play time: the pause menu opened and
-	// closed in the middle stops the count only while it is open, and the record is the whole run.
+	// closed in the middle stops the count only while it is open, and the record is the whole run, bettering the
+	// best time shown at the start.
 	[Fact]
 	public void TimedRunCountsThroughThePauseMenu()
 	{
@@ -88,6 +89,7 @@ public class LevelSelectTests : GameTest
 		GameState.Instance.gameMode = GameState.GAME_MODE.TIMED_QUICKPLAY;
 		LevelState.Instance.nextLevelMission = Mission.MISION_TYPE.Story;
 		LevelState.Instance.nextLevelStoryIndex = 1;
+		PlayerPrefs.SetFloat("QuickplayTime_LevelID" + (int)LevelState.LEVEL.JERICO + "_state1", 40);
 		Scene.Load("Jerico");
 		PlayerPointers player = Scene.PlayerWithCameras();
 		Health boss = Boss(new Vector3(30, 0, 30));
@@ -103,6 +105,7 @@ public class LevelSelectTests : GameTest
 		Run(1f);
 
 		Scene.Tap(missionMenu.startMissionButton);
+		Assert.Equal("Best 00:40", GlobalPointers.Instance.playerHUD.hudTimer.bestText.Text);
 		Run(3.5f);
 		Scene.Tap(menuController.mapToggle);
 		Run(2f);

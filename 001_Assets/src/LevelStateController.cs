@@ -56,6 +56,7 @@ public class LevelStateController : MonoBehaviour {
 		LevelState.Instance.currentLevelMission = LevelState.Instance.nextLevelMission;
 		LevelState.Instance.currentLevelStoryIndex = LevelState.Instance.nextLevelStoryIndex;
 		LevelState.Instance.currentLevelMiniGameIndex = LevelState.Instance.nextLevelMiniGameIndex;
+		LevelState.Instance.currentLevelBountyIndex = LevelState.Instance.nextLevelBountyIndex;
 		
 		if(Debug.isDebugBuild) {
 			Debug.Log(":********************************LevelStateController awake, setting level as:********************************");
@@ -796,7 +797,7 @@ public class LevelStateController : MonoBehaviour {
 			} else if(currentState == Mission.MISION_TYPE.Bounty) {
 				currentStateIndex = bountyIndex;
 			}
-			float bestTime = PlayerPrefs.GetFloat("Bounty_"+Application.loadedLevelName+"_"+bountyIndex, 0);
+			float bestTime = GameState.Instance.gameMode == GameState.GAME_MODE.TIMED_QUICKPLAY ? LoadSaveController.Instance.GetQuickplayTime(level, currentStateIndex) : PlayerPrefs.GetFloat("Bounty_"+Application.loadedLevelName+"_"+bountyIndex, 0);
 			GlobalPointers.Instance.playerHUD.hudTimer.SetBest(bestTime);	
 		}
 	}
