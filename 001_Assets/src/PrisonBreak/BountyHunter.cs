@@ -46,7 +46,7 @@ public class BountyHunter : MonoBehaviour {
 				if(extraBosses[i].bossAttacksPlayerAtStart && extraBosses[i].bossAI)
 				{
 					extraBosses[i].bossAI.type = Enemy.EnemyType.AttackTarget;
-					extraBosses[i].bossAI.SetIndexAttackTarget(bossAI.indexAttackTarget);
+					extraBosses[i].bossAI.SetIndexAttackTarget(extraBosses[i].bossAI.indexAttackTarget);
 				}
 				
 				extraBosses[i].healthBoss.RegisterObjectListener(gameObject);
