@@ -68,8 +68,9 @@ public class Barril : MonoBehaviour {
 	void OnCollisionEnter(Collision collision)
 	{
 		//if it hits the player or another barril, start an explosion timer
-		if(collision.gameObject.layer == LayerMask.NameToLayer ("Barril") || collision.gameObject.layer == LayerMask.NameToLayer ("Player"))
+		if(!messageApplyDamage && (collision.gameObject.layer == LayerMask.NameToLayer ("Barril") || collision.gameObject.layer == LayerMask.NameToLayer ("Player")))
 		{
+			messageApplyDamage = true;
 			StartCoroutine("ExplosionBarril");
 		}
 	}
