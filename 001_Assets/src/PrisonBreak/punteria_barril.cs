@@ -97,7 +97,7 @@ public class PunteriaBarril : MonoBehaviour {
 		{
 			counter.SetHUDCounter(score+"/"+NumBarriles);
 			
-			if (NumBarriles == count)
+			if (count >= NumBarriles)
 			{
 				counter.HideHUDCounter();
 				SendMessage("GiveReward");
