@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -57,6 +58,26 @@ public class ObjectPoolTests : GameTest
 		Run(0.5f);
 		Assert.False(b.activeSelf);
 		Assert.True(pool.PoolsAreFull());
+		Assert.Empty(EngineLoop.Exceptions);
+	}
+
+	// Copies taken by pool ID are not handed out again at random, and a copy recycled twice comes back once.
+	[Fact]
+	public void ACopyInUseIsNeverHandedOutTwice()
+	{
+		PreAllocatedObjectManager pool;
+		Level(out pool);
+		GameObject a = pool.GetObject(0);
+		GameObject b = pool.GetObject(0);
+		GameObject c = pool.GetRandomObject();
+		Assert.NotNull(c);
+		Assert.Equal(3, new[] { a, b, c }.Distinct().Count());
+		Assert.Null(pool.GetRandomObject());
+
+		c.GetComponent<PreAllocatedObject>().ReclycleObject();
+		c.GetComponent<PreAllocatedObject>().ReclycleObject();
+		Assert.Same(c, pool.GetObject(0));
+		Assert.Null(pool.GetObject(0));
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 

@@ -102,6 +102,7 @@ private int reclycledObjectsCounter;
 			
 			objectPools[poolID].objectPool.RemoveAt(0);
 			objectPools[poolID].activeObjects.Add(objToReturn);
+			globalReadyObjectList.Remove(objToReturn);
 			
 			if(deactivateObjectOnStart)
 			{
@@ -130,6 +131,7 @@ private int reclycledObjectsCounter;
 			
 			objectPools[poolID].objectPool.RemoveAt(0);
 			objectPools[poolID].activeObjects.Add(preAllocObject);
+			globalReadyObjectList.Remove(preAllocObject);
 			
 			if(deactivateObjectOnStart)
 			{
@@ -158,6 +160,15 @@ private int reclycledObjectsCounter;
 			{		
 				GameObject objToReturn = preAllocObject.GetGameObject();
 				
+				for(int i = 0; i < objectPools.Length; i++)
+				{
+					if(objectPools[i].objectPool != null && objectPools[i].objectPool.Contains(preAllocObject))
+					{
+						objectPools[i].objectPool.Remove(preAllocObject);
+						objectPools[i].activeObjects.Add(preAllocObject);
+					}
+				}
+				
 				if(deactivateObjectOnStart)
 				{
 					RecursiveDeepActivation.SetActivateRecursivelyDeep(preAllocObject.GetTransform(), true);
@@ -176,6 +187,9 @@ private int reclycledObjectsCounter;
 	
 	public void RecycleObject(PreAllocatedObject objectToRecycle, int poolID)
 	{
+		if(!objectPools[poolID].activeObjects.Contains(objectToRecycle))
+		{	return;	}
+		
 		if(deactivateObjectOnStart)
 		{
 			objectToRecycle.GetGameObject().SetActiveRecursively(false);
