@@ -30,7 +30,7 @@ public bool deactivateOnStart = true;
 			characterPointers = enemyAiScript.gameObject.GetComponent<CharacterPointers>();
 		}		
 		
-		if(myTransform)
+		if(!myTransform)
 		{
 			myTransform = GetComponent<Transform>();
 		}
@@ -106,6 +106,17 @@ public bool deactivateOnStart = true;
 		
 		if(characterAnimationScript)
 		{	characterAnimationScript.enabled = true;	}
+		
+		// toggle the objects and ragdoll parts back on
+		if(toggleObjects)
+		{
+			for(int i=0;i < objects.Length;++i)
+			{
+				objects[i].active = true;
+			}
+		}
+		
+		ToggleRagdollParts(true);
 	}
 	
 	IEnumerator ToggleHealthOn()
