@@ -310,7 +310,7 @@ public class CharacterAnimation : MonoBehaviour
 			return;
 		}
 		
-		if(!isNpc && !health.IsStunned())
+		if(!isNpc && characterPointers && !health.IsStunned())
 		{
 			characterPointers.waistTransform.localRotation = Quaternion.identity;
 		}
@@ -571,7 +571,7 @@ public class CharacterAnimation : MonoBehaviour
 					StopCoroutine("SelectIdle");
 				}
 				
-				if(drawingFootPrints == false && characterPointers.characterGroundFX && characterPointers.characterRenderer.isVisible)
+				if(drawingFootPrints == false && characterPointers && characterPointers.characterGroundFX && characterPointers.characterRenderer.isVisible)
 				{
 					if(isNpc)
 					{
