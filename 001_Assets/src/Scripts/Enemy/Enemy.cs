@@ -178,7 +178,7 @@ public class Enemy : MonoBehaviour, IAgent
 
     public void ResetObject()
     {
-        if (!characterPointers.characterGameObject.active) return;
+        if (characterPointers && !characterPointers.characterGameObject.active) return;
 
         typeIni = type;
         StartCoroutine(RestartAI());
@@ -228,7 +228,7 @@ public class Enemy : MonoBehaviour, IAgent
 
         if (ableToDespawn && despawnWithDistance && playerDistance >= despawnDistance)
         {
-            characterPointers.healthScript.ApplyDamage(10e13f);
+            health.ApplyDamage(10e13f);
         }
 
         if (type == EnemyType.AttackTarget && currentAttackTarget)
@@ -746,12 +746,12 @@ public class Enemy : MonoBehaviour, IAgent
 
     private void StartSmoothLookAt(Transform target)
     {
-        characterPointers.enemyController.StartSpineLookAt(target);
+        enemyController.StartSpineLookAt(target);
     }
 
     private void StopSmoothLookAt()
     {
-        characterPointers.enemyController.StopSpineLookAt();
+        enemyController.StopSpineLookAt();
     }
 
     /// <summary>
