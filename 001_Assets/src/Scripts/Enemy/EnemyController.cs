@@ -133,7 +133,7 @@ public class EnemyController : MonoBehaviour
         {
             if (characterPointers.characterRigidbody)
             {
-                characterPointers.characterRigidbody.MovePosition(myTransform.position + forceMelee * 15);
+                characterPointers.characterRigidbody.MovePosition(myTransform.position + forceMelee * 15 * Time.deltaTime);
             }
             else
             {
@@ -173,7 +173,10 @@ public class EnemyController : MonoBehaviour
 
         if (characterPointers.characterRigidbody)
         {
-            characterPointers.characterRigidbody.MovePosition(myTransform.position + (moveDirection * Time.deltaTime));
+            if (strafeMode || backward)
+            {
+                characterPointers.characterRigidbody.MovePosition(myTransform.position + (moveDirection * Time.deltaTime));
+            }
         }
         else
         {
