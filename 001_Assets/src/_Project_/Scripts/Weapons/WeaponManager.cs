@@ -99,7 +99,7 @@ public class WeaponManager : MonoBehaviour
 		//want the player's weapons to be visible during the cinematic.
         yield return null;
 
-        if (hideWeaponsOnStart || characterPointers.actor.hideWeaponsOnCinemaStart)
+        if (hideWeaponsOnStart || (characterPointers && characterPointers.actor.hideWeaponsOnCinemaStart))
         {
             HideAllWeapons();
         }
@@ -111,7 +111,7 @@ public class WeaponManager : MonoBehaviour
 
     void OnEnable()
     {
-        if (hideWeaponsOnStart || characterPointers.actor.hideWeaponsOnCinemaStart)
+        if (hideWeaponsOnStart || (characterPointers && characterPointers.actor.hideWeaponsOnCinemaStart))
         {
             HideAllWeapons();
         }
@@ -159,12 +159,12 @@ public class WeaponManager : MonoBehaviour
 
 		if(!health.IsDeath)
 		{
-			if(!characterPointers.actor.cinemaMode)
+			if(!characterPointers || !characterPointers.actor.cinemaMode)
 			{
 				//States for NPC keys
 		        if (isNpc && health.enabled)
 		        {
-						if (characterPointers.enemyAIScript || (characterPointers.aiNPC && characterPointers.aiNPC.IsAttacking()))
+						if (characterPointers && (characterPointers.enemyAIScript || (characterPointers.aiNPC && characterPointers.aiNPC.IsAttacking())))
 						{
 							//Quick sollution to fire delay fast enemies bug
 							ShowCurrentWeapon();
