@@ -143,6 +143,29 @@ public class EnemyWaveTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
+	// Spawn points listed by hand in the inspector (the count the editor keeps left at 0) count toward the end too.
+	[Fact]
+	public void HandListedSpawnPointsCountTowardTheEnd()
+	{
+		GameObject state = Level(out PreAllocatedObjectManager pool, 4);
+		EnemyWaves waves = Waves(state, pool, new[] { 2 }, listed =>
+		{
+			listed.spawnAutomatically = true;
+			listed.gameObject.AddComponent<WaveEnds>();
+			listed.spawnPoints = listed.GetComponentsInChildren<SpawnPoint>();
+			listed.spawnPoints[0].preAllocatedObjectManager = pool;
+		}, new Vector3(0, 0, 6));
+		Run(3.3f);
+		Assert.Equal(2, Alive().Count);
+		Run(2f);
+		Assert.Equal(0, waves.GetComponent<WaveEnds>().count);
+
+		KillAll();
+		Run(2f);
+		Assert.Equal(1, waves.GetComponent<WaveEnds>().count);
+		Assert.Empty(EngineLoop.Exceptions);
+	}
+
 	[Fact]
 	public void NextWaveComesAfterItsPauseAndTheEndGoesOnceToTheListener()
 	{
@@ -215,6 +238,24 @@ public class EnemyWaveTests : GameTest
 		Assert.Equal(0, waves.GetComponent<WaveEnds>().count);
 		Run(1.5f);
 		Assert.Equal(1, waves.GetComponent<WaveEnds>().count);
+		Assert.Empty(Alive());
+		Assert.Empty(EngineLoop.Exceptions);
+	}
+
+	// While the player could see every spawn point, random spawning waits.
+	[Fact]
+	public void RandomSpawningWaitsWhileEveryPointIsSeen()
+	{
+		GameObject state = Level(out PreAllocatedObjectManager pool, 2);
+		EnemyWaves waves = Waves(state, pool, new int[0], random =>
+		{
+			random.spawnAutomatically = true;
+			random.randomSpawning = true;
+			random.randomSpawningFrequency = 0.3f;
+		}, new Vector3(3, 0, 18), new Vector3(-3, 0, 18));
+		foreach (SpawnPoint point in waves.spawnPoints)
+			point.visibilityRenderer = point.gameObject.AddComponent<MeshRenderer>();
+		Run(2f);
 		Assert.Empty(Alive());
 		Assert.Empty(EngineLoop.Exceptions);
 	}

@@ -42,6 +42,7 @@ public class EnemyWaves : MonoBehaviour {
 		private int remainingEnemies;
 		private int currentWaveEnemies;
 		private int maxEnemies = 5;
+		private int visibleSkips;
 		
 		void Awake()
 		{
@@ -141,7 +142,12 @@ public class EnemyWaves : MonoBehaviour {
 				// If it is visible for a possible player
 				if(spawnPoints[currentSpawnPointIndex].visibilityRenderer && spawnPoints[currentSpawnPointIndex].visibilityRenderer.isVisible)
 				{
-						DoRandomSpawn(currentSpawnPointIndex + 1);
+						if(visibleSkips < spawnPoints.Length)
+						{
+								visibleSkips++;
+								DoRandomSpawn(currentSpawnPointIndex + 1);
+						}
+						visibleSkips = 0;
 				}
 				else if(spawnPoints[indexSpawnPoint].SpawnRandomObject())
 				{
@@ -153,6 +159,7 @@ public class EnemyWaves : MonoBehaviour {
 		public void BreakTimeout()
 		{
 				CancelInvoke("StartRandomSpawning");
+				CancelInvoke("DoRandomSpawn");
 				Invoke("StartRandomSpawning", breakTime);
 		}
 
@@ -168,7 +175,7 @@ public class EnemyWaves : MonoBehaviour {
 		{
 			   for(int i = 0; i < waves.Length; i++)
 			   {
-					totalEnemyCount += waves[i].enemyCount * spawnPointCount;
+					totalEnemyCount += waves[i].enemyCount * spawnPoints.Length;
 			   }
 			
 			   remainingEnemies = totalEnemyCount;
