@@ -190,16 +190,16 @@ public class PlayerController : MonoBehaviour
 		//============================================================================================
 		if( ( fireJoystick && fireJoystick.JoystickPressed ) || usingArrowFire )
 		{
-			Vector3 directionCRYPT = Vector3.zero;
+			Vector3 fireDirection = Vector3.zero;
 			if( !usingArrowFire )
 			{
-				directionCRYPT = new Vector3( fireJoystick.JoystickDirection.x, 0, fireJoystick.JoystickDirection.y );
+				fireDirection = new Vector3( fireJoystick.JoystickDirection.x, 0, fireJoystick.JoystickDirection.y );
 			}
 			else
 			{
-				directionCRYPT = new Vector3( arrowFireInput.x, 0.0f, arrowFireInput.y );
+				fireDirection = new Vector3( arrowFireInput.x, 0.0f, arrowFireInput.y );
 			}
-			if( directionCRYPT != Vector3.zero )
+			if( fireDirection != Vector3.zero )
 			{
 				ActivateStrafeMode( strafeModeExitTimeout );			
 			}
@@ -207,13 +207,13 @@ public class PlayerController : MonoBehaviour
 			//Set the spine direction to change the flamethrower direction:
 			if( characterPointers )
 			{
-				characterPointers.SpineDiretion = directionCRYPT;
-				if( directionCRYPT == Vector3.zero )
+				characterPointers.SpineDiretion = fireDirection;
+				if( fireDirection == Vector3.zero )
 				{
 					characterPointers.SpineDiretion = characterPointers.characterTransform.forward;
 				}
 			}
-			targetSpineTwistAngle = Vector3.Angle( playerTransform.forward, directionCRYPT ) * Angle.AngleDir( playerTransform.forward, directionCRYPT, playerTransform.up ); 
+			targetSpineTwistAngle = Vector3.Angle( playerTransform.forward, fireDirection ) * Angle.AngleDir( playerTransform.forward, fireDirection, playerTransform.up ); 
 			
 			//Hack: add different value for each type of weapon to make up for animation rotation offset
 			if( characterPointers )
@@ -241,7 +241,7 @@ public class PlayerController : MonoBehaviour
 			//When the twist would exceed the maximum spine angle, turn the whole character instead
 			if( Mathf.Abs( targetSpineTwistAngle ) > maxSpineTwistAngle )
 			{
-				facingDirection = directionCRYPT;
+				facingDirection = fireDirection;
 			}
 			else if( Time.timeScale > 0)	//Stop rotating when paused, otherwise the fire joystick keeps turning the character while in the shop
 			{
