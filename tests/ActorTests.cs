@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 28: scripted actors.
+// Scripted actors.
 public class ActorTests : GameTest
 {
 	// A reaction on its own object under `parent`, its fields set before it wakes.

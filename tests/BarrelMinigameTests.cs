@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Job 34: the barrel-shooting mini-game: a trigger closes the arena, barrels roll in waves, the HUD counts the hits.
+// The barrel-shooting mini-game: a trigger closes the arena, barrels roll in waves, the HUD counts the hits.
 public class BarrelMinigameTests : GameTest
 {
 	static GameObject BarrelPrefab()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 1 and the start: the boot scene loads the save, fades the logos and reaches the main menu.
+// The start: the boot scene loads the save, fades the logos and reaches the main menu.
 public class BootTests : GameTest
 {
 	[Fact]
@@ -21,7 +21,7 @@ public class BootTests : GameTest
 		Assert.Equal(ScreenOrientation.LandscapeRight, Screen.orientation);
 	}
 
-	// Job 1: a scene change goes behind the load screen: time runs again, the old scene's EZ input is blocked,
+	// A scene change goes behind the load screen: time runs again, the old scene's EZ input is blocked,
 	// one screen and a tip cover the load, then the level loads, the screen fades away and the new scene's UI works.
 	[Fact]
 	public void LoadScreenCoversASceneChange()
@@ -55,7 +55,7 @@ public class BootTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
-	// Job 1 checks: the screen is picked at random only when there are several; a one-screen load screen shows its one.
+	// The screen is picked at random only when there are several; a one-screen load screen shows its one.
 	[Fact]
 	public void LoadScreenPicksAmongSeveralScreensAtRandom()
 	{
@@ -80,7 +80,7 @@ public class BootTests : GameTest
 		Assert.True(single.screens[0].active);
 	}
 
-	// Job 1 checks: fade callbacks the load screen did not ask for change nothing: a fade-out message in the
+	// Fade callbacks the load screen did not ask for change nothing: a fade-out message in the
 	// middle of a load leaves input blocked and the screen up, and a load made without it shows no screen.
 	[Fact]
 	public void LoadScreenIgnoresStrayFadeCallbacks()
@@ -107,7 +107,7 @@ public class BootTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
-	// Job 1: the build's first scene sets the lite/HD flags: a lite build marks itself and starts the boot scene,
+	// The build's first scene sets the lite/HD flags: a lite build marks itself and starts the boot scene,
 	// the full build's SetBuildInfo sets both flags as the build was configured.
 	[Fact]
 	public void StartScenesSetTheBuildFlags()

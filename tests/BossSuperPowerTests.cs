@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 16: the bosses' super-power phases (Famine, Pestilence, War), started by the boss duel and driven by their health.
+// The bosses' super-power phases (Famine, Pestilence, War), started by the boss duel and driven by their health.
 public class BossSuperPowerTests : GameTest
 {
 	// The duel's arena: the running level, a floor, the objective the boss goes for (the player), and the duel mission

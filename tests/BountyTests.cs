@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 7: bounty mode: the unlocked bounties listed in the quick-play menu, a bounty played in its level on the
+// Bounty mode: the unlocked bounties listed in the quick-play menu, a bounty played in its level on the
 // clock, its best time kept and its reward paid once.
 public class BountyTests : GameTest
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 32: the gameplay camera follows the Kid, goes to the top view when a wall hides him, and zooms on a pinch.
+// The gameplay camera follows the Kid, goes to the top view when a wall hides him, and zooms on a pinch.
 public class CameraTests : GameTest
 {
 	// The level's camera rig: following the player, the regular and top view references, the main camera

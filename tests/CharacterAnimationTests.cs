@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 36: the Kid's clips follow what he does: idle, walk, shoot, reload, get hit, die.
+// The Kid's clips follow what he does: idle, walk, shoot, reload, get hit, die.
 public class CharacterAnimationTests : GameTest
 {
 	static PlayerPointers Level()

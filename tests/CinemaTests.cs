@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 29: real-time cinemas, the BLRealTimeCinemasLibrary trees played by RealTimeCinema.
+// Real-time cinemas, the BLRealTimeCinemasLibrary trees played by RealTimeCinema.
 public class CinemaTests : GameTest
 {
 	// Runs the game until `until` holds (at most `seconds`), tapping through the dialogs unless it waits for one.

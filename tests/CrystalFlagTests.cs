@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 42: the achievement ("Crystal") flags kept in the save: molotov kills and the $20000 fortune.
+// The achievement ("Crystal") flags kept in the save: molotov kills and the $20000 fortune.
 public class CrystalFlagTests : GameTest
 {
 	static PlayerPointers Level()

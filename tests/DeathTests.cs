@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 21: death, ragdoll, loot and the game-over menu (Retry, Quit).
+// Death, ragdoll, loot and the game-over menu (Retry, Quit).
 public class DeathTests : GameTest
 {
 	// What the level scene holds around the Kid: cameras (the main one with the DeathEffect and its grayscale

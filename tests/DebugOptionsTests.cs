@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 40: the debug menu's cheats and the FPS counter.
+// The debug menu's cheats and the FPS counter.
 public class DebugOptionsTests : GameTest
 {
 	// The debug panel as its scene holds it; `full` adds the optional cheat buttons.

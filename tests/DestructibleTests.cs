@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 22: destructible objects (HitObject) and scripted explosions (MultiExplosion, ExplosiveRockSlide).
+// Destructible objects (HitObject) and scripted explosions (MultiExplosion, ExplosiveRockSlide).
 public class DestructibleTests : GameTest
 {
 	static GameObject Level(Mission.MISION_TYPE mission, System.Action<GameObject> build)

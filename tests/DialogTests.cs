@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 27: NPC dialogs.
+// NPC dialogs.
 public class DialogTests : GameTest
 {
 	// A level in free roam with the player at the origin and the camera rig following him.

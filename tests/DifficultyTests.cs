@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 8: enemies, objects and bosses toughened by the chosen difficulty and the level's multipliers.
+// Enemies, objects and bosses toughened by the chosen difficulty and the level's multipliers.
 public class DifficultyTests : GameTest
 {
 	// On Hard, an adventure level's enemies come out of their pool with the level's hard multiplier, and half

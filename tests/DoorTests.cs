@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 33: doors that open for the Kid (and those with him), locked ones with a key he picks up.
+// Doors that open for the Kid (and those with him), locked ones with a key he picks up.
 public class DoorTests : GameTest
 {
 	// A door as the designer sets one up: a trigger box in the doorway for the Kid and the townsfolk (layers

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 15: enemies driven by the BLEnemy Behave trees, the game's Enemy being the agent.
+// Enemies driven by the BLEnemy Behave trees, the game's Enemy being the agent.
 public class EnemyAiTests : GameTest
 {
 	// A running level with the player at the origin, the camera following him.

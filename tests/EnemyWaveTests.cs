@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Job 14: enemy waves spawned from their spawn points, counted as they die, their end signalled; the scripts that start
+// Enemy waves spawned from their spawn points, counted as they die, their end signalled; the scripts that start
 // and stop them.
 public class EnemyWaveTests : GameTest
 {

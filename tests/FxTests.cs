@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 37: pooled effects: sprite explosions with light and camera shake, footprints, splashes, muzzle flash.
+// Pooled effects: sprite explosions with light and camera shake, footprints, splashes, muzzle flash.
 public class FxTests : GameTest
 {
 	// An explosion: a billboarded sprite playing half a second, a light, a sound.

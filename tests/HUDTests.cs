@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 31: the HUD's messages, objective arrow, radar markers, dialogs and per-device layout.
+// The HUD's messages, objective arrow, radar markers, dialogs and per-device layout.
 public class HUDTests : GameTest
 {
 	static PlayerPointers Level(System.Action<GameObject> state)

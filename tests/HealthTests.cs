@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 20: health (Health, HealthUpgradeSettings), hit feedback (damage texts, hit flash, BlinkOnHit/BlinkRenderer,
+// Health (Health, HealthUpgradeSettings), hit feedback (damage texts, hit flash, BlinkOnHit/BlinkRenderer,
 // lifebar shake), the Kid's regeneration, stun and its release by shaking the device (ShakeDevicePanel), and the
 // HUD health pack that kills fill and a tap uses.
 public class HealthTests : GameTest

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 6: the main menu's level select and quick-play lists: unlocked levels listed with their records,
+// The main menu's level select and quick-play lists: unlocked levels listed with their records,
 // and a level launched from its list item.
 public class LevelSelectTests : GameTest
 {

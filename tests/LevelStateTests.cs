@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Job 9: the level state machine picks the live state the menus chose, and the small reaction scripts
+// The level state machine picks the live state the menus chose, and the small reaction scripts
 // that the level's events (StateSetup, triggers, wave ends, mission complete, dialog end, actor arrival,
 // bomb disarmed, cinema end) drive.
 public class LevelStateTests : GameTest

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 41: the lite build's story ends at the upsell splash, whose buttons open the App Store or go back to the town.
+// The lite build's story ends at the upsell splash, whose buttons open the App Store or go back to the town.
 public class LiteVersionTests : GameTest
 {
 	// The end of the lite build's last cinema, as RealTimeCinema reports it to its object.

@@ -1,12 +1,12 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 4 and 5: the main menu scene (MainMenuTown): the hub's camera moves between Adventure, Quick play and
+// The main menu scene (MainMenuTown): the hub's camera moves between Adventure, Quick play and
 // Options with their titles, the social links and Crystal, and starting or continuing the adventure
 // (difficulty, New Game+). The scene is built as the designer wired it; the player presses its EZ buttons.
 public class MainMenuTests : GameTest
 {
-	// Job 4: the idle camera turns slowly around the town; Adventure stops it, brings in the Adventure title and
+	// The idle camera turns slowly around the town; Adventure stops it, brings in the Adventure title and
 	// moves the camera to the adventure view, where the close-up rendering starts; Back returns the camera to
 	// the game modes view, where it turns again with the normal rendering.
 	[Fact]
@@ -40,7 +40,7 @@ public class MainMenuTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
-	// Job 4: Quick play records that the player saw the mode, and (its levels played before) shows the survival
+	// Quick play records that the player saw the mode, and (its levels played before) shows the survival
 	// alert until survival has been opened; survival and bounties bring in their titles and lists and record
 	// that they were seen; Back disables the list again.
 	[Fact]
@@ -78,7 +78,7 @@ public class MainMenuTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
-	// Job 4: Options moves the camera to the options view with its title; a release build lists the option
+	// Options moves the camera to the options view with its title; a release build lists the option
 	// pages without the debug page (the scene holds no options controller: it is skipped).
 	[Fact]
 	public void OptionsShowTheOptionPagesWithoutTheDebugPage()
@@ -101,7 +101,7 @@ public class MainMenuTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
-	// Job 40: a development build adds the debug page after the option pages.
+	// A development build adds the debug page after the option pages.
 	[Fact]
 	public void DevelopmentBuildListsTheDebugPage()
 	{
@@ -112,7 +112,7 @@ public class MainMenuTests : GameTest
 		Assert.Same(town.debugOptions, town.optionsList.GetItem(town.optionPages.Length));
 	}
 
-	// Job 4: the full iPhone build shows Crystal, which its button opens and closes; the social buttons open
+	// The full iPhone build shows Crystal, which its button opens and closes; the social buttons open
 	// their pages (and close Crystal).
 	[Fact]
 	public void SocialButtonsOpenTheirPagesAndCrystalToggles()
@@ -138,7 +138,7 @@ public class MainMenuTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
-	// Job 4 checks: the lite build hides Crystal (its place goes to Twitter, Twitter's to Facebook) and shows
+	// The lite build hides Crystal (its place goes to Twitter, Twitter's to Facebook) and shows
 	// the button that opens the full game in the App Store.
 	[Fact]
 	public void LiteBuildHidesCrystalAndOffersTheFullGame()
@@ -159,7 +159,7 @@ public class MainMenuTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
-	// Job 4: back from a survival game the menu opens again on the survival list (menu slid to the lists,
+	// Back from a survival game the menu opens again on the survival list (menu slid to the lists,
 	// survival panel, title and camera view); its back button slides the menu home and leaves arcade mode.
 	[Fact]
 	public void BackFromArcadeReopensTheLastList()
@@ -183,7 +183,7 @@ public class MainMenuTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
-	// Job 5: no story progress: Adventure shows "New Game"; pressing it starts the story on normal difficulty at
+	// No story progress: Adventure shows "New Game"; pressing it starts the story on normal difficulty at
 	// the first level's first story state (whatever safe point is left), loaded behind the load screen.
 	[Fact]
 	public void NewGameStartsTheFirstLevel()
@@ -207,7 +207,7 @@ public class MainMenuTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
-	// Job 5: a saved story in progress: the button reads "Continue" and loads the safe point's level and state.
+	// A saved story in progress: the button reads "Continue" and loads the safe point's level and state.
 	[Fact]
 	public void ContinueLoadsTheSafePoint()
 	{
@@ -230,7 +230,7 @@ public class MainMenuTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
-	// Job 5 checks: once the campaign is finished the player picks the difficulty before the story goes on:
+	// Once the campaign is finished the player picks the difficulty before the story goes on:
 	// the difficulty panel replaces the adventure panel and nothing loads until Hard is pressed.
 	[Fact]
 	public void FinishedCampaignAsksForTheDifficulty()
@@ -255,7 +255,7 @@ public class MainMenuTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
-	// Job 5: New Game+: at the end of the story the player is asked to restart it; Cancel changes nothing, OK
+	// New Game+: at the end of the story the player is asked to restart it; Cancel changes nothing, OK
 	// resets the progress and level completions (money kept), saves, then the chosen difficulty starts the
 	// first level.
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 26: world map travel.
+// World map travel.
 public class MapTravelTests : GameTest
 {
 	const int town = (int)LevelState.LEVEL.TOWN, jericoIndex = (int)LevelState.LEVEL.JERICO, prison = (int)LevelState.LEVEL.PRISON;

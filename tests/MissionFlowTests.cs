@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 11: the mission window at the state's start, Start Mission, the completion window with its reward, and "Complete".
+// The mission window at the state's start, Start Mission, the completion window with its reward, and "Complete".
 public class MissionFlowTests : GameTest
 {
 	// The level's cameras (the main one with the death effect, on the rig following the player), and the player.

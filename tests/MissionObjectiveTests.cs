@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 12: the mission objectives (clear the town, defend, bounty and boss, exit, barrels, hostages, bomb).
+// The mission objectives (clear the town, defend, bounty and boss, exit, barrels, hostages, bomb).
 public class MissionObjectiveTests : GameTest
 {
 	// The level's Normal state with its mission (completion window and reward); `add` adds the objective.

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 38: pools of pre-made copies, handed out, recycled and recalled when a level state is set up.
+// Pools of pre-made copies, handed out, recycled and recalled when a level state is set up.
 public class ObjectPoolTests : GameTest
 {
 	// What a pooled copy hears when handed out (InitObjectState and ResetObjectState come while it is inactive).

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 39: the options panel (volumes, erase data) and the credits roll.
+// The options panel (volumes, erase data) and the credits roll.
 public class OptionsCreditsTests : GameTest
 {
 	// A finger dragged along a slider to `value`, then lifted.

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 25: the in-game pause menu with its tabs.
+// The in-game pause menu with its tabs.
 public class PauseMenuTests : GameTest
 {
 	// A level in free roam (no briefing) with its music, the player and the camera rig following him.

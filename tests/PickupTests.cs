@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 23: pickups (ammo, gold, health, stars) picked up when the Kid walks into them (the key: DoorTests).
+// Pickups (ammo, gold, health, stars) picked up when the Kid walks into them (the key: DoorTests).
 public class PickupTests : GameTest
 {
 	// The town (loaded) with the Kid at the origin; the level's GlobalPointers object wakes once the scene's objects exist.

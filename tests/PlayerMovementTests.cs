@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 17: the Kid moves and aims from the two virtual joysticks of the HUD (PlayerController, VirtualJoystick, Angle).
+// The Kid moves and aims from the two virtual joysticks of the HUD (PlayerController, VirtualJoystick, Angle).
 public class PlayerMovementTests : GameTest
 {
 	// A level with the Kid standing at `start` facing +z, the level's ammunition (a molotov bottle pool unless

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 10: level content shown or hidden by the story progress of the save and by the level's state.
+// Level content shown or hidden by the story progress of the save and by the level's state.
 public class ProgressGatingTests : GameTest
 {
 	// With the save at progress 3, content unlocked at 2 shows and content unlocked at 5 stays hidden (its root

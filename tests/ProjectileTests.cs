@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 19: pooled projectiles (GlobalAmmunitionManager, Projectile) that burst into radius-scaled splash damage
+// Pooled projectiles (GlobalAmmunitionManager, Projectile) that burst into radius-scaled splash damage
 // and force (ExplosionDamage), cluster bombs (SpawnProjectilesOnExplode), time bombs (TimeBomb) and the
 // kamikaze Loco (LocoInmolar, MolotovAway, MolotovLoco).
 public class ProjectileTests : GameTest

@@ -3,10 +3,10 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Job 3: saving and loading the player's progress (profile, money, progress, weapons, safe point, options).
+// Saving and loading the player's progress (profile, money, progress, weapons, safe point, options).
 public class SaveLoadTests : GameTest
 {
-	// Job 3: in the pause menu's save tab the player taps Save: the profile goes to PlayerPrefs, the file is
+	// In the pause menu's save tab the player taps Save: the profile goes to PlayerPrefs, the file is
 	// written and the "Game saved" dialog tells so.
 	[Fact]
 	public void SaveButtonWritesTheProfile()
@@ -35,7 +35,7 @@ public class SaveLoadTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
-	// Job 3: what was saved comes back at the next start (the boot loads the save), whatever was changed
+	// What was saved comes back at the next start (the boot loads the save), whatever was changed
 	// after the save: money, progress, stars, weapons, safe point and options.
 	[Fact]
 	public void SaveIsReadBackAtTheNextStart()
@@ -75,7 +75,7 @@ public class SaveLoadTests : GameTest
 		Assert.Equal(0.8f, loaded.musicVolume);
 	}
 
-	// Job 3 check: a save made in arcade (quick play) keeps the adventure's weapons and safe point out.
+	// A save made in arcade (quick play) keeps the adventure's weapons and safe point out.
 	[Fact]
 	public void ArcadeSaveLeavesWeaponsAndSafePointAlone()
 	{
@@ -92,7 +92,7 @@ public class SaveLoadTests : GameTest
 		Assert.False(PlayerPrefs.HasKey("LastSafeLocationID0"));
 	}
 
-	// Job 3: entering a safe state makes it the safe point and autosaves it; once the player turns autosave
+	// Entering a safe state makes it the safe point and autosaves it; once the player turns autosave
 	// off in the save tab (a tap before the menu loaded the option is ignored) the safe point is no longer written.
 	[Fact]
 	public void SafeStatesAutosaveUntilAutosaveIsTurnedOff()
@@ -131,7 +131,7 @@ public class SaveLoadTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
-	// Job 3 check: the save singletons stay single: a second SaveAndLoad or PlayerProfile logs an error and
+	// The save singletons stay single: a second SaveAndLoad or PlayerProfile logs an error and
 	// the first one stays in use.
 	[Fact]
 	public void SecondSaveSingletonLogsAnError()

@@ -2,10 +2,10 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Job 2: the service locators that give scripts the cameras, the UI, the player and the level's objects.
+// The service locators that give scripts the cameras, the UI, the player and the level's objects.
 public class ServiceLocatorTests : GameTest
 {
-	// Job 2: when the level wakes up, its scripts ask GlobalPointers for the level's objects: it finds the tagged
+	// When the level wakes up, its scripts ask GlobalPointers for the level's objects: it finds the tagged
 	// cameras, the persistent GameUI and its parts, the music, loot pool, attack target, ammo manager,
 	// the weapon effects container and the level's controller.
 	[Fact]
@@ -53,7 +53,7 @@ public class ServiceLocatorTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
-	// Job 2 checks: what a scene lacks is made: at boot GlobalPointers itself, the GameUI from its prefab and the
+	// What a scene lacks is made: at boot GlobalPointers itself, the GameUI from its prefab and the
 	// weapon effects container; after a level load the new scene's GlobalPointers keeps the one persistent GameUI.
 	[Fact]
 	public void GlobalPointersCreateWhatTheSceneLacks()
@@ -74,7 +74,7 @@ public class ServiceLocatorTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
-	// Job 2: the player's pointers dress the Kid in the skin saved in the profile, and mark the skins the
+	// The player's pointers dress the Kid in the skin saved in the profile, and mark the skins the
 	// profile has unlocked.
 	[Fact]
 	public void PlayerWearsTheSavedSkin()
@@ -95,7 +95,7 @@ public class ServiceLocatorTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
-	// Job 2: a pooled enemy's EnemyPointers heals the character each time the pool hands it out again.
+	// A pooled enemy's EnemyPointers heals the character each time the pool hands it out again.
 	[Fact]
 	public void PooledEnemyIsResetWhenHandedOutAgain()
 	{

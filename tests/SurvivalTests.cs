@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 13: survival mode, endless waves with rising difficulty and a kill record.
+// Survival mode, endless waves with rising difficulty and a kill record.
 public class SurvivalTests : GameTest
 {
 	static string Record()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 35: save Louis before the train: a countdown on the HUD, hints, the train that arrives 20 s early.
+// Save Louis before the train: a countdown on the HUD, hints, the train that arrives 20 s early.
 public class TrainRescueTests : GameTest
 {
 	// What the train runs into: a hit of its power.

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 30: tutorial pop-ups that stop the player and hide HUD parts.
+// Tutorial pop-ups that stop the player and hide HUD parts.
 public class TutorialTests : GameTest
 {
 	static PlayerPointers Level()

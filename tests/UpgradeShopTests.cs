@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 24: the upgrade tab of the in-game menu (weapons, ammo, armor, boots, outfits).
+// The upgrade tab of the in-game menu (weapons, ammo, armor, boots, outfits).
 public class UpgradeShopTests : GameTest
 {
 	// The town with the Kid, whose armor and boots have their upgrade levels as the designer set them, roaming

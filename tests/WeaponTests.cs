@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 18: the Kid's weapons (loaded from Resources "Weapons/..." by the save), fired from the fire joystick,
+// The Kid's weapons (loaded from Resources "Weapons/..." by the save), fired from the fire joystick,
 // switched by the HUD slot buttons, and the molotov thrown by a tap or dragged to a target.
 public class WeaponTests : GameTest
 {
