@@ -37,16 +37,11 @@ public class DifficultyTests : GameTest
 		Scene.Load("Fort");
 		Scene.Cameras();
 		Scene.Player(Vector3.zero);
-		PreAllocatedObjectManager pool = Scene.Pool("Bandits", Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack), 1);
-		EngineLoop.Step();
-		for (int reuse = 0; reuse < 3; reuse++)
+		Reuse(reused =>
 		{
-			bandit = pool.GetObject(0).GetComponent<EnemyPointers>().characterPointers;
-			Run(0.5f);
-			Assert.Equal(100f, bandit.healthScript.maxHealth);
-			Assert.Equal(5f, bandit.weaponManager.weapons[0].power);
-			bandit.charDeathScript.preAllocationManager.ReclycleObject();
-		}
+			Assert.Equal(100f, reused.healthScript.maxHealth);
+			Assert.Equal(5f, reused.weaponManager.weapons[0].power);
+		});
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
@@ -56,15 +51,7 @@ public class DifficultyTests : GameTest
 	{
 		GameState.Instance.difficulty = GameState.DIFFICULY.EASY;
 		Level();
-		PreAllocatedObjectManager pool = Scene.Pool("Bandits", Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack), 1);
-		EngineLoop.Step();
-		for (int reuse = 0; reuse < 3; reuse++)
-		{
-			CharacterPointers bandit = pool.GetObject(0).GetComponent<EnemyPointers>().characterPointers;
-			Run(0.5f);
-			Assert.Equal(5 * 0.5f, bandit.weaponManager.weapons[0].power);
-			bandit.charDeathScript.preAllocationManager.ReclycleObject();
-		}
+		Reuse(bandit => Assert.Equal(5 * 0.5f, bandit.weaponManager.weapons[0].power));
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
@@ -120,6 +107,20 @@ public class DifficultyTests : GameTest
 		PreAllocatedObjectManager pool = Scene.Pool("Bandits", Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack), 1);
 		EngineLoop.Step();
 		return pool.GetObject(0).GetComponent<EnemyPointers>().characterPointers;
+	}
+
+	// A pool of one bandit handed out three times, as a spawn point reuses it; `check` looks at him each time.
+	static void Reuse(System.Action<CharacterPointers> check)
+	{
+		PreAllocatedObjectManager pool = Scene.Pool("Bandits", Scene.EnemyPrefab("Bandit", Enemy.EnemyType.Attack), 1);
+		EngineLoop.Step();
+		for (int reuse = 0; reuse < 3; reuse++)
+		{
+			CharacterPointers bandit = pool.GetObject(0).GetComponent<EnemyPointers>().characterPointers;
+			Run(0.5f);
+			check(bandit);
+			bandit.charDeathScript.preAllocationManager.ReclycleObject();
+		}
 	}
 
 	static T Build<T>(string name, System.Action<T> set) where T : MonoBehaviour
