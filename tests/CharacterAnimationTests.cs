@@ -53,6 +53,21 @@ public class CharacterAnimationTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
+	// Slowed to a stop while playing backward, a clip turned forward speeds up forward.
+	[Fact]
+	public void ForwardAfterABackwardStopSpeedsUpForward()
+	{
+		PlayerPointers player = Level();
+		AnimationController controller = player.GetComponent<AnimationController>();
+		controller.Play("Camina");
+		controller.SetSpeed(0.2f);
+		controller.Backward();
+		controller.SetLessSpeed(0.2f);
+		controller.Forward();
+		controller.SetMoreSpeed(0.5f);
+		Assert.Equal(0.5f, Clips(player)["Camina"].speed);
+	}
+
 	// In a cinema the Kid stays idle whatever the sticks say; an empty revolver plays the reload.
 	[Fact]
 	public void CinemaKeepsIdleAndEmptyGunReloads()

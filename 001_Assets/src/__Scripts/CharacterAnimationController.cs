@@ -92,10 +92,8 @@ public class AnimationController : MonoBehaviour
 		public void Forward()
 		{
 			if (animationState.speed < 0.0f)
-			{
 				animationState.speed *= -1.0f;
-				forward = true;	
-			}
+			forward = true;
 		}
 		
 		public void Backward()
