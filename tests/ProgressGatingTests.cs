@@ -34,12 +34,12 @@ public class ProgressGatingTests : GameTest
 	}
 
 	// States marked destroyWhenNotNeeded are destroyed when not chosen, unless the progress is one of their
-	// exceptions (or, inverted, is not); the others are only turned off.
+	// exceptions (or, inverted, is not), of one or several; the others are only turned off.
 	[Fact]
 	public void UnneededStatesAreDestroyedOutsideTheirProgressLevels()
 	{
 		PlayerPrefs.SetInt("StoryProgressPlayer0", 3);
-		GameObject[] story = new GameObject[4];
+		GameObject[] story = new GameObject[5];
 		GameObject minigame = null;
 		Scene.LevelWithPlayer(LevelState.LEVEL.JERICO, l => {
 			for (int i = 0; i < story.Length; i++)
@@ -48,6 +48,7 @@ public class ProgressGatingTests : GameTest
 			Unneeded(story[0], false, 3);
 			Unneeded(story[1], false, 1);
 			Unneeded(story[2], true, 3);
+			Unneeded(story[4], false, 1, 3);
 			minigame = Scene.State(l, "MiniGame0", "");
 			l.minigameStates = new[] { minigame };
 			Unneeded(minigame, true, 1);
@@ -60,6 +61,7 @@ public class ProgressGatingTests : GameTest
 		Assert.False(story[1]);
 		Assert.False(story[2]);
 		Assert.True(story[3] && !story[3].active);
+		Assert.True(story[4] && !story[4].active);
 		Assert.True(minigame && !minigame.active);
 		Assert.Empty(EngineLoop.Exceptions);
 	}
@@ -94,12 +96,12 @@ public class ProgressGatingTests : GameTest
 		Assert.Empty(EngineLoop.Exceptions);
 	}
 
-	static void Unneeded(GameObject state, bool invert, int exception)
+	static void Unneeded(GameObject state, bool invert, params int[] exceptions)
 	{
 		StateParams stateParams = state.GetComponent<StateParams>();
 		stateParams.destroyWhenNotNeeded = true;
 		stateParams.invertLevelExceptions = invert;
-		stateParams.progLevelExceptions = new[] { exception };
+		stateParams.progLevelExceptions = exceptions;
 	}
 
 	// A scene object whose children show from progress `unlockAt`, with one child.

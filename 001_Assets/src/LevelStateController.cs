@@ -272,7 +272,7 @@ public class LevelStateController : MonoBehaviour {
 						if(stateConfig && stateConfig.destroyWhenNotNeeded) {
 							for(int j=0; j < stateConfig.progLevelExceptions.Length; j++) {
 							
-								if(  ( !stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] != LoadSaveController.Instance.gameData.storyProgress ) ||
+								if(  ( !stateConfig.invertLevelExceptions  && System.Array.IndexOf(stateConfig.progLevelExceptions, LoadSaveController.Instance.gameData.storyProgress) < 0 ) ||
 									( stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] == LoadSaveController.Instance.gameData.storyProgress) 
 								  ) {
 									Debug.Log("Destroying unneeded state storyState at index = "+i);
@@ -333,7 +333,7 @@ public class LevelStateController : MonoBehaviour {
 						if(stateConfig && stateConfig.destroyWhenNotNeeded) {
 							for(int j=0; j < stateConfig.progLevelExceptions.Length; j++) {
 							
-								if(  ( !stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] != LoadSaveController.Instance.gameData.storyProgress ) ||
+								if(  ( !stateConfig.invertLevelExceptions  && System.Array.IndexOf(stateConfig.progLevelExceptions, LoadSaveController.Instance.gameData.storyProgress) < 0 ) ||
 									( stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] == LoadSaveController.Instance.gameData.storyProgress) 
 								  ) {
 									Debug.Log("Destroying unneeded state minigameState at index = "+i);
@@ -391,7 +391,7 @@ public class LevelStateController : MonoBehaviour {
 						if(stateConfig && stateConfig.destroyWhenNotNeeded) {
 							for(int j=0; j < stateConfig.progLevelExceptions.Length; j++) {
 							
-								if(  ( !stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] != LoadSaveController.Instance.gameData.storyProgress ) ||
+								if(  ( !stateConfig.invertLevelExceptions  && System.Array.IndexOf(stateConfig.progLevelExceptions, LoadSaveController.Instance.gameData.storyProgress) < 0 ) ||
 									( stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] == LoadSaveController.Instance.gameData.storyProgress) 
 								  ) {
 									Debug.Log("Destroying bounty state at index = "+i);
@@ -461,7 +461,7 @@ public class LevelStateController : MonoBehaviour {
 			if(stateConfig && stateConfig.destroyWhenNotNeeded && !state) {
 				for(int j=0; j < stateConfig.progLevelExceptions.Length; j++) {
 							
-					if(  ( !stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] != LoadSaveController.Instance.gameData.storyProgress ) ||
+					if(  ( !stateConfig.invertLevelExceptions  && System.Array.IndexOf(stateConfig.progLevelExceptions, LoadSaveController.Instance.gameData.storyProgress) < 0 ) ||
 						( stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] == LoadSaveController.Instance.gameData.storyProgress) 
 					  ) {
 						Destroy(normalState);
@@ -491,7 +491,7 @@ public class LevelStateController : MonoBehaviour {
 			if(stateConfig && stateConfig.destroyWhenNotNeeded && !state) {
 				for(int j=0; j < stateConfig.progLevelExceptions.Length; j++) {
 							
-					if(  ( !stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] != LoadSaveController.Instance.gameData.storyProgress ) ||
+					if(  ( !stateConfig.invertLevelExceptions  && System.Array.IndexOf(stateConfig.progLevelExceptions, LoadSaveController.Instance.gameData.storyProgress) < 0 ) ||
 						( stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] == LoadSaveController.Instance.gameData.storyProgress) 
 					  ) {
 						Debug.Log("Destroying unneeded state survivalState");
@@ -522,7 +522,7 @@ public class LevelStateController : MonoBehaviour {
 			if(stateConfig && stateConfig.destroyWhenNotNeeded && !state) {
 				for(int j=0; j < stateConfig.progLevelExceptions.Length; j++) {
 							
-					if(  ( !stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] != LoadSaveController.Instance.gameData.storyProgress ) ||
+					if(  ( !stateConfig.invertLevelExceptions  && System.Array.IndexOf(stateConfig.progLevelExceptions, LoadSaveController.Instance.gameData.storyProgress) < 0 ) ||
 						( stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] == LoadSaveController.Instance.gameData.storyProgress) 
 					  ) {
 						Debug.Log("Destroying unneeded state defendObjectiveState");
@@ -553,7 +553,7 @@ public class LevelStateController : MonoBehaviour {
 			if(stateConfig && stateConfig.destroyWhenNotNeeded && !state) {
 				for(int j=0; j < stateConfig.progLevelExceptions.Length; j++) {
 							
-					if(  ( !stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] != LoadSaveController.Instance.gameData.storyProgress ) ||
+					if(  ( !stateConfig.invertLevelExceptions  && System.Array.IndexOf(stateConfig.progLevelExceptions, LoadSaveController.Instance.gameData.storyProgress) < 0 ) ||
 						( stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] == LoadSaveController.Instance.gameData.storyProgress) 
 					  ) {
 						Debug.Log("Destroying unneeded state killObjectiveState");
@@ -584,7 +584,7 @@ public class LevelStateController : MonoBehaviour {
 			if(stateConfig && stateConfig.destroyWhenNotNeeded && !state) {
 				for(int j=0; j < stateConfig.progLevelExceptions.Length; j++) {
 							
-					if(  ( !stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] != LoadSaveController.Instance.gameData.storyProgress ) ||
+					if(  ( !stateConfig.invertLevelExceptions  && System.Array.IndexOf(stateConfig.progLevelExceptions, LoadSaveController.Instance.gameData.storyProgress) < 0 ) ||
 						( stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] == LoadSaveController.Instance.gameData.storyProgress) 
 					  ) {
 						Debug.Log("Destroying unneeded state clearLevelState");
@@ -821,7 +821,7 @@ public class LevelStateController : MonoBehaviour {
 			if(stateConfig && stateConfig.destroyWhenNotNeeded) {
 				for(int j=0; j < stateConfig.progLevelExceptions.Length; j++) {
 							
-					if(  ( !stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] != LoadSaveController.Instance.gameData.storyProgress ) ||
+					if(  ( !stateConfig.invertLevelExceptions  && System.Array.IndexOf(stateConfig.progLevelExceptions, LoadSaveController.Instance.gameData.storyProgress) < 0 ) ||
 						( stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] == LoadSaveController.Instance.gameData.storyProgress) 
 					  ) {
 						Debug.Log("Destroying unneeded state storyState index = "+i);
@@ -853,7 +853,7 @@ public class LevelStateController : MonoBehaviour {
 			if(stateConfig && stateConfig.destroyWhenNotNeeded) {
 				for(int j=0; j < stateConfig.progLevelExceptions.Length; j++) {
 							
-					if(  ( !stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] != LoadSaveController.Instance.gameData.storyProgress ) ||
+					if(  ( !stateConfig.invertLevelExceptions  && System.Array.IndexOf(stateConfig.progLevelExceptions, LoadSaveController.Instance.gameData.storyProgress) < 0 ) ||
 						( stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] == LoadSaveController.Instance.gameData.storyProgress) 
 					  ) {
 						Debug.Log("Destroying unneeded state minigameState index = "+i);
@@ -883,7 +883,7 @@ public class LevelStateController : MonoBehaviour {
 			if(stateConfig && stateConfig.destroyWhenNotNeeded) {
 				for(int j=0; j < stateConfig.progLevelExceptions.Length; j++) {
 							
-					if(  ( !stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] != LoadSaveController.Instance.gameData.storyProgress ) ||
+					if(  ( !stateConfig.invertLevelExceptions  && System.Array.IndexOf(stateConfig.progLevelExceptions, LoadSaveController.Instance.gameData.storyProgress) < 0 ) ||
 						( stateConfig.invertLevelExceptions  && stateConfig.progLevelExceptions[j] == LoadSaveController.Instance.gameData.storyProgress) 
 					  ) {
 						Debug.Log("Destroying unneeded state bounty index = "+i);
