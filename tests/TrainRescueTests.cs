@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Save Louis before the train: a countdown on the HUD, hints, the train that arrives 20 s early.
+// Save Louis before the train: a countdown on the HUD, hints, the train that arrives 20 s early, game over at 0.
 public class TrainRescueTests : GameTest
 {
 	// What the train runs into: a hit of its power.
@@ -25,7 +25,7 @@ public class TrainRescueTests : GameTest
 	}
 
 	[Fact]
-	public void CountdownHintsTrainAndReward()
+	public void CountdownHintsTrainAndGameOverWhenTimeRunsOut()
 	{
 		TrainLouis louis = null;
 		Level(state =>
@@ -70,8 +70,8 @@ public class TrainRescueTests : GameTest
 		Assert.Equal(10000f, victim.hit);
 
 		Run(15f);
-		Assert.Equal("MISSION COMPLETE!", GlobalPointers.Instance.gameUI.missionMenu.missionNameLabel.Text);
-		Assert.Equal(300, LoadSaveController.Instance.gameData.money);
+		Assert.True(GlobalPointers.Instance.gameUI.gameOverMenu.IsVisible);
+		Assert.Equal(0, LoadSaveController.Instance.gameData.money);
 		Assert.Equal(Color.red, timer.minText.Color);
 		Assert.Empty(EngineLoop.Exceptions);
 	}

@@ -53,7 +53,7 @@ public class TrainLouis : MonoBehaviour {
 		if (remainingTime < 0 && !messageGameOver)//si se acaba el tiempo
 		{
 			CancelShowMessage();
-			SendMessage("GiveReward");
+			GlobalPointers.Instance.gameUI.gameOverMenu.ShowGameOverMenu();
 			messageGameOver = true;
 		}
 	}
