@@ -24,30 +24,34 @@ public class TrainRescueTests : GameTest
 		Scene.Pointers();
 	}
 
+	// The chase on the state: a 30 s timer, the train (with its deadly front) 150 m down the line.
+	static TrainLouis Chase(GameObject state)
+	{
+		GameObject train = new GameObject("Train");
+		train.transform.position = new Vector3(0, 0, -150);
+		TrainMove move = train.AddComponent<TrainMove>();
+		move.enabled = false;
+		GameObject front = Scene.Child(train, "Front", new Vector3(0, 1, 0));
+		front.AddComponent<BoxCollider>().size = new Vector3(4, 2, 2);
+		front.GetComponent<BoxCollider>().isTrigger = true;
+		front.AddComponent<TrainMoveCollision>();
+		TrainLouis louis = state.AddComponent<TrainLouis>();
+		louis.rescueTimer = 30;
+		louis.train = move;
+		louis.chimenea = Scene.Child(train, "Chimney", Vector3.zero).AddComponent<ParticleEmitter>();
+		louis.chimenea.emit = false;
+		louis.trainSoundFX = train.AddComponent<AudioSource>();
+		louis.trainSoundFX.clip = new AudioClip();
+		louis.trainSoundFX.loop = true;
+		Scene.Child(state, "Complete", Vector3.zero).AddComponent<TrainLouisComplete>().trainLouis = louis;
+		return louis;
+	}
+
 	[Fact]
 	public void CountdownHintsTrainAndGameOverWhenTimeRunsOut()
 	{
 		TrainLouis louis = null;
-		Level(state =>
-		{
-			GameObject train = new GameObject("Train");
-			train.transform.position = new Vector3(0, 0, -150);
-			TrainMove move = train.AddComponent<TrainMove>();
-			move.enabled = false;
-			GameObject front = Scene.Child(train, "Front", new Vector3(0, 1, 0));
-			front.AddComponent<BoxCollider>().size = new Vector3(4, 2, 2);
-			front.GetComponent<BoxCollider>().isTrigger = true;
-			front.AddComponent<TrainMoveCollision>();
-			louis = state.AddComponent<TrainLouis>();
-			louis.rescueTimer = 30;
-			louis.train = move;
-			louis.chimenea = Scene.Child(train, "Chimney", Vector3.zero).AddComponent<ParticleEmitter>();
-			louis.chimenea.emit = false;
-			louis.trainSoundFX = train.AddComponent<AudioSource>();
-			louis.trainSoundFX.clip = new AudioClip();
-			louis.trainSoundFX.loop = true;
-			Scene.Child(state, "Complete", Vector3.zero).AddComponent<TrainLouisComplete>().trainLouis = louis;
-		});
+		Level(state => louis = Chase(state));
 		GameObject bandit = new GameObject("Bandit");
 		bandit.tag = "Enemy";
 		bandit.transform.position = new Vector3(0, 1, -30);
@@ -74,6 +78,29 @@ public class TrainRescueTests : GameTest
 		Assert.Equal(0, LoadSaveController.Instance.gameData.money);
 		Assert.Equal(Color.red, timer.minText.Color);
 		Assert.Empty(EngineLoop.Exceptions);
+	}
+
+	// Louis saved in time (his dialog ends): the reward is paid once and the time-out shows no game over.
+	[Fact]
+	public void RescueInTimeIsRewardedOnceWithoutAGameOver()
+	{
+		RescueHostages rescue = null;
+		Level(state =>
+		{
+			Chase(state);
+			rescue = state.AddComponent<RescueHostages>();
+			rescue.numHostages = 1;
+		});
+		Run(1f);
+		Scene.Tap(GlobalPointers.Instance.gameUI.missionMenu.startMissionButton);
+		Run(5f);
+		rescue.Rescue();
+		Run(3f);
+		Assert.Equal("MISSION COMPLETE!", GlobalPointers.Instance.gameUI.missionMenu.missionNameLabel.Text);
+		Scene.Tap(GlobalPointers.Instance.gameUI.missionMenu.startMissionButton);
+		Run(30f);
+		Assert.Equal(300, LoadSaveController.Instance.gameData.money);
+		Assert.False(GlobalPointers.Instance.gameUI.gameOverMenu.IsVisible);
 	}
 
 	// The game-over state of the chase writes its own text on the game-over menu and rewinds the story.

@@ -7,6 +7,7 @@ public class TrainLouisComplete : MonoBehaviour
 	private void ShowMissionCompleteMenu()
 	{	
 		trainLouis.SendMessage("CancelShowMessage");//cancela los mensajes al acabar la misión de Louis
+		trainLouis.enabled = false;//detiene la cuenta atrás, Louis ya está a salvo
 	}
 
 }
